@@ -281,9 +281,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                         mzLow = scanElem.LowMz;
                         mzHigh = scanElem.HighMz;
 
-                        // No format provider is passed, so the current culture is used. An
-                        // unparsable value leaves scanTime at 0.
-                        double.TryParse(AcquisitionMethodReader.GetElementText(scanSegmentNode, "scanTime"), out scanTime);
+                        // An unparsable value leaves scanTime at 0.
+                        double.TryParse(AcquisitionMethodReader.GetElementText(scanSegmentNode, "scanTime"), NumberStyles.Float, CultureInfo.InvariantCulture, out scanTime);
 
                         return;
                     }   

@@ -48,7 +48,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// </summary>
         /// <param name="scanElementNode">XML node containing scan parameters</param>
         public NeutralGainScanElement(XmlNode scanElementNode) :
-            base(MSScanType.NeutralLoss, scanElementNode)
+            base(MSScanType.NeutralGain, scanElementNode)
         {
             this.ms1LowMz = ParseElementAsDouble(scanElementNode, "ms1LowMz");
             this.ms1HighMz = ParseElementAsDouble(scanElementNode, "ms1HighMz");
@@ -146,7 +146,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// </summary>
         /// <param name="scanElementNode">XML node containing scan parameters</param>
         public PrecursorIonScanElement(XmlNode scanElementNode) :
-            base(MSScanType.NeutralLoss, scanElementNode)
+            base(MSScanType.PrecursorIon, scanElementNode)
         {
             // MS1 is scanned over this range while MS2 stays fixed at the product ion.
             this.ms1LowMz = ScanElement.ParseElementAsDouble(scanElementNode, "ms1LowMz");
@@ -193,7 +193,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// </summary>
         /// <param name="scanElementNode">XML node containing scan parameters</param>
         public ProductIonScanElement(XmlNode scanElementNode) :
-            base(MSScanType.NeutralLoss, scanElementNode)
+            base(MSScanType.ProductIon, scanElementNode)
         {
             // MS2 is scanned over this range while MS1 stays fixed at the precursor.
             this.ms2LowMz = ScanElement.ParseElementAsDouble(scanElementNode, "ms2LowMz");

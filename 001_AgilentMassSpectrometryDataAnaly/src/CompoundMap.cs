@@ -93,7 +93,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 for (int i = 1; i < timeSegments.Length; i++)
                 {
                     var curTS = timeSegments[i];
-                    if (pervTS.StartTime <= curTS.StartTime)
+                    if (curTS.StartTime < pervTS.EndTime)
                     {
                         this.m_overlappedTimeSegments = true;
                         break;

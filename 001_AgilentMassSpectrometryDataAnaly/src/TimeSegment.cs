@@ -142,7 +142,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     isSpecial = true;
                 }
             }
-            else if (scan.ScanType == MSScanType.SIM)
+            else if (scan.ScanType == MSScanType.SelectedIon)
             {
                 this.AddCompound(new Compound((SIMScanElement)scan, this));
             }
