@@ -1,6 +1,5 @@
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
     public partial class QuantitationDataSet {
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class TargetCompoundRow : global::System.Data.DataRow
         {            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
