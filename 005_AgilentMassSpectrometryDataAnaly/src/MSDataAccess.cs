@@ -387,7 +387,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// <summary>
         /// Gets the quantitation data set for the sample to which this object is bound.
         /// </summary>
-        public global::Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes.QuantitationDataSet DataSet
+        public QuantitationDataSet DataSet
         {
             get 
             { 
@@ -915,7 +915,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 }
                 else
                 {
-                    builder = ParamSetBuilderFactory.GetInstance(ScanType.MRM);
+                    builder = ParamSetBuilderFactory.GetInstance(ScanType.MultipleReactionMonitoring);
                 }
 
 				IPSetExtractChrom request =  builder.GetChromatogramParameters(
@@ -1150,7 +1150,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             // may still fall short of the minimum.
             if (NeedWiderChromRange(compoundRow, chrom))
             {
-                WidenChromTimeRange(paramSet, chrom);
+                WidenChromTimeRange(paramSet, chrom, compoundRow);
 
                 try
                 {
@@ -1185,13 +1185,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         }
 
         /// <summary>
-        /// The target count is always the MS/MS minimum, even for MS integrators. Example: 10
-        /// points with a minimum of 30 gives ratio 3, so the range triples. A zero count gives an
-        /// infinite ratio.
+        /// The target count is the minimum of the compound's integrator (MS/MS unless it is an MS
+        /// integrator). Example: 10 points with a minimum of 30 gives ratio 3, so the range
+        /// triples. A zero count gives an infinite ratio.
         /// </summary>
-        private void WidenChromTimeRange(IPSetExtractChrom paramSet, IChromatogram chrom)
+        private void WidenChromTimeRange(IPSetExtractChrom paramSet, IChromatogram chrom, QuantitationDataSet.TargetCompoundRow compoundRow)
         {
-            int minDataCount = MethodSetupConfig.MinDataCountForMsMsIntegrator;
+            int minDataCount = (null != compoundRow && !compoundRow.IsIntegratorNull() && Enums.IsMsIntegrator(compoundRow.Integrator))
+                ? MethodSetupConfig.MinDataCountForMsIntegrator : MethodSetupConfig.MinDataCountForMsMsIntegrator;
             double ratio = ((double)minDataCount / (double)chrom.Count);
             WidenChromTimeRange(paramSet, ratio);
         }
@@ -1481,7 +1482,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         private QuantitationDataSet.TargetCompoundRow GetTargetCompoundRow(Int16 compoundId)
         {
             QuantitationDataSet.TargetCompoundRow row =
-                dataSet.GetCompoundRow(batchId, sampleId, compoundId);
+                dataSet.GetCompoundRow(dataSet.Batch.FindByBatchIDSampleID(batchId, sampleId), compoundId);
             return row;
         }
 
@@ -1501,9 +1502,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// <returns></returns>
         private static string GetDAKey(string sampleDataPath, int batchId, int sampleId)
         {
-            // Concatenating with no separator can give the same key for different pairs. For
-            // example, batch 1 with sample 12 and batch 11 with sample 2 both give "112".
-            return string.Concat(batchId, sampleId, sampleDataPath);
+            // The separators keep e.g. batch 1 with sample 12 apart from batch 11 with sample 2.
+            return string.Concat(batchId, "/", sampleId, "/", sampleDataPath);
         }
         #endregion // Private Members
 

@@ -2,10 +2,7 @@ using Agilent.MassSpectrometry.DataAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes;
 using System;
-using Agilent.Mse;
-using Agilent.Mse.FileBroker;
 using System.Xml.Serialization;
-using Agilent.Mse.Quantitation;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 {
@@ -476,7 +473,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         {
             // Minutes are the default when no units are stored. They are also passed as the
             // fallback for parsing.
-            RTRecognitionWindowUnits rtRecognitionWinUnits = RTRecognitionWindowUnits.min;  // default
+            RTRecognitionWindowUnits rtRecognitionWinUnits = RTRecognitionWindowUnits.Minutes;  // default
             if (!compoundRow.IsRetentionTimeDeltaUnitsNull())
             {
                 rtRecognitionWinUnits = Enums.ParseRTRecognitionWindowUnits(compoundRow.RetentionTimeDeltaUnits, rtRecognitionWinUnits);

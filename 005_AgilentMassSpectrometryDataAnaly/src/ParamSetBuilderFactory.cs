@@ -29,15 +29,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         static ParamSetBuilderFactory()
         {
             scanTypeTable = new Dictionary<string, IParamSetBuilder>();
-            scanTypeTable.Add(ScanType.MRM.ToString(), new MRMParamSetBuilder());
-            scanTypeTable.Add(ScanType.Full.ToString(), new Ms1ScanParamSetBuilder());
+            scanTypeTable.Add(ScanType.MultipleReactionMonitoring.ToString(), new MRMParamSetBuilder());
+            scanTypeTable.Add(ScanType.Scan.ToString(), new Ms1ScanParamSetBuilder());
             scanTypeTable.Add(ScanType.MS2Scan.ToString(), new Ms2ScanParamSetBuilder());
             scanTypeTable.Add(ScanType.PositiveNeutralLoss.ToString(), new NeutralLossScanParamSetBuilder());
             scanTypeTable.Add(ScanType.NegativeNeutralLoss.ToString(), new NeutralLossScanParamSetBuilder());
-            scanTypeTable.Add(ScanType.PrecursorIon.ToString(), new PrecursorIonScanParamSetBuilder());
-            scanTypeTable.Add(ScanType.ProductIon.ToString(), new ProductIonScanParamSetBuilder());
-            scanTypeTable.Add(ScanType.SIM.ToString(), new SIMParamSetBuilder());
+            scanTypeTable.Add(ScanType.ParentIonScan.ToString(), new PrecursorIonScanParamSetBuilder());
+            scanTypeTable.Add(ScanType.ProductIonScan.ToString(), new ProductIonScanParamSetBuilder());
+            scanTypeTable.Add(ScanType.SelectedIon.ToString(), new SIMParamSetBuilder());
             scanTypeTable.Add(ScanType.ScanSIM.ToString(), new SIMParamSetBuilder());
+            scanTypeTable.Add(ScanType.IonChromatogram.ToString(), new Ms1ScanParamSetBuilder());
         }
 
         /// <summary>

@@ -252,6 +252,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                         smoother.SGSmooth(xValues, yValues, smoothingFunctionWidth,
                             5, filterOption, out smoothedData);
                         break;
+                    case SmoothingFunctionType.Boxcar:
+                        smoother.BoxcarSmooth(yValues, smoothingFunctionWidth, out smoothedData);
+                        break;
                 }
                 // The smoothed values are copied back into yValues, so the result takes effect
                 // only if the array from GetYArray(false) is the live storage of xyData.
