@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 
+// Parts of the suite keep static caches (MSDataAccess, the configuration singletons): tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Agilent.MassSpectrometry.DataAnalysis.Tests
 {
     /// <summary>Paths to the shipped test data, and scratch folders that remove themselves.</summary>

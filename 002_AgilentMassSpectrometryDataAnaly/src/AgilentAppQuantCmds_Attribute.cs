@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using CommandType = Agilent.MassSpectrometry.CommandModel.Model.CommandType;
 using System.Globalization;
 using System.Text;
 

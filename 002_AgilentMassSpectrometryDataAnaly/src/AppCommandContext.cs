@@ -8,10 +8,9 @@ using System.Runtime.Remoting.Messaging;
 using System.Runtime.CompilerServices;
 using Agilent.MassSpectrometry.CommandModel;
 using Agilent.MassSpectrometry.CommandModel.Model;
-using Agilent.MassSpectrometry.BaseDataAccess;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Acquisition;
+// The namespaces BaseDataAccess, BaseCommon and Quantitative.Acquisition imported here held
+// nothing this file uses.
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Properties;
-using Agilent.MassSpectrometry.BaseCommon;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance;
 #endregion
 

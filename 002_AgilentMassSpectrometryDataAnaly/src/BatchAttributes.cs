@@ -56,9 +56,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
     /// The defaults below apply whenever a file or dataset does not supply the value.
     /// </summary>
     private double referenceWindow = 80;
-    private RTRecognitionWindowUnits referenceWindowPercentOrMinutes = RTRecognitionWindowUnits.Percent;
+    private RTRecognitionWindowUnits referenceWindowPercentOrMinutes = RTRecognitionWindowUnits.percentOfRT;
     private double nonReferenceWindow = 200;
-    private RTRecognitionWindowUnits nonReferenceWindowPercentOrMinutes = RTRecognitionWindowUnits.Percent;
+    private RTRecognitionWindowUnits nonReferenceWindowPercentOrMinutes = RTRecognitionWindowUnits.percentOfRT;
     private double correlationWindow = 2;
     private bool applyMultiplierTarget = true;
     private bool applyMultiplierSurrogate = true;

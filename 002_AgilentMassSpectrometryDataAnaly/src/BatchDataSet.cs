@@ -52,6 +52,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
         private void ConnectTables(bool connect)
         {
+            // Samples are edited and removed through commands (CreateSetColumnCommand,
+            // CreateDeleteRowCommand); the result tables change only by the data set itself.
+            ConnectEditableTable(this.Batch, connect);
+            ConnectNonEditableTable(this.TargetCompound, connect);
+            ConnectNonEditableTable(this.TargetQualifier, connect);
+            ConnectNonEditableTable(this.Calibration, connect);
+            ConnectNonEditableTable(this.Peak, connect);
+            ConnectNonEditableTable(this.PeakQualifier, connect);
         }
 
         #region Public Properties
@@ -842,7 +850,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                                 // Reset the expected concentration
                                 targetRow["ExpectedConcentration"] = System.DBNull.Value;
                                 // Find the level
-                                DataRow[] calRows = Calibration.Select("CompoundID=" + targetRow.CompoundID);
+                                DataRow[] calRows = Calibration.Select(SchemaConsts.BatchBatchID + "=" + batchId + " AND CompoundID=" + targetRow.CompoundID);
                                 foreach (DataRow row in calRows)
                                 {
                                     QuantitationDataSet.CalibrationRow calRow = (QuantitationDataSet.CalibrationRow)row;
@@ -1122,7 +1130,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 double methodCompoundRT = methodCompoundRow.RetentionTime;
                 double methodRetentionTimeDeltaMin;
                 double methodRetentionTimeDeltaMax;
-                if (methodCompoundRow.RetentionTimeDeltaUnits == RTRecognitionWindowUnits.Units.ToString())
+                if (methodCompoundRow.RetentionTimeDeltaUnits == RTRecognitionWindowUnits.Minutes.ToString())
                 {
                     methodRetentionTimeDeltaMin = methodCompoundRow.LeftRetentionTimeDelta;
                     methodRetentionTimeDeltaMax = methodCompoundRow.RightRetentionTimeDelta;
@@ -1405,8 +1413,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// <param name="addedSampleRows"></param>
         public void AddSamplesSortByAcqDate(QuantitationDataSet.BatchRow[] addedSampleRows)
         {
+            // Renumbering re-keys result rows of the non-editable tables, a change of the data
+            // set itself; AssignSampleID re-keys child rows before their parent, so constraints
+            // stay off until all rows hold their new ids.
+            bool selfChanging = SelfChanging;
             try
             {
+                SelfChanging = true;
+                EnforceConstraints = false;
                 // Adds the rows to the batch, renumbers every sample in the Batch table to
                 // 0..count-1 in acquisition order, and then adds the new rows. Existing rows in
                 // all batches are included, not only those of the added rows' batch.
@@ -1522,6 +1536,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             }
             finally
             {
+                EnforceConstraints = true;
+                SelfChanging = selfChanging;
                 // The dirty flag goes to the batch of the first added row only. The added rows are
                 // assumed to belong to one batch. An empty array leaves every batch's flag
                 // untouched.

@@ -309,6 +309,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			string        oldFile   = fileName;
 			string        oldPath   = dataPath;
 			string        oldPath2  = batchFilePath;
+			bool          oldReadOnly = isReadOnly;
 
 			try
 			{
@@ -320,6 +321,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 // CreateNew throws if the target exists, so SaveAs never overwrites an existing
                 // file.
                 stream        = new FileStream(fileNameWithPath, FileMode.CreateNew, FileAccess.Write, FileShare.Read);
+				// The new file is writable, also when this batch was opened read-only.
+				isReadOnly = false;
 				Save(dataset, batchId);
                 // The old file is closed only after the new one has been fully written.
                 oldStream.Close();
@@ -327,10 +330,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 if ( binary )
                 {
                     if ( saveBackupFile )
-                        RenameBatchXmlFile();
+                        RenameBatchXmlFile(oldPath2);
                 }
-
-				isReadOnly = false;
 			}
 			catch (Exception ex)
 			{
@@ -339,6 +340,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 				fileName      = oldFile;
 				dataPath      = oldPath;
 				batchFilePath = oldPath2;
+				isReadOnly    = oldReadOnly;
 				throw;
 			}
 			finally
@@ -477,16 +479,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// Copies a .xml batch file to ".xml.bak", replacing any earlier backup, then deletes the
         /// original. Failures are only traced.
         /// </summary>
-        private void RenameBatchXmlFile ()
+        private void RenameBatchXmlFile (string xmlFilePath)
         {
-            if ( ".xml" == Path.GetExtension(batchFilePath).ToLower() )
+            if ( ".xml" == Path.GetExtension(xmlFilePath).ToLower() )
             {
                 try
                 {
                     // copy an xml file of which extension is changed to bak
-                    File.Copy(batchFilePath, batchFilePath + ".bak", true);
+                    File.Copy(xmlFilePath, xmlFilePath + ".bak", true);
                     // delete an orignal xml file
-                    File.Delete(batchFilePath);
+                    File.Delete(xmlFilePath);
                 }
                 catch (Exception)
                 {

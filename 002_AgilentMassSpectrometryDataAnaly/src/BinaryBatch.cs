@@ -1,8 +1,8 @@
 using System;
 using System.IO;
 using System.Globalization;
-using Agilent.MassSpectrometry.GUI;
-using Agilent.MassSpectrometry.DataAnalysis.DataAccess;
+// The namespaces Agilent.MassSpectrometry.GUI and ...DataAnalysis.DataAccess imported here held
+// nothing this file uses.
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 {

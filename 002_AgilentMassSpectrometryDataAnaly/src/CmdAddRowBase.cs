@@ -5,6 +5,7 @@ using Agilent.MassSpectrometry.CommandModel.Model;
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 {
 	using System.Data;
+	using CommandType = Agilent.MassSpectrometry.CommandModel.Model.CommandType;
 	using Agilent.MassSpectrometry.CommandModel;
 
 	/// <summary>

@@ -68,6 +68,20 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		public override bool Reversible{ get{ return reversible; } }
 	
 		/// <summary>
+		/// Do this command: the children in their order; returns the last child's result.
+		/// </summary>
+		/// <returns></returns>
+		public override object Do()
+		{
+			object res = null;
+			for( int i = 0 ; i < commands.Count ; ++i )
+			{
+				res = commands[i].Do();
+			}
+			return res;
+		}
+
+		/// <summary>
 		/// Undo this command
 		/// </summary>
 		/// <returns></returns>

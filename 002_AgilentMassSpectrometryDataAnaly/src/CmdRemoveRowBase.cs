@@ -1,4 +1,5 @@
 using System.Data;
+using CommandType = Agilent.MassSpectrometry.CommandModel.Model.CommandType;
 using System;
 using Agilent.MassSpectrometry.CommandModel.Model;
 

@@ -3,6 +3,7 @@ using Agilent.MassSpectrometry.CommandModel;
 using Agilent.MassSpectrometry.CommandModel.Model;
 using System.Globalization;
 using System.Data;
+using CommandType = Agilent.MassSpectrometry.CommandModel.Model.CommandType;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 {

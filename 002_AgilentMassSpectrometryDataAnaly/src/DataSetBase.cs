@@ -8,7 +8,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
     using System.Data;
 
-    using SchemaConsts = Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantitationDataSet.Schema;
+    // SchemaConsts is the class of that name in this namespace; an alias of the data set's
+    // Schema under the same name clashed with it (both give "BatchID").
 
     /// <summary>
     ///   An abstract base class that encapsulates the behaviour of a <see name="QuantitationDataSetBase"/> that is supported by a command context.

@@ -851,7 +851,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			double rt = QuantitationConfig.RetentionTimeWindow / 2;
 			row.LeftRetentionTimeDelta = rt;
 			row.RightRetentionTimeDelta = rt;
-			row.RetentionTimeDeltaUnits = RTRecognitionWindowUnits.minutes.ToString();
+			row.RetentionTimeDeltaUnits = RTRecognitionWindowUnits.Minutes.ToString();
 
 			// 3rd document, page 26
 			if (row.IsSelectedMZNull() && !row.IsMZNull())
@@ -890,8 +890,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
 			row.AccuracyMaximumPercentDeviation = OutlierConfig.AccuracyMaxPercentDeviation;
 			row.RetentionTimeWindow = OutlierConfig.RetentionTimeWindow;
-			row.RetentionTimeWindowUnits = OutlierConfig.RetentionTimeWindowUnits == RTRecognitionWindowUnits.minutes.ToString()
-				? OutlierConfig.RetentionTimeWindowUnits : RTRecognitionWindowUnits.percent.ToString();
+			row.RetentionTimeWindowUnits = OutlierConfig.RetentionTimeWindowUnits == RTRecognitionWindowUnits.Minutes.ToString()
+				? OutlierConfig.RetentionTimeWindowUnits : RTRecognitionWindowUnits.percentOfRT.ToString();
 
 			row.IonPolarity = IonPolarity.Positive.ToString();
 		}
@@ -1412,9 +1412,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 				// Update the first row.
 				calRow1.LevelResponse = sumLevelResponse / sumLevelAverageCounter;
 				calRow1.LevelResponseFactor = sumLevelResponseFactor / sumLevelAverageCounter;
-				// After the merge the surviving row stands for one averaged value. A later merge
-				// therefore gives it a weight of 1.
-				calRow1.LevelAverageCounter = 1;
+				// The surviving row stands for all the replicates it averages, so a later merge
+				// weights it by their number.
+				calRow1.LevelAverageCounter = sumLevelAverageCounter;
 			}
 		}
 
@@ -2008,7 +2008,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			if (compoundRow != null && !compoundRow.IsScanTypeNull())
 			{
 				ScanType scanType = (ScanType)Enum.Parse(typeof(ScanType), compoundRow.ScanType);
-				if (scanType == ScanType.PrecursorIon || scanType == ScanType.NeutralLoss)
+				if (scanType == ScanType.ParentIonScan || scanType == ScanType.NeutralLossScan)
 				{
 					if (!compoundRow.IsNeutralLossGainNull() && !compoundRow.IsSelectedMZNull())
 					{
@@ -2079,12 +2079,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 				switch (scanType)
 				{
 					case ScanType.Scan:
-					case ScanType.MRM:
-					case ScanType.SIM:
+					case ScanType.MultipleReactionMonitoring:
+					case ScanType.SelectedIon:
 						UpdateMRMTransition(compound);
 						break;
-					case ScanType.PrecursorIon:
-					case ScanType.NeutralLoss:
+					case ScanType.ParentIonScan:
+					case ScanType.NeutralLossScan:
 						// The neutral loss or gain must be brought into line before the transition
 						// text is built, because the text includes it.
 						UpdateNeutralLossGain(compound, mzUpdated);
@@ -2131,10 +2131,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 				switch (compoundScanType)
 				{
 					case ScanType.Scan:
-					case ScanType.MRM:
-					case ScanType.SIM:
-					case ScanType.NeutralLoss:
-					case ScanType.PrecursorIon:
+					case ScanType.MultipleReactionMonitoring:
+					case ScanType.SelectedIon:
+					case ScanType.NeutralLossScan:
+					case ScanType.ParentIonScan:
 						UpdateQualifierTransition(qualifier);
 						break;
 					default:

@@ -428,6 +428,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		/// <param name="root">XMLNode containing the worklist</param>
 		private void ReadCustomAttributeIDs( XmlNode root )
 		{
+			// -1 marks a header the worklist does not have, so no sample data array matches it.
+			sampleAmountAttrID = totalSampleAmountAttrID = userDefinedAttrID = userDefined1AttrID =
+				userDefined2AttrID = userDefined3AttrID = userDefined4AttrID = userDefined5AttrID =
+				userDefined6AttrID = userDefined7AttrID = userDefined8AttrID = userDefined9AttrID =
+				samplingDateTimeAttrID = istdDilutionAttrID = expectedBarcodeAttrID = -1;
 			XmlNodeList attributeNodeList = root.SelectNodes( "WorklistInfo/AttributeInformation/Attributes" );
 			// For the old worklist files with sample custom columns
 			// there may not have any attribute information.

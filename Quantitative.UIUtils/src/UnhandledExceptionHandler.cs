@@ -7,7 +7,7 @@ using System.Threading;
 using Agilent.MassSpectrometry.ErrorReporting;
 using Agilent.MassSpectrometry.Utilities;
 
-namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Utils {
+namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils {
 
 	/// <summary>
 	/// Singleton class that provides handling of unhandled exceptions.
