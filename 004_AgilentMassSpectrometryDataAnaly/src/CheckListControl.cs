@@ -111,7 +111,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ComplianceConfigura
         public ImageList StateImageList
         {
             get {return m_listView.StateImageList;}
-            set {m_listView.StateImageList = value;}
+            set
+            {
+                m_listView.StateImageList = value;
+                // Mono's ListView draws state images only with CheckBoxes, so there the same images are
+                // shown as item images.
+                if (null != Type.GetType("Mono.Runtime"))
+                    m_listView.SmallImageList = value;
+            }
         }
 
         /// <summary>
@@ -249,6 +256,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ComplianceConfigura
                         System.Diagnostics.Debug.Fail("invalid CheckState: " + m_items[e.ItemIndex].CheckState.ToString());
                         break;
                 }
+                e.Item.ImageIndex = e.Item.StateImageIndex;
             }
         }
 
