@@ -195,7 +195,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
                         command.DeleteNewCompound();
                     }
                 }
-                else
+                else if (row < m_view.Count)
                 {
                     // Compounds are addressed by name rather than by row index, so the command
                     // stays valid when rows shift.
@@ -231,7 +231,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
                                     command.DeleteNewCompoundColumn(cell.OwningColumn.Name);
                                 }
                             }
-                            else
+                            else if (row < m_view.Count)
                             {
                                 command.DeleteColumn((string)gridRow.Cells[nameColumnName].Value, cell.OwningColumn.Name);
                             }

@@ -212,6 +212,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
 
             // The name column is matched case-insensitively. A null name, or a name that already
             // exists in the table, is rejected with an AppException before the row is touched.
+            // DBNull, the name of a new compound not yet named, comes back only from an undo.
             if (0 == string.Compare(name, m_dataset.Compound.CompoundNameColumn.ColumnName, true))
             {
                 if (null == value)
@@ -219,7 +220,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
                     throw new AppException(Resources.Exp_CompoundNameCannotBeEmpty);
                 }
 
-                if (null != m_dataset.Compound.FindByCompoundName((string)value))
+                if (!(value is DBNull) && null != m_dataset.Compound.FindByCompoundName((string)value))
                 {
                     throw new AppException(String.Format(CultureInfo.CurrentUICulture, Resources.Err_CompoundNameAlreadyExists, value));
                 }
@@ -362,10 +363,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
                 // fetches outside content.
                 settings.DtdProcessing = DtdProcessing.Prohibit;
                 settings.XmlResolver = null;
+                // The file is read into a data set of its own, which then replaces the document.
+                ReportFixedGraphicsDataSet dataset = new ReportFixedGraphicsDataSet();
                 using (XmlReader reader = XmlReader.Create(stream, settings))
                 {
-                    m_dataset.ReadXml(reader);
+                    dataset.ReadXml(reader);
                 }
+                m_dataset.Clear();
+                m_dataset.Merge(dataset);
 
                 // The previous stream is replaced only after the XML has been read successfully.
                 // On failure the new stream is disposed and the old file stays current.
@@ -435,6 +440,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
             {
                 this.SaveTo(m_stream);
             }
+            catch (NotSupportedException ex)
+            {
+                // A file opened read-only cannot be written.
+                Trace.WriteLineIf(ts.TraceError, ex, CatError);
+                throw new AppException(ex.Message, ex);
+            }
             catch (IOException ex)
             {
                 Trace.WriteLineIf(ts.TraceError, ex, CatError);
@@ -459,6 +470,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
 
         public void SaveAs(string path)
         {
+            // Saving as the open file is saving it; opening it a second time would fail.
+            if (m_stream != null && 0 == string.Compare(Path.GetFullPath(path), Path.GetFullPath(m_stream.Name), StringComparison.OrdinalIgnoreCase))
+            {
+                Save();
+                return;
+            }
+
             FileStream stream = null;
 
             try

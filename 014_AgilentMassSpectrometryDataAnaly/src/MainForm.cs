@@ -261,10 +261,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
 			ReportFixedGraphicsDataSet.SampleRow sampleRow = m_context.DataSet.Sample.FindBySampleName("");
 			
 			// Show/hide override values
-			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
 			// Rows are looked up by the empty sample name; a missing row or a null column clears
-			// the box. Values are formatted with the UI culture, which Program may set from the
-			// command line.
+			// the box. Values are formatted with the culture the data set reads them back with,
+			// which Program may set from the command line.
 			m_textBoxMinY.Text = (sampleRow != null && !sampleRow.IsMinYNull()) ? sampleRow.MinY.ToString(culture) : null;
 			m_textBoxMaxY.Text = (sampleRow != null && !sampleRow.IsMaxYNull()) ? sampleRow.MaxY.ToString(culture) : null;
 			m_textBoxMinX.Text = (sampleRow != null && !sampleRow.IsMinXNull()) ? sampleRow.MinX.ToString(culture) : null;

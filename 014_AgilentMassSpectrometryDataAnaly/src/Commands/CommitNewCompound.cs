@@ -55,8 +55,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
                     Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics.Properties.Resources.Err_CompoundNameAlreadyExists,
 					(string)compound[compoundTable.CompoundNameColumn]));
 
-            // Values are copied before the commit so Redo can recreate the row and Undo knows its
-            // name.
+            // Values are copied before the commit so Undo can give the row back as the new
+            // compound and knows its name.
             foreach (DataColumn column in this.Context.DataSet.Compound.Columns)
                 m_values[column.ColumnName] = compound[column];
 
@@ -97,6 +97,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
             try
             {
                 Context.RemoveCompound(compoundName);
+                // The row is the new compound again, as before Do, so the commands that built it
+                // can be undone in turn.
+                Context.StartNewCompound();
+                foreach (string name in m_values.Keys)
+                    this.Context.SetNewCompoundColumn(name, m_values[name]);
             }
 
             catch (DataException e)
@@ -118,10 +123,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
         {
             try
             {
-                // Redo replays the whole entry: start, set every saved column, then commit.
-                Context.StartNewCompound();
-                foreach (string columnName in m_values.Keys)
-                    this.Context.SetNewCompoundColumn(columnName, m_values[columnName]);
+                // Undo left the row as the new compound, so Redo commits it again.
                 Context.CommitNewCompound();
             }
 

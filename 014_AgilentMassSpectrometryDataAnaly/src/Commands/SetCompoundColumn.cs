@@ -57,9 +57,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
 
         public override object Undo()
         {
-            // Undo and Redo do not look the compound up again; they depend on the name still
-            // existing.
-            Context.SetCompoundColumn(m_compoundName, m_name, m_oldValue);
+            // After a rename the compound goes by its new name until Undo gives the old one back.
+            bool renamed = 0 == string.Compare(m_name, this.Context.DataSet.Compound.CompoundNameColumn.ColumnName, true);
+            Context.SetCompoundColumn(renamed ? (string)m_value : m_compoundName, m_name, m_oldValue);
             return null;
         }
 

@@ -63,7 +63,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
         public override object Undo()
         {
             if (m_createSample)
-                Context.RemoveCompound(m_sampleName);
+                Context.RemoveSample(m_sampleName);
 
             else
             {

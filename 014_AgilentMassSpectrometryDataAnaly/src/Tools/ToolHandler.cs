@@ -105,6 +105,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
                         return;
                     mainForm.Close();
                     break;
+                // Undo and Redo commit any pending edit first, like Cut and Delete.
+                case ToolIds.Edit_Undo:
+                    if (!mainForm.CommitEdit(false))
+                        return;
+                    UndoRedo(mainForm, true);
+                    break;
+                case ToolIds.Edit_Redo:
+                    if (!mainForm.CommitEdit(false))
+                        return;
+                    UndoRedo(mainForm, false);
+                    break;
                 // Cut and Delete commit with CommitEdit(false) first, while Copy and Paste run
                 // without committing.
                 case ToolIds.Edit_Cut:
@@ -230,6 +241,31 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
             {
                 SaveFile cmd = new SaveFile(mainForm.Context);
                 cmd.Execute();
+            }
+            catch (AppException ex)
+            {
+                Trace.WriteLineIf(TraceSwitches.TraceError, ex, CatError);
+                Utils.ShowExceptionMessage(mainForm, ex);
+            }
+            catch (Exception ex)
+            {
+                Trace.WriteLineIf(TraceSwitches.TraceError, ex, CatError);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Undoes or redoes the last command of the context's history; AppException is reported to
+        /// the user, any other exception is logged and rethrown.
+        /// </summary>
+        private static void UndoRedo(MainForm mainForm, bool undo)
+        {
+            try
+            {
+                if (undo)
+                    mainForm.Context.Undo();
+                else
+                    mainForm.Context.Redo();
             }
             catch (AppException ex)
             {

@@ -1,0 +1,442 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Resources;
+using System.Windows.Forms;
+using System.Xml;
+
+namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
+{
+    /// <summary>
+    /// Builds the menus, toolbars and context menus of a window from an XML tool definition and
+    /// routes each tool to its <see cref="IToolHandler"/>.
+    /// </summary>
+    /// <remarks>
+    /// The definition:
+    /// <code>
+    /// &lt;Tools&gt;
+    ///   &lt;Handler Id="Main" Type="Namespace.ToolHandler, Assembly" /&gt;
+    ///   &lt;Tool Id="File.Open" Handler="Main" Text="File_Open" Image="Open" Shortcut="Ctrl+O" /&gt;
+    ///   &lt;Tool Id="Find.Find" Handler="Main" Kind="TextBox" /&gt;         (Kind: Button, TextBox, ComboBox)
+    ///   &lt;MenuStrip Control="MainForm"&gt;
+    ///     &lt;Item Id="File"&gt; &lt;Item Id="File.Open" /&gt; &lt;Separator /&gt; ... &lt;/Item&gt;
+    ///   &lt;/MenuStrip&gt;
+    ///   &lt;ToolStrip Control="MainForm"&gt; &lt;Item Id="File.Open" /&gt; &lt;/ToolStrip&gt;
+    ///   &lt;ContextMenu Control="Compounds"&gt; &lt;Item Id="Edit.Copy" /&gt; &lt;/ContextMenu&gt;
+    /// &lt;/Tools&gt;
+    /// </code>
+    /// Control names the window or pane (a key of the controls given to InitializeTools) the strip
+    /// is put on. Text and Image are keys of the resource manager given to InitializeTools (a
+    /// missing text shows the key itself); Shortcut is a Keys value ("Ctrl+O", "Delete").
+    /// A menu item that has items of its own is a menu. Every item of a tool is an ITool of its
+    /// own; clicking it calls the handler's Execute, and UpdateToolState (and the opening of a
+    /// menu) calls SetState for each.
+    /// </remarks>
+    public class ToolManager : IDisposable
+    {
+        /// <summary>The definition of one tool id.</summary>
+        private sealed class ToolDefinition
+        {
+            internal string Id;
+            internal IToolHandler Handler;
+            internal string TextKey;
+            internal string ImageKey;
+            internal Keys Shortcut;
+            internal string Kind;
+        }
+
+        private object m_uiState;
+        private ResourceManager m_resources;
+        private Dictionary<string, ToolDefinition> m_definitions = new Dictionary<string, ToolDefinition>();
+        private Dictionary<string, IToolHandler> m_handlers = new Dictionary<string, IToolHandler>();
+        private List<ToolItem> m_tools = new List<ToolItem>();
+        private List<ToolStrip> m_strips = new List<ToolStrip>();
+
+        public ToolManager()
+        {
+        }
+
+        /// <summary>The object handed to the handlers' Execute (the window's state).</summary>
+        public object UIState
+        {
+            get { return m_uiState; }
+            set { m_uiState = value; }
+        }
+
+        /// <summary>
+        /// Reads the definition from <paramref name="xml"/> and puts its menus and toolbars on the
+        /// given controls.
+        /// </summary>
+        public void InitializeTools(ResourceManager resources, Dictionary<string, Control> controls, Stream xml)
+        {
+            m_resources = resources;
+
+            XmlReaderSettings settings = new XmlReaderSettings();
+            settings.DtdProcessing = DtdProcessing.Prohibit;
+            settings.XmlResolver = null;
+            settings.IgnoreComments = true;
+            XmlDocument doc = new XmlDocument();
+            using (XmlReader reader = XmlReader.Create(xml, settings))
+                doc.Load(reader);
+
+            XmlElement root = doc.DocumentElement;
+            foreach (XmlElement e in root.SelectNodes("Handler"))
+                m_handlers[e.GetAttribute("Id")] = CreateHandler(e.GetAttribute("Type"));
+
+            foreach (XmlElement e in root.SelectNodes("Tool"))
+            {
+                ToolDefinition def = new ToolDefinition();
+                def.Id = e.GetAttribute("Id");
+                string handler = e.GetAttribute("Handler");
+                if (!m_handlers.TryGetValue(handler, out def.Handler))
+                    throw new XmlException(String.Format(CultureInfo.InvariantCulture, "Tool '{0}' names an unknown handler '{1}'.", def.Id, handler));
+                def.TextKey = e.GetAttribute("Text");
+                def.ImageKey = e.GetAttribute("Image");
+                string shortcut = e.GetAttribute("Shortcut");
+                if (shortcut.Length != 0)
+                    def.Shortcut = (Keys)new KeysConverter().ConvertFromInvariantString(shortcut);
+                def.Kind = e.GetAttribute("Kind");
+                m_definitions[def.Id] = def;
+            }
+
+            // Strips are added last first, so that the first one of a control docks at its top.
+            List<KeyValuePair<Control, ToolStrip>> placed = new List<KeyValuePair<Control, ToolStrip>>();
+            foreach (XmlNode node in root.ChildNodes)
+            {
+                XmlElement e = node as XmlElement;
+                if (e == null || (e.Name != "MenuStrip" && e.Name != "ToolStrip" && e.Name != "ContextMenu"))
+                    continue;
+
+                Control control;
+                if (!controls.TryGetValue(e.GetAttribute("Control"), out control))
+                    throw new XmlException(String.Format(CultureInfo.InvariantCulture, "No control '{0}' for the {1}.", e.GetAttribute("Control"), e.Name));
+
+                ToolStrip strip;
+                if (e.Name == "MenuStrip")
+                    strip = new MenuStrip();
+                else if (e.Name == "ToolStrip")
+                    strip = new ToolStrip();
+                else
+                    strip = new ContextMenuStrip();
+                AddItems(strip.Items, e, e.Name == "ToolStrip");
+                m_strips.Add(strip);
+
+                ContextMenuStrip menu = strip as ContextMenuStrip;
+                if (menu != null)
+                {
+                    menu.Opening += ContextMenu_Opening;
+                    control.ContextMenuStrip = menu;
+                }
+                else
+                {
+                    placed.Add(new KeyValuePair<Control, ToolStrip>(control, strip));
+                }
+            }
+            for (int i = placed.Count - 1; 0 <= i; i--)
+            {
+                Control control = placed[i].Key;
+                ToolStrip strip = placed[i].Value;
+                control.Controls.Add(strip);
+                Form form = control as Form;
+                if (form != null && strip is MenuStrip && form.MainMenuStrip == null)
+                    form.MainMenuStrip = (MenuStrip)strip;
+            }
+        }
+
+        /// <summary>Calls SetState for every tool, with <paramref name="uiState"/>.</summary>
+        public void UpdateToolState(object uiState)
+        {
+            foreach (ToolItem tool in m_tools)
+                tool.Definition.Handler.SetState(tool, uiState);
+        }
+
+        /// <summary>Calls SetState for the tool of one item.</summary>
+        public void SetToolState(ToolStripItem item)
+        {
+            ToolItem tool = item == null ? null : item.Tag as ToolItem;
+            if (tool != null)
+                tool.Definition.Handler.SetState(tool, m_uiState);
+        }
+
+        /// <summary>The menu item whose shortcut is <paramref name="keys"/>, or null.</summary>
+        public ToolStripMenuItem FindItemByShortcut(Keys keys)
+        {
+            foreach (ToolItem tool in m_tools)
+            {
+                ToolStripMenuItem item = tool.Item as ToolStripMenuItem;
+                if (item != null && item.ShortcutKeys == keys)
+                    return item;
+            }
+            return null;
+        }
+
+        /// <summary>All items of one tool id, as an ITool[].</summary>
+        public object[] GetTools(string id)
+        {
+            List<ITool> tools = new List<ITool>();
+            foreach (ToolItem tool in m_tools)
+            {
+                if (tool.Id == id)
+                    tools.Add(tool);
+            }
+            return tools.ToArray();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                foreach (ToolStrip strip in m_strips)
+                {
+                    if (strip.Parent != null)
+                        strip.Parent.Controls.Remove(strip);
+                    strip.Dispose();
+                }
+                m_strips.Clear();
+                m_tools.Clear();
+                foreach (IToolHandler handler in m_handlers.Values)
+                {
+                    IDisposable disposable = handler as IDisposable;
+                    if (disposable != null)
+                        disposable.Dispose();
+                }
+                m_handlers.Clear();
+            }
+        }
+
+        private static IToolHandler CreateHandler(string typeName)
+        {
+            Type type = Type.GetType(typeName, true);
+            return (IToolHandler)Activator.CreateInstance(type);
+        }
+
+        private void AddItems(ToolStripItemCollection items, XmlElement parent, bool toolbar)
+        {
+            foreach (XmlNode node in parent.ChildNodes)
+            {
+                XmlElement e = node as XmlElement;
+                if (e == null)
+                    continue;
+                if (e.Name == "Separator")
+                {
+                    items.Add(new ToolStripSeparator());
+                    continue;
+                }
+
+                ToolDefinition def;
+                if (!m_definitions.TryGetValue(e.GetAttribute("Id"), out def))
+                    throw new XmlException(String.Format(CultureInfo.InvariantCulture, "Unknown tool '{0}'.", e.GetAttribute("Id")));
+
+                ToolStripItem item = CreateItem(def, toolbar);
+                items.Add(item);
+
+                ToolStripMenuItem menu = item as ToolStripMenuItem;
+                if (menu != null && e.HasChildNodes)
+                {
+                    AddItems(menu.DropDownItems, e, false);
+                    menu.DropDownOpening += Menu_DropDownOpening;
+                }
+            }
+        }
+
+        private ToolStripItem CreateItem(ToolDefinition def, bool toolbar)
+        {
+            string text = String.IsNullOrEmpty(def.TextKey) ? def.Id : (m_resources.GetString(def.TextKey) ?? def.TextKey);
+            Image image = String.IsNullOrEmpty(def.ImageKey) ? null : m_resources.GetObject(def.ImageKey) as Image;
+
+            ToolStripItem item;
+            ToolItem tool;
+            if (def.Kind == "TextBox")
+            {
+                ToolStripTextBox textBox = new ToolStripTextBox();
+                textBox.ToolTipText = text;
+                item = textBox;
+                tool = new TextBoxTool(this, def, textBox);
+            }
+            else if (def.Kind == "ComboBox")
+            {
+                ToolStripComboBox comboBox = new ToolStripComboBox();
+                comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+                comboBox.ToolTipText = text;
+                item = comboBox;
+                tool = new ComboBoxTool(this, def, comboBox);
+            }
+            else if (toolbar)
+            {
+                ToolStripButton button = new ToolStripButton(text, image);
+                button.DisplayStyle = image != null ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.Text;
+                button.ToolTipText = text.Replace("&", String.Empty);
+                item = button;
+                tool = new ToolItem(this, def, item);
+            }
+            else
+            {
+                ToolStripMenuItem menuItem = new ToolStripMenuItem(text, image);
+                if (def.Shortcut != Keys.None)
+                    menuItem.ShortcutKeys = def.Shortcut;
+                item = menuItem;
+                tool = new ToolItem(this, def, item);
+            }
+            item.Name = def.Id;
+            item.Tag = tool;
+            item.Click += Item_Click;
+            m_tools.Add(tool);
+            return item;
+        }
+
+        private void Item_Click(object sender, EventArgs e)
+        {
+            ToolItem tool = ((ToolStripItem)sender).Tag as ToolItem;
+            if (tool != null && tool.Enabled && !(tool is TextBoxTool) && !(tool is ComboBoxTool))
+                tool.Definition.Handler.Execute(tool, m_uiState);
+        }
+
+        private void Menu_DropDownOpening(object sender, EventArgs e)
+        {
+            foreach (ToolStripItem item in ((ToolStripMenuItem)sender).DropDownItems)
+                SetToolState(item);
+        }
+
+        private void ContextMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            foreach (ToolStripItem item in ((ContextMenuStrip)sender).Items)
+                SetToolState(item);
+        }
+
+        #region Tools
+        /// <summary>One item of a tool.</summary>
+        private class ToolItem : ITool
+        {
+            internal readonly ToolManager Manager;
+            internal readonly ToolDefinition Definition;
+            internal readonly ToolStripItem Item;
+
+            internal ToolItem(ToolManager manager, ToolDefinition definition, ToolStripItem item)
+            {
+                Manager = manager;
+                Definition = definition;
+                Item = item;
+            }
+
+            public string Id
+            {
+                get { return Definition.Id; }
+            }
+
+            public bool Enabled
+            {
+                get { return Item.Enabled; }
+                set { Item.Enabled = value; }
+            }
+
+            public bool Checked
+            {
+                get
+                {
+                    ToolStripMenuItem menuItem = Item as ToolStripMenuItem;
+                    if (menuItem != null)
+                        return menuItem.Checked;
+                    ToolStripButton button = Item as ToolStripButton;
+                    return button != null && button.Checked;
+                }
+                set
+                {
+                    ToolStripMenuItem menuItem = Item as ToolStripMenuItem;
+                    if (menuItem != null)
+                        menuItem.Checked = value;
+                    ToolStripButton button = Item as ToolStripButton;
+                    if (button != null)
+                        button.Checked = value;
+                }
+            }
+        }
+
+        private sealed class TextBoxTool : ToolItem, ITextBox
+        {
+            private ToolStripTextBox m_textBox;
+
+            internal TextBoxTool(ToolManager manager, ToolDefinition definition, ToolStripTextBox textBox)
+                : base(manager, definition, textBox)
+            {
+                m_textBox = textBox;
+                m_textBox.Enter += delegate { Call(delegate(IToolTextBoxHandler h) { h.Enter(this, Manager.UIState); }); };
+                m_textBox.Leave += delegate { Call(delegate(IToolTextBoxHandler h) { h.Leave(this, Manager.UIState); }); };
+                m_textBox.TextChanged += delegate { Call(delegate(IToolTextBoxHandler h) { h.TextChanged(this, Manager.UIState); }); };
+                m_textBox.KeyPress += delegate(object sender, KeyPressEventArgs e)
+                {
+                    Call(delegate(IToolTextBoxHandler h) { h.KeyPress(this, e, Manager.UIState); });
+                    // Enter carries the tool out.
+                    if (e.KeyChar == '\r' && !e.Handled && Enabled)
+                    {
+                        e.Handled = true;
+                        Definition.Handler.Execute(this, Manager.UIState);
+                    }
+                };
+            }
+
+            private void Call(Action<IToolTextBoxHandler> call)
+            {
+                IToolTextBoxHandler handler = Definition.Handler as IToolTextBoxHandler;
+                if (handler != null)
+                    call(handler);
+            }
+
+            public string Text
+            {
+                get { return m_textBox.Text; }
+                set { m_textBox.Text = value; }
+            }
+        }
+
+        private sealed class ComboBoxTool : ToolItem, IComboBox
+        {
+            private ToolStripComboBox m_comboBox;
+
+            internal ComboBoxTool(ToolManager manager, ToolDefinition definition, ToolStripComboBox comboBox)
+                : base(manager, definition, comboBox)
+            {
+                m_comboBox = comboBox;
+                m_comboBox.DropDown += delegate { Call(delegate(IToolComboBoxHandler h) { h.DropDown(this, Manager.UIState); }); };
+                m_comboBox.DropDownClosed += delegate { Call(delegate(IToolComboBoxHandler h) { h.DropDownClosed(this, Manager.UIState); }); };
+                m_comboBox.SelectedIndexChanged += delegate { Call(delegate(IToolComboBoxHandler h) { h.SelectedIndexChanged(this, Manager.UIState); }); };
+            }
+
+            private void Call(Action<IToolComboBoxHandler> call)
+            {
+                IToolComboBoxHandler handler = Definition.Handler as IToolComboBoxHandler;
+                if (handler != null)
+                    call(handler);
+            }
+
+            public object SelectedItem
+            {
+                get { return m_comboBox.SelectedItem; }
+                set { m_comboBox.SelectedItem = value; }
+            }
+
+            public bool DroppedDown
+            {
+                get { return m_comboBox.DroppedDown; }
+            }
+
+            public void Clear()
+            {
+                m_comboBox.Items.Clear();
+            }
+
+            public void Add(object item)
+            {
+                m_comboBox.Items.Add(item);
+            }
+        }
+        #endregion
+    }
+}
