@@ -8,8 +8,6 @@ using System.Runtime.Remoting.Messaging;
 using System.Runtime.CompilerServices;
 using Agilent.MassSpectrometry.CommandModel;
 using Agilent.MassSpectrometry.CommandModel.Model;
-// The namespaces BaseDataAccess, BaseCommon and Quantitative.Acquisition imported here held
-// nothing this file uses.
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Properties;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance;
 #endregion

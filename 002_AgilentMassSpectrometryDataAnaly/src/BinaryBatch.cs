@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Globalization;
-// The namespaces Agilent.MassSpectrometry.GUI and ...DataAnalysis.DataAccess imported here held
-// nothing this file uses.
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 {

@@ -8,8 +8,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
     using System.Data;
 
-    // SchemaConsts is the class of that name in this namespace; an alias of the data set's
-    // Schema under the same name clashed with it (both give "BatchID").
 
     /// <summary>
     ///   An abstract base class that encapsulates the behaviour of a <see name="QuantitationDataSetBase"/> that is supported by a command context.

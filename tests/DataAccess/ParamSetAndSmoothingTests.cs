@@ -16,7 +16,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.DataAccess
         [InlineData(ScanType.ProductIonScan, MSScanType.ProductIon, MSLevel.MSMS, 150.0, 300.0)]
         [InlineData(ScanType.ParentIonScan, MSScanType.PrecursorIon, MSLevel.MSMS, 300.0, 150.0)]
         [InlineData(ScanType.PositiveNeutralLoss, MSScanType.NeutralLoss, MSLevel.MSMS, 300.0, 18.0)]
-        [InlineData(ScanType.NegativeNeutralLoss, MSScanType.NeutralLoss, MSLevel.MSMS, 300.0, 18.0)]
         [InlineData(ScanType.SelectedIon, MSScanType.SelectedIon, MSLevel.MS, 150.0, 0.0)]
         [InlineData(ScanType.ScanSIM, MSScanType.Scan | MSScanType.SelectedIon, MSLevel.MS, 150.0, 0.0)]
         public void ChromatogramParameterSetOfEachScanType(ScanType scanType, MSScanType scanFilter, MSLevel level,

@@ -1,5 +1,5 @@
 // Stand-in for the outside command-model library (Agilent.MassSpectrometry.CommandModel): compiles a
-// script (C#, VB or any CodeDom language) in-process with CodeDom and runs it against a context.
+// script in-process with CodeDom (C#; VB where a VB compiler is installed) and runs it against a context.
 using System;
 using System.CodeDom;
 using System.CodeDom.Compiler;
