@@ -317,8 +317,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.FileMessagingPrc
             {
                 base.ProcessImpl(sender, e);
                 // Called even when the semaphore wait timed out and cleanup was skipped, so the
-                // message loop always ends.
-                m_context.ExitThread();
+                // message loop always ends. It is called on the UI thread: Mono ends only the
+                // message loop of the thread that calls ExitThread.
+                m_context.ISynchronizeInvoke.Invoke(new MethodInvoker(m_context.ExitThread), null);
             }
 
             protected override void DoProcess()

@@ -138,7 +138,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit
       SplashScreen splash = new SplashScreen();
       try
       {
-        splash.Show(typeof(SplashScreenDialog), 2000, SplashAnimation.Blend);
+        splash.Show(typeof(Controls.SplashScreenDialog), 2000, SplashAnimation.Blend);
 
         MainForm form = new MainForm();
         if (!String.IsNullOrEmpty(m_scriptLanguage))
@@ -201,6 +201,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit
         }
         form.Activate();
         form.Enabled = true;
+        if (!String.IsNullOrEmpty(m_library))
+        {
+          // The library given on the command line is opened as File.Open would open it: a folder
+          // read-only as Cdslib, otherwise by its extension.
+          bool isFolder = Directory.Exists(m_library);
+          MSLibraryFormat format = isFolder ? MSLibraryFormat.Cdslib
+            : (Utilities.IsBinaryFileName(m_library) ? MSLibraryFormat.Binary : MSLibraryFormat.Xml);
+          Utilities.ExecuteCommand(form, new Commands.OpenLibrary(form.UIContext.AppContext, Path.GetFullPath(m_library), format, isFolder));
+        }
         if (m_scriptFiles != null)
         {
           EventHandler eh = new EventHandler(RunScripts);

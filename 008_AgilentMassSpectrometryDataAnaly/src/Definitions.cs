@@ -33,6 +33,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit
 		#endregion // Constants
 
 		/// <summary>
+		/// Whether errors are traced (the LibraryEdit trace switch).
+		/// </summary>
+		internal static bool TraceError
+		{
+			get { return ts.TraceError; }
+		}
+
+		/// <summary>
 		/// Taken from the shared file utilities so that this editor and the other applications
 		/// agree on the library file extensions.
 		/// </summary>

@@ -62,7 +62,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit
 			ApplicationSettings appSettings = ApplicationSettings.Instance;
 			// This handler is set up before any form is created, so failures during command line
 			// parsing and the form's start are also reported.
-			UnhandledExceptionHandler.Setup(
+			Quantitative.UIUtils.UnhandledExceptionHandler.Setup(
 				appSettings.ErrorReportingEnabled, AppName, appSettings.ErrorReportingEmailAddress, appSettings.DumpLogOnNormalExit, true);
 
 			Application.EnableVisualStyles();
@@ -127,7 +127,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit
 				// Runs after the configuration cleanup, even if that cleanup failed with one of
 				// the errors caught above.
 				Utilities.CleanReferenceDataSet();
-				UnhandledExceptionHandler.Cleanup();
+				Quantitative.UIUtils.UnhandledExceptionHandler.Cleanup();
 			}
 
 			// Returns 0 even after a command line error; only a failed configuration check gives

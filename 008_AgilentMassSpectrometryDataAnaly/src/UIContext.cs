@@ -8,6 +8,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit {
     using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Utils;
     using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.ScriptIf;
     using SR = Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Properties.Resources;
+    using AppContext = Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Commands.AppContext;
 
     // Wraps the application context, keeps the current selection and raises its events on the UI thread.
     public sealed class UIContext : IDisposable {

@@ -145,11 +145,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
             }
         }
 
-        /// <summary>Calls SetState for every tool, with <paramref name="uiState"/>.</summary>
-        public void UpdateToolState(object uiState)
+        /// <summary>Calls SetState for every tool, with the UIState; <paramref name="sender"/> is the form that asks.</summary>
+        public void UpdateToolState(object sender)
         {
             foreach (ToolItem tool in m_tools)
-                tool.Definition.Handler.SetState(tool, uiState);
+                tool.Definition.Handler.SetState(tool, m_uiState);
         }
 
         /// <summary>Calls SetState for the tool of one item.</summary>

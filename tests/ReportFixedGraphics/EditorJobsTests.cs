@@ -229,7 +229,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.ReportFixedGraphics
             {
                 Context context = editor.Context;
                 CompoundGridView grid = editor.Grid;
-                Clipboard.SetText("Paraxanthine\t1\t2\r\nTheophylline\t\t4\t0.5");
+                string text = "Paraxanthine\t1\t2\r\nTheophylline\t\t4\t0.5";
+                // The X clipboard under Mono takes a moment to hold what was set.
+                for (int i = 0; i < 50 && Clipboard.GetText() != text; i++)
+                {
+                    Clipboard.SetText(text);
+                    Application.DoEvents();
+                }
 
                 grid.CurrentCell = grid.Rows[grid.RowCount - 1].Cells[0];
 

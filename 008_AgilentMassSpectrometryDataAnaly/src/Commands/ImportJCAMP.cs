@@ -251,6 +251,27 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Commands
                             si.Properties.Add(sp);
                         }
                     }
+                    // The peak-derived values and the m/z signature are computed from the imported peaks,
+                    // and the abundances normalized, as SetSpectrumProperty does for edited peaks.
+                    MzAbundanceValuesHelper helper = new MzAbundanceValuesHelper(
+                        spectrumRow.IsMzValuesNull() ? null : spectrumRow.MzValues,
+                        spectrumRow.IsAbundanceValuesNull() ? null : spectrumRow.AbundanceValues);
+                    helper.Normalize();
+                    object[] derived = {
+                        ds.Spectrum.AbundanceValuesColumn, (null != helper.AbundanceValues) ? SpectrumUtils.DoubleArrayToBase64(helper.AbundanceValues) : null,
+                        ds.Spectrum.NumberOfPeaksColumn, helper.NumberOfPeaks,
+                        ds.Spectrum.BasePeakAbundanceColumn, helper.BasePeakAbundance,
+                        ds.Spectrum.BasePeakMZColumn, helper.BasePeakMz,
+                        ds.Spectrum.LowestMzColumn, helper.LowestMz,
+                        ds.Spectrum.HighestMzColumn, helper.HighestMz,
+                        ds.Spectrum.MzSignatureBinWidthColumn, helper.MzSignatureBinWidth,
+                        ds.Spectrum.MzSignatureColumn, helper.MzSignature };
+                    for (int d = 0; d < derived.Length; d += 2)
+                    {
+                        SpectrumProperty sp = new SpectrumProperty(compoundId, spectrumId, ((DataColumn)derived[d]).ColumnName, derived[d + 1]);
+                        sp.Do(ldA);
+                        si.Properties.Add(sp);
+                    }
                     // Keep track of the last edit date time property.
                     SpectrumProperty spectrumLastEditProp = new SpectrumProperty(compoundId, spectrumId, ds.Spectrum.LastEditDateTimeColumn.ColumnName, dt);
                     spectrumLastEditProp.Do(ldA);

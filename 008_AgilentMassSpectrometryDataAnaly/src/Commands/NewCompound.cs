@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.DataAccess;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Utils;
-using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.UIController;
 using Agilent.MassSpectrometry.CommandModel;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Commands {

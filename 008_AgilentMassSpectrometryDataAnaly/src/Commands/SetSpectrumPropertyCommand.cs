@@ -1,6 +1,5 @@
 namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Commands
 {
-    using Agilent.MassSpectrometry.QuantUI;
     using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls;
     using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.DataAccess;
     using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Utils;

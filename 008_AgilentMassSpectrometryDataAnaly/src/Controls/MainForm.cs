@@ -75,7 +75,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls
         internal UIState                                        UIState                         { get { return m_uiState; } }
         internal ToolManager                                    ToolManager                     { get { return m_toolManager; } }
         internal Compound                                       CompoundGridPane                { get { return m_compoundGridPane; } }
-        internal Spectrum                                       SpectrumPlotPane                { get { return m_spectrumPlotPane; } }
+        internal SpectrumPlot.SpectrumPlotPane                  SpectrumPlotPane                { get { return m_spectrumPlotPane; } }
         internal PropertiesPane                                 SpectrumPropertiesPane          { get { return m_spectrumPropertiesGridPane; } }
         /// <summary>
         /// The properties pane is shown when the spectrum splitter's second panel is not collapsed.

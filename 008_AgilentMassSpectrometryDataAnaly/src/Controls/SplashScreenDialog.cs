@@ -3,7 +3,6 @@ using System.Reflection;
 using Agilent.MassSpectrometry.DataAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Properties;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Utils;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls
 {

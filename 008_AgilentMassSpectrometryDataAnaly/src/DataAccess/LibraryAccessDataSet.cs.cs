@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Data;
-using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Definitions;
+using static Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Definitions;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Utils;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
 
@@ -226,10 +226,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.DataAccess
 			//	we should follow the order of SQL result
 			//	even the compounds are just created 
 			//	before the library is saved.
-			if (0 >= displayIndex)
+			if (0 > displayIndex)
 			{
-				// A display index of zero or less appends, so a compound can never be inserted at
-				// the very top through this method.
+				// A negative display index appends; zero inserts at the very top.
 				this.DisplayList.Add(compoundId);
 			}
 			else

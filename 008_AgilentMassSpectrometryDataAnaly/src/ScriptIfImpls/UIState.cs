@@ -10,6 +10,7 @@ using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.Dialogs;
 using System.Collections.Generic;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Properties;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs;
+using AppContext = Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Commands.AppContext;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.ScriptIfImpls
 {

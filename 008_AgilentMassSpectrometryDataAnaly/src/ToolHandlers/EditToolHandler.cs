@@ -4,7 +4,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.ToolHandlers
    using System.Diagnostics;
 
    using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Commands;
-   using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.FormCode;
    using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.ScriptIf;
    using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Utils;
    using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2;

@@ -9,6 +9,7 @@ using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Commands;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Configurations;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.DataAccess;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Properties;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.ConfigurationCore;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Utils
 {
@@ -22,6 +23,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Utils
         private const string CatWarning = "[WARNING] Utilities";
 
         private Utilities() { }
+
+        /// <summary>
+        /// Whether errors are traced (the LibraryEdit trace switch).
+        /// </summary>
+        internal static bool TraceError { get { return ts.TraceError; } }
 
         /// <summary>
         /// Shared empty data set used only for its table schema, such as column names, not for

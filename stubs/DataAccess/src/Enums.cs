@@ -22,6 +22,18 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         All = 0x1ff,
     }
 
+    /// <summary>How the ions of a spectrum were made.</summary>
+    public enum IonizationMode
+    {
+        Unspecified,
+        EI,
+        CI,
+        ESI,
+        APCI,
+        APPI,
+        MALDI,
+    }
+
     /// <summary>Ion polarity of a scan.</summary>
     public enum IonPolarity
     {

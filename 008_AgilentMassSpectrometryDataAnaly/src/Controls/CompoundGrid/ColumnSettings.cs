@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Commands;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Configurations;
-using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.DataAccess.Descriptions;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Utils;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.CompoundGrid {

@@ -323,7 +323,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.Dialogs
             }
             catch (Exception ex)
             {
-               Trace.WriteLineIf(Agilent.MassSpectrometry.TraceSource.TraceError, ex, CatError);
+               Trace.WriteLineIf(ts.TraceError, ex, CatError);
                throw;
             }
          }// End of SearchOperator.RequiresValue(op.OperatorType)

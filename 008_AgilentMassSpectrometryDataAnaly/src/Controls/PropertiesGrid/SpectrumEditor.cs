@@ -9,6 +9,7 @@ using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Commands;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Configurations;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.DataAccess;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Utils;
+using AppContext = Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Commands.AppContext;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.PropertiesGrid
 {

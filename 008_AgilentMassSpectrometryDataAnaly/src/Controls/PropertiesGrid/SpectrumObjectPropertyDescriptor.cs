@@ -1,6 +1,7 @@
 using System; 
 using System.ComponentModel; 
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Utils; 
+using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.TypeConverters;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.PropertiesGrid 
 { 

@@ -31,6 +31,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.SpectrumPlo
     using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.DataAccess;
     using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Utils;
     using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Properties;
+    using Utilities = Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Utils.Utilities;
 
     #endregion // ... Agilent.MassSpectrometry.DataAnalysis ...
 
@@ -162,10 +163,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.SpectrumPlo
             get { return m_maxNumRowsPerPage; }
             set
             {
-                // The upper check reads the current field, not the new value, so values above
-                // MaxMaxNumRowsPerPage are accepted here; UpdateNumRowsPerPage still caps the
-                // effective rows at that constant.
-                if (0 >= value || MaxMaxNumRowsPerPage < m_maxNumRowsPerPage)
+                if (0 >= value || MaxMaxNumRowsPerPage < value)
                 {
                     throw new ArgumentOutOfRangeException("value");
                 }

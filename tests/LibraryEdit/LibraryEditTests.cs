@@ -1,0 +1,270 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using Agilent.MassSpectrometry.CommandModel;
+using Agilent.MassSpectrometry.CommandModel.Model;
+using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit;
+using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Commands;
+using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.CompoundGrid;
+using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.SpectrumPlot;
+using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.DataAccess;
+using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Utils;
+using Xunit;
+using AppContext = Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Commands.AppContext;
+
+namespace Agilent.MassSpectrometry.DataAnalysis.Tests.LibraryEdit
+{
+    /// <summary>
+    /// The library editor's jobs, run through its commands as its menus and panes run them, on a copy of
+    /// data/LibraryEdit/small.mslibrary.xml (compounds 1 and 2 with one spectrum each, compound 3 empty).
+    /// </summary>
+    public sealed class LibraryEditTests : IDisposable
+    {
+        private readonly TempFolder m_temp = new TempFolder();
+        private readonly UIContext m_ui = new UIContext();
+
+        private AppContext Context { get { return m_ui.AppContext; } }
+        private LibraryAccessBase Access { get { return Context.LibraryAccess; } }
+
+        public void Dispose()
+        {
+            m_ui.Dispose();
+            m_temp.Dispose();
+        }
+
+        private string OpenSmall(bool readOnly = false)
+        {
+            string path = m_temp.Combine("small.mslibrary.xml");
+            File.Copy(TestData.Path("LibraryEdit", "small.mslibrary.xml"), path, true);
+            new OpenLibrary(Context, path, MSLibraryFormat.Xml, readOnly).Execute();
+            return path;
+        }
+
+        private object Compound(int id, string name) { return Access.GetCompoundProperty(id, name); }
+        private object Spectrum(int id, string name) { return Access.GetSpectrumProperty(id, 1, name); }
+
+        [Fact]
+        public void NewLibrary_ImportJcamp_Save_Reopen()
+        {
+            string path = m_temp.Combine("new.mslibrary.xml");
+            new CreateLibrary(Context, path, MSLibraryFormat.Xml).Execute();
+            int[] ids = (int[])new ImportJCAMP(Context, new[] { TestData.Path("LibraryEdit", "two.jdx") }).Execute();
+            Assert.Equal(new[] { 1, 2 }, ids);
+            Assert.True(Context.IsDirty);
+            new SaveLibrary(Context).Execute();
+            Assert.False(Context.IsDirty);
+            new CloseLibrary(Context).Execute();
+
+            new OpenLibrary(Context, path, MSLibraryFormat.Xml, false).Execute();
+            Assert.Equal(2, Access.CompoundCount);
+            Assert.Equal("Test Compound B", Compound(2, "CompoundName"));
+            Assert.Equal("C2H6O", Compound(1, "Formula"));
+            // Imported peaks are normalized and their derived values filled, as for edited peaks.
+            Assert.Equal(new[] { 29.0, 31.0, 32.0 }, SpectrumUtils.Base64ToDoubleArray((string)Spectrum(2, "MzValues")));
+            Assert.Equal(new[] { 6399.36, 9999.0, 6699.33 }, SpectrumUtils.Base64ToDoubleArray((string)Spectrum(2, "AbundanceValues")), new RoundedComparer());
+            Assert.Equal(3, Spectrum(2, "NumberOfPeaks"));
+            Assert.Equal(31.0, Spectrum(2, "BasePeakMZ"));
+            Assert.Equal("29,31,32", Spectrum(2, "MzSignature"));
+        }
+
+        [Fact]
+        public void SaveAsBinary_OpenReadOnly_SaveIsRefused()
+        {
+            OpenSmall();
+            string bin = m_temp.Combine("small.mslibrary.bin");
+            new SaveLibraryAs(Context, bin, MSLibraryFormat.Binary).Execute();
+            Assert.Equal(MSLibraryFormat.Binary, Context.Format);
+            new CloseLibrary(Context).Execute();
+
+            new OpenLibrary(Context, bin, MSLibraryFormat.Binary, true).Execute();
+            Assert.True(Context.IsReadOnly);
+            Assert.Equal(3, Access.CompoundCount);
+            Assert.Equal(2, Access.SpectrumCount);
+            Assert.Equal("64-17-5", Compound(1, "CASNumber"));
+            Assert.Equal(9999.0, Spectrum(1, "BasePeakAbundance"));
+            Assert.Throws<CommandException>(() => new SaveLibrary(Context).Execute());
+        }
+
+        [Fact]
+        public void NewLibraryNeverSaved_IsDeletedOnClose()
+        {
+            string path = m_temp.Combine("unsaved.mslibrary.xml");
+            new CreateLibrary(Context, path, MSLibraryFormat.Xml).Execute();
+            Assert.True(File.Exists(path));
+            new CloseLibrary(Context).Execute();
+            Assert.False(File.Exists(path));
+            Assert.False(Context.IsOpen);
+        }
+
+        [Fact]
+        public void OpenErrors_BecomeCommandExceptions()
+        {
+            string noLibraryRow = m_temp.Combine("empty.mslibrary.xml");
+            File.WriteAllText(noLibraryRow, "<LibraryDataSet />");
+            Assert.Throws<CommandException>(() => new OpenLibrary(Context, noLibraryRow, MSLibraryFormat.Xml, false).Execute());
+            Assert.Throws<CommandException>(() => new OpenLibrary(Context, m_temp.Combine("missing.mslibrary.xml"), MSLibraryFormat.Xml, false).Execute());
+            string notBinary = m_temp.Combine("text.mslibrary.bin");
+            File.WriteAllText(notBinary, "not a library");
+            Assert.Throws<CommandException>(() => new OpenLibrary(Context, notBinary, MSLibraryFormat.Binary, false).Execute());
+            Assert.False(Context.IsOpen);
+        }
+
+        [Fact]
+        public void ImportJcamp_WithoutSpectrum_IsRefused_AndUndoRemovesImport()
+        {
+            OpenSmall();
+            Assert.Throws<CommandException>(() => new ImportJCAMP(Context, new[] { TestData.Path("LibraryEdit", "bad.jdx") }).Execute());
+            new ImportJCAMP(Context, new[] { TestData.Path("LibraryEdit", "two.jdx") }).Execute();
+            Assert.Equal(5, Access.CompoundCount);
+            new UndoCommand(Context).Execute();
+            Assert.Equal(3, Access.CompoundCount);
+            new RedoCommand(Context).Execute();
+            Assert.Equal(5, Access.CompoundCount);
+            Assert.Equal(4, Access.SpectrumCount);
+        }
+
+        [Fact]
+        public void EditCompoundCell_UndoRedo()
+        {
+            OpenSmall();
+            new SetCompoundProperty(Context, 2, "CompoundName", "Renamed").Execute();
+            Assert.Equal("Renamed", Compound(2, "CompoundName"));
+            Assert.True((DateTime)Compound(2, "LastEditDateTime") > DateTime.Now.AddMinutes(-1));
+            new UndoCommand(Context).Execute();
+            Assert.Equal("Test Compound B", Compound(2, "CompoundName"));
+            Assert.True(((ICommandHistory)Context).CanRedo);
+            new RedoCommand(Context).Execute();
+            Assert.Equal("Renamed", Compound(2, "CompoundName"));
+        }
+
+        [Fact]
+        public void EditPeaks_NormalizesAndDerives_DerivedColumnsRefused()
+        {
+            OpenSmall();
+            SetSpectrumProperty cmd = new SetSpectrumProperty(Context);
+            cmd.SetProperty(1, 1, "MzValues", SpectrumUtils.DoubleArrayToBase64(new[] { 50.0, 60.0 }));
+            cmd.SetProperty(1, 1, "AbundanceValues", SpectrumUtils.DoubleArrayToBase64(new[] { 10.0, 20.0 }));
+            cmd.Execute();
+            Assert.Equal(new[] { 4999.5, 9999.0 }, SpectrumUtils.Base64ToDoubleArray((string)Spectrum(1, "AbundanceValues")));
+            Assert.Equal(2, Spectrum(1, "NumberOfPeaks"));
+            Assert.Equal(60.0, Spectrum(1, "HighestMz"));
+            Assert.Equal("50,60", Spectrum(1, "MzSignature"));
+            new SetSpectrumProperty(Context, 1, 1, "Owner", "me").Execute();
+            Assert.Equal("me", Spectrum(1, "Owner"));
+            Assert.Throws<CommandException>(() => new SetSpectrumProperty(Context, 1, 1, "BasePeakMZ", 3.0).Execute());
+        }
+
+        [Fact]
+        public void NewCompound_NewSpectrum_Undo()
+        {
+            OpenSmall();
+            NewCompound nc = new NewCompound(Context);
+            nc.Execute();
+            Assert.Equal(4, nc.CompoundId);
+            Assert.Equal(4, Access.DisplayedCompoundCount);
+            Assert.Equal(2, new NewSpectrum(Context, 1).Execute());
+            Assert.Equal(new[] { 1, 2 }, Access.GetSpectrumIds(1));
+            new UndoCommand(Context).Execute();
+            Assert.Equal(new[] { 1 }, Access.GetSpectrumIds(1));
+        }
+
+        [Fact]
+        public void DeleteFirstCompound_UndoPutsItBackFirst()
+        {
+            OpenSmall();
+            Delete del = new Delete(Context);
+            del.DeleteCompound(new CompoundKey(1));
+            del.Execute();
+            Assert.Equal(2, Access.CompoundCount);
+            Assert.Equal(1, Access.SpectrumCount);
+            new UndoCommand(Context).Execute();
+            Assert.Equal(2, Access.SpectrumCount);
+            Assert.Equal(1, Access.GetCompoundIdFromDisplayIndex(0));
+        }
+
+        [Fact]
+        public void Search_WithConditions_ThenClear()
+        {
+            OpenSmall();
+            SearchConditions conditions = new SearchConditions();
+            conditions.Add(new SearchCondition("CompoundName", false, SearchOperatorType.Contains, "Compound"));
+            conditions.Add(new SearchCondition("MolecularWeight", false, SearchOperatorType.Greater, 40.0));
+            using (ManualResetEvent abort = new ManualResetEvent(false))
+            {
+                Context.Search(conditions, delegate(double percent, bool changed) { }, abort);
+            }
+            Assert.Equal(1, Access.DisplayedCompoundCount);
+            Assert.Equal(1, Access.GetCompoundIdFromDisplayIndex(0));
+            Context.ClearSearch();
+            Assert.Equal(3, Access.DisplayedCompoundCount);
+        }
+
+        [Fact]
+        public void RunScript_AndCommandLog()
+        {
+            OpenSmall();
+            StringWriter log = new StringWriter();
+            ((ICommandHistory)Context).RegisterLogListener(new TextWriterLogListener(log, new CodeDomLogFormatter("CSharp")));
+            Context.RunScript(new StringReader("new SetCompoundProperty(CmdContext, 3, \"CompoundName\", \"Scripted\").Execute();"),
+                null, false, "CSharp", null, null);
+            Assert.Equal("Scripted", Compound(3, "CompoundName"));
+            Assert.Contains("SetCompoundProperty", log.ToString());
+            Assert.Contains("\"Scripted\"", log.ToString());
+            Assert.Throws<LibraryEditException>(() => Context.RunScript(new StringReader("this does not compile"), null, false, "CSharp", null, null));
+        }
+
+        [Fact]
+        public void Grid_CopyPasteDelete_Compounds()
+        {
+            OpenSmall();
+            using (CompoundGridView grid = new CompoundGridView())
+            {
+                grid.UIContext = m_ui;
+                grid.CreateControl();
+                grid.InitColumns();
+                Assert.Equal(3, grid.RowCount);
+                m_ui.SelectCompounds(new[] { new CompoundKey(1) });
+                Assert.True(grid.Rows[0].Selected);
+                Assert.True(grid.CanCopy);
+                grid.Copy();
+                Assert.True(grid.CanPaste);
+                grid.Paste();
+                Assert.Equal(4, Access.CompoundCount);
+                Assert.Equal("Test Compound A", Compound(4, "CompoundName"));
+                Assert.Equal(Spectrum(1, "MzValues"), Spectrum(4, "MzValues"));
+                Assert.Equal(new[] { new CompoundKey(4) }, new List<CompoundKey>(m_ui.SelectedCompoundKeys));
+                // The pane runs Delete in the background and reports back through the message loop.
+                grid.Delete();
+                for (int i = 0; i < 200 && 3 != grid.RowCount; i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                Assert.Equal(3, Access.CompoundCount);
+                Assert.Equal(3, grid.RowCount);
+            }
+        }
+
+        [Fact]
+        public void SpectrumPlot_ShowsOnePanePerSpectrumOfTheSelection()
+        {
+            OpenSmall();
+            using (SpectrumPlotControl plot = new SpectrumPlotControl())
+            {
+                plot.UIContext = m_ui;
+                plot.CreateControl();
+                m_ui.SelectCompounds(new[] { new CompoundKey(1), new CompoundKey(2) });
+                Assert.Equal(2, plot.Panes.RowCount);
+                Assert.Equal("Test Compound A (64-17-5)", plot.Panes[0, 0].Title.Text);
+                Assert.Throws<ArgumentOutOfRangeException>(() => plot.MaxNumRowsPerPage = 11);
+            }
+        }
+
+        private sealed class RoundedComparer : IEqualityComparer<double>
+        {
+            public bool Equals(double x, double y) { return Math.Abs(x - y) < 0.01; }
+            public int GetHashCode(double obj) { return 0; }
+        }
+    }
+}
