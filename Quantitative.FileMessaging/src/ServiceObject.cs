@@ -33,7 +33,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.FileMessaging
         /// <summary>
         /// Object URI of the published service.
         /// </summary>
-        public const string ServiceUri = "FileMessaging.ServiceObject";
+        private const string ServiceUri = "FileMessaging.ServiceObject";
 
         private const string StatusFileExtension = ".status";
         private const string LockFileName = "service.lock";

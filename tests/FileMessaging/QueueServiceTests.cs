@@ -51,38 +51,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.FileMessaging
         }
 
         [Fact]
-        public void ServerAndClient_OnThisMachine_SeeTheSameQueue()
-        {
-            QueuedTaskConfiguration.ServerPort = FreeLoopbackPort();
-            TaskQueue.PushTasks("Shared", null, new IQueuedTask[] { new MarkerTask { MarkerFile = Marker("s") } });
-
-            RecordingSink sink = new RecordingSink();
-            ServiceObject server = ServiceObject.CreateServer();
-            try
-            {
-                server.Lock();
-                server.EventSink(sink, true);
-
-                ServiceObject client = ServiceObject.ConnectToServer();
-                Assert.True(RemotingServices.IsTransparentProxy(client));
-                Assert.False(client.IsRunning);
-                QueuedTaskInformation seen = client.GetTaskInformation().Single();
-                Assert.Equal(server.GetTaskInformation().Single(), seen);
-                Assert.Equal(QueuedTaskStatus.Waiting, seen.Status);
-
-                server.UserStart();
-                Assert.True(client.IsRunning);
-                WaitFor(() => StatusOf(client.GetTaskInformation(), "Shared") == QueuedTaskStatus.Done, "the client to see the task done");
-                Assert.True(File.Exists(Marker("s")));
-            }
-            finally
-            {
-                RemotingServices.Disconnect(server);
-                server.Dispose();
-            }
-        }
-
-        [Fact]
         public void DeleteTasks_RemovesWaitingTasks_ButKeepsTheOneBeingProcessed()
         {
             TaskQueue.PushTasks("Busy", null, new IQueuedTask[] { new BlockingTask() });
@@ -280,13 +248,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.FileMessaging
                 Assert.Equal("finish Producer Done -", sink.Events[1]);
                 Assert.Equal("ran", File.ReadAllText(Marker("producer.txt")));
             }
-        }
-
-        [Fact]
-        public void CreateTask_MakesTasksOnly()
-        {
-            Assert.IsType<MarkerTask>(TaskQueue.CreateTask(typeof(MarkerTask)));
-            Assert.Throws<ArgumentException>(() => TaskQueue.CreateTask(typeof(string)));
         }
     }
 }

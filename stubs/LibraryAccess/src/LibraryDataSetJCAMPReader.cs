@@ -196,23 +196,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             double[] mzArray = mz.ToArray();
             double[] abArray = ab.ToArray();
             Array.Sort(mzArray, abArray);
-            int basePeak = 0;
-            for (int i = 1; i < abArray.Length; i++)
-            {
-                if (abArray[i] > abArray[basePeak]) basePeak = i;
-            }
-
             LibraryDataSet.SpectrumRow spectrum = spectra.NewSpectrumRow();
             spectrum.LibraryID = m_libraryId;
             spectrum.CompoundID = compoundId;
             spectrum.SpectrumID = 1;
             spectrum.MzValues = SpectrumUtils.DoubleArrayToBase64(mzArray);
             spectrum.AbundanceValues = SpectrumUtils.DoubleArrayToBase64(abArray);
-            spectrum[spectra.NumberOfPeaksColumn] = mzArray.Length;
-            spectrum[spectra.BasePeakMZColumn] = mzArray[basePeak];
-            spectrum[spectra.BasePeakAbundanceColumn] = abArray[basePeak];
-            spectrum[spectra.LowestMzColumn] = mzArray[0];
-            spectrum[spectra.HighestMzColumn] = mzArray[mzArray.Length - 1];
             spectrum[spectra.OriginColumn] = Text(labels, "ORIGIN");
             spectrum[spectra.OwnerColumn] = Text(labels, "OWNER");
             spectrum[spectra.InstrumentTypeColumn] = Text(labels, "SPECTROMETERDATASYSTEM", "INSTRUMENTTYPE");
