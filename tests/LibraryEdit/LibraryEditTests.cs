@@ -1,15 +1,20 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Agilent.MassSpectrometry.CommandModel;
 using Agilent.MassSpectrometry.CommandModel.Model;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Commands;
+using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.CompoundGrid;
+using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.Dialogs;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.SpectrumPlot;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.DataAccess;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Utils;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.CommandLineParse;
 using Xunit;
 using AppContext = Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Commands.AppContext;
 
@@ -39,6 +44,33 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.LibraryEdit
             File.Copy(TestData.Path("LibraryEdit", "small.mslibrary.xml"), path, true);
             new OpenLibrary(Context, path, MSLibraryFormat.Xml, readOnly).Execute();
             return path;
+        }
+
+        private CompoundGridView NewGrid()
+        {
+            CompoundGridView grid = new CompoundGridView();
+            grid.UIContext = m_ui;
+            grid.CreateControl();
+            grid.InitColumns();
+            return grid;
+        }
+
+        /// <summary>
+        /// Runs the message loop until the condition holds (work the program does in the background
+        /// reports back through it), or for two seconds at most.
+        /// </summary>
+        private static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 200 && !condition(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        private static void Click(Form form, string button)
+        {
+            ((Button)form.Controls.Find(button, true)[0]).PerformClick();
         }
 
         private object Compound(int id, string name) { return Access.GetCompoundProperty(id, name); }
@@ -218,11 +250,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.LibraryEdit
         public void Grid_CopyPasteDelete_Compounds()
         {
             OpenSmall();
-            using (CompoundGridView grid = new CompoundGridView())
+            using (CompoundGridView grid = NewGrid())
             {
-                grid.UIContext = m_ui;
-                grid.CreateControl();
-                grid.InitColumns();
                 Assert.Equal(3, grid.RowCount);
                 m_ui.SelectCompounds(new[] { new CompoundKey(1) });
                 Assert.True(grid.Rows[0].Selected);
@@ -236,13 +265,84 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.LibraryEdit
                 Assert.Equal(new[] { new CompoundKey(4) }, new List<CompoundKey>(m_ui.SelectedCompoundKeys));
                 // The pane runs Delete in the background and reports back through the message loop.
                 grid.Delete();
-                for (int i = 0; i < 200 && 3 != grid.RowCount; i++)
-                {
-                    System.Windows.Forms.Application.DoEvents();
-                    Thread.Sleep(10);
-                }
+                WaitFor(() => 3 == grid.RowCount);
                 Assert.Equal(3, Access.CompoundCount);
                 Assert.Equal(3, grid.RowCount);
+            }
+        }
+
+        [Fact]
+        public void Grid_CutThenPaste_BringsTheCompoundBackWithItsSpectrum()
+        {
+            OpenSmall();
+            using (CompoundGridView grid = NewGrid())
+            {
+                m_ui.SelectCompounds(new[] { new CompoundKey(2) });
+                Assert.True(grid.CanCut);
+                grid.Cut();
+                WaitFor(() => 2 == grid.RowCount);
+                Assert.Equal(2, Access.CompoundCount);
+                Assert.Equal(1, Access.SpectrumCount);
+                grid.Paste();
+                Assert.Equal(3, grid.RowCount);
+                Assert.Equal("Test Compound B", Compound(4, "CompoundName"));
+                Assert.Equal(new[] { 29.0, 31.0, 32.0 }, SpectrumUtils.Base64ToDoubleArray((string)Spectrum(4, "MzValues")));
+            }
+        }
+
+        [Fact]
+        public void ColumnsDialog_HidesAndShowsColumns_DefaultRestores()
+        {
+            OpenSmall();
+            using (CompoundGridView grid = NewGrid())
+            using (ColumnsDialog dialog = new ColumnsDialog(grid))
+            {
+                dialog.Show();
+                ListBox hidden = (ListBox)dialog.Controls.Find("m_listBoxFrom", true)[0];
+                ListBox visible = (ListBox)dialog.Controls.Find("m_listBoxTo", true)[0];
+                Assert.Equal(grid.Columns["CompoundID"].HeaderText, visible.Items[0].ToString());
+                visible.SelectedIndex = 0;
+                Click(dialog, "m_buttonRemove");
+                string shown = hidden.Items[0].ToString();
+                hidden.ClearSelected();
+                hidden.SelectedIndex = hidden.FindStringExact(shown);
+                Click(dialog, "m_buttonAdd");
+                Click(dialog, "m_buttonOk");
+
+                Assert.False(grid.Columns["CompoundID"].Visible);
+                DataGridViewColumn last = null;
+                foreach (DataGridViewColumn column in grid.Columns)
+                {
+                    if (column.Visible && (null == last || column.DisplayIndex > last.DisplayIndex))
+                    {
+                        last = column;
+                    }
+                }
+                Assert.Equal(shown, last.HeaderText);
+
+                // The user's choice is saved with the grid; the defaults put it back.
+                Click(dialog, "m_buttonDefault");
+                Click(dialog, "m_buttonOk");
+                Assert.True(grid.Columns["CompoundID"].Visible);
+                Assert.False(last.Visible);
+            }
+        }
+
+        [Fact]
+        public void CommandLine_OpensTheLibraryItNames()
+        {
+            string path = m_temp.Combine("small.mslibrary.xml");
+            File.Copy(TestData.Path("LibraryEdit", "small.mslibrary.xml"), path, true);
+            CommandLine cmd = new CommandLine();
+            new CommandLineParser().Parse(new[] { path }, cmd);
+            using (MainForm form = (MainForm)typeof(CommandLine).GetMethod("Initialize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cmd, null))
+            {
+                UIContext ui = (UIContext)typeof(MainForm).GetProperty("UIContext", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form, null);
+                WaitFor(() => ui.AppContext.IsOpen);
+                Assert.True(ui.AppContext.IsOpen);
+                Assert.Equal(3, ui.AppContext.LibraryAccess.CompoundCount);
+                Assert.Equal(MSLibraryFormat.Xml, ui.AppContext.Format);
+                Assert.False(ui.AppContext.IsReadOnly);
             }
         }
 
