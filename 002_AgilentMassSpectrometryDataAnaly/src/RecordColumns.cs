@@ -40,8 +40,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			}
 		}
 
-		internal static void Read(DataRow row, BinaryReader br)
+		/// <summary>
+		/// Reads the columns of a record of the schema versions 0x10005 to 0x1000b.
+		/// </summary>
+		internal static void Read(DataRow row, BinaryReader br, int schemaVersion)
 		{
+			if (schemaVersion < QuantitationSchemaVersion.Version0x10005 || schemaVersion > QuantitationSchemaVersion.Version0x1000b)
+			{
+				throw new ApplicationCommandException(string.Format(CultureInfo.CurrentUICulture, ExceptionMessages.IncompatibleSchemaVersions, schemaVersion, QuantitationSchemaVersion.Version));
+			}
 			foreach (DataColumn column in row.Table.Columns)
 			{
 				Type type = column.DataType;
@@ -117,21 +124,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		/// </summary>
 		public static QuantitationDataSet.TargetCompoundRow Read(QuantitationDataSet ds, BinaryReader br, int schemaVersion)
 		{
-			switch (schemaVersion)
-			{
-				case QuantitationSchemaVersion.Version0x10005:
-				case QuantitationSchemaVersion.Version0x10006:
-				case QuantitationSchemaVersion.Version0x10007:
-				case QuantitationSchemaVersion.Version0x10008:
-				case QuantitationSchemaVersion.Version0x10009:
-				case QuantitationSchemaVersion.Version0x1000a:
-				case QuantitationSchemaVersion.Version0x1000b:
-					QuantitationDataSet.TargetCompoundRow row = ds.TargetCompound.NewTargetCompoundRow();
-					RecordColumns.Read(row, br);
-					return row;
-				default:
-					throw new ApplicationCommandException(string.Format(CultureInfo.CurrentUICulture, ExceptionMessages.IncompatibleSchemaVersions, schemaVersion, QuantitationSchemaVersion.Version));
-			}
+			QuantitationDataSet.TargetCompoundRow row = ds.TargetCompound.NewTargetCompoundRow();
+			RecordColumns.Read(row, br, schemaVersion);
+			return row;
 		}
 	}
 
@@ -153,21 +148,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		/// </summary>
 		public static QuantitationDataSet.PeakRow Read(QuantitationDataSet ds, BinaryReader br, int schemaVersion)
 		{
-			switch (schemaVersion)
-			{
-				case QuantitationSchemaVersion.Version0x10005:
-				case QuantitationSchemaVersion.Version0x10006:
-				case QuantitationSchemaVersion.Version0x10007:
-				case QuantitationSchemaVersion.Version0x10008:
-				case QuantitationSchemaVersion.Version0x10009:
-				case QuantitationSchemaVersion.Version0x1000a:
-				case QuantitationSchemaVersion.Version0x1000b:
-					QuantitationDataSet.PeakRow row = ds.Peak.NewPeakRow();
-					RecordColumns.Read(row, br);
-					return row;
-				default:
-					throw new ApplicationCommandException(string.Format(CultureInfo.CurrentUICulture, ExceptionMessages.IncompatibleSchemaVersions, schemaVersion, QuantitationSchemaVersion.Version));
-			}
+			QuantitationDataSet.PeakRow row = ds.Peak.NewPeakRow();
+			RecordColumns.Read(row, br, schemaVersion);
+			return row;
 		}
 	}
 }

@@ -79,21 +79,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public double AreaCorrectionFactor {
-                get {
-                    try {
-                        return ((double)(this[this.tableTargetCompound.AreaCorrectionFactorColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'AreaCorrectionFactor\' in table \'TargetCompound\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableTargetCompound.AreaCorrectionFactorColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public double AreaCorrectionMZ {
                 get {
                     try {
@@ -105,22 +90,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
                 }
                 set {
                     this[this.tableTargetCompound.AreaCorrectionMZColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public double AverageRelativeRetentionTime {
-                get {
-                    try {
-                        return ((double)(this[this.tableTargetCompound.AverageRelativeRetentionTimeColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'AverageRelativeRetentionTime\' in table \'TargetCompound\' is" +
-                                " DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableTargetCompound.AverageRelativeRetentionTimeColumn] = value;
                 }
             }
             
@@ -166,68 +135,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
                 }
                 set {
                     this[this.tableTargetCompound.CASNumberColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public double CCISTDResponseRatioLimitHigh {
-                get {
-                    try {
-                        return ((double)(this[this.tableTargetCompound.CCISTDResponseRatioLimitHighColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'CCISTDResponseRatioLimitHigh\' in table \'TargetCompound\' is" +
-                                " DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableTargetCompound.CCISTDResponseRatioLimitHighColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public double CCISTDResponseRatioLimitLow {
-                get {
-                    try {
-                        return ((double)(this[this.tableTargetCompound.CCISTDResponseRatioLimitLowColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'CCISTDResponseRatioLimitLow\' in table \'TargetCompound\' is" +
-                                " DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableTargetCompound.CCISTDResponseRatioLimitLowColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public double CCResponseRatioLimitHigh {
-                get {
-                    try {
-                        return ((double)(this[this.tableTargetCompound.CCResponseRatioLimitHighColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'CCResponseRatioLimitHigh\' in table \'TargetCompound\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableTargetCompound.CCResponseRatioLimitHighColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public double CCResponseRatioLimitLow {
-                get {
-                    try {
-                        return ((double)(this[this.tableTargetCompound.CCResponseRatioLimitLowColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'CCResponseRatioLimitLow\' in table \'TargetCompound\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableTargetCompound.CCResponseRatioLimitLowColumn] = value;
                 }
             }
             
@@ -352,51 +259,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public double CurveFitLimitHigh {
-                get {
-                    try {
-                        return ((double)(this[this.tableTargetCompound.CurveFitLimitHighColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'CurveFitLimitHigh\' in table \'TargetCompound\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableTargetCompound.CurveFitLimitHighColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public double CurveFitLimitLow {
-                get {
-                    try {
-                        return ((double)(this[this.tableTargetCompound.CurveFitLimitLowColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'CurveFitLimitLow\' in table \'TargetCompound\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableTargetCompound.CurveFitLimitLowColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public double CurveFitMinimumR2 {
-                get {
-                    try {
-                        return ((double)(this[this.tableTargetCompound.CurveFitMinimumR2Column]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'CurveFitMinimumR2\' in table \'TargetCompound\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableTargetCompound.CurveFitMinimumR2Column] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string CurveFitOrigin {
                 get {
                     try {
@@ -478,21 +340,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public double ISTDConcentrationRatio {
-                get {
-                    try {
-                        return ((double)(this[this.tablePeak.ISTDConcentrationRatioColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'ISTDConcentrationRatio\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.ISTDConcentrationRatioColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public double ISTDResponsePercentDeviation {
                 get {
                     try {
@@ -504,21 +351,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
                 }
                 set {
                     this[this.tablePeak.ISTDResponsePercentDeviationColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public double ISTDResponseRatio {
-                get {
-                    try {
-                        return ((double)(this[this.tablePeak.ISTDResponseRatioColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'ISTDResponseRatio\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.ISTDResponseRatioColumn] = value;
                 }
             }
             
@@ -553,21 +385,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public double MatrixSpikePercentDeviation {
-                get {
-                    try {
-                        return ((double)(this[this.tablePeak.MatrixSpikePercentDeviationColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'MatrixSpikePercentDeviation\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.MatrixSpikePercentDeviationColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public double MatrixSpikePercentRecovery {
                 get {
                     try {
@@ -598,473 +415,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierAccuracy {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierAccuracyColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierAccuracy\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierAccuracyColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierBelowLimitOfDetection {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierBelowLimitOfDetectionColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierBelowLimitOfDetection\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierBelowLimitOfDetectionColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierBelowLimitOfQuantitation {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierBelowLimitOfQuantitationColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierBelowLimitOfQuantitation\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierBelowLimitOfQuantitationColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierBlankConcentrationOutsideLimit {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierBlankConcentrationOutsideLimitColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierBlankConcentrationOutsideLimit\' in table \'Peak\' is" +
-                                " DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierBlankConcentrationOutsideLimitColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierCCISTDResponseRatio {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierCCISTDResponseRatioColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierCCISTDResponseRatio\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierCCISTDResponseRatioColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierCCResponseRatio {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierCCResponseRatioColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierCCResponseRatio\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierCCResponseRatioColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierCCRetentionTime {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierCCRetentionTimeColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierCCRetentionTime\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierCCRetentionTimeColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierFullWidthHalfMaximum {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierFullWidthHalfMaximumColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierFullWidthHalfMaximum\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierFullWidthHalfMaximumColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierIntegrationQualityMetric {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierIntegrationQualityMetricColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierIntegrationQualityMetric\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierIntegrationQualityMetricColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierISTDResponse {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierISTDResponseColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierISTDResponse\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierISTDResponseColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierISTDResponsePercentDeviation {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierISTDResponsePercentDeviationColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierISTDResponsePercentDeviation\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierISTDResponsePercentDeviationColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierMassAccuracy {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierMassAccuracyColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierMassAccuracy\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierMassAccuracyColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierMatrixSpikeGroupRecovery {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierMatrixSpikeGroupRecoveryColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierMatrixSpikeGroupRecovery\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierMatrixSpikeGroupRecoveryColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierMatrixSpikeOutOfLimits {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierMatrixSpikeOutOfLimitsColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierMatrixSpikeOutOfLimits\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierMatrixSpikeOutOfLimitsColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierMatrixSpikeOutsidePercentDeviation {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierMatrixSpikeOutsidePercentDeviationColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierMatrixSpikeOutsidePercentDeviation\' in table \'Peak\'" +
-                                " is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierMatrixSpikeOutsidePercentDeviationColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierMatrixSpikePercentRecovery {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierMatrixSpikePercentRecoveryColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierMatrixSpikePercentRecovery\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierMatrixSpikePercentRecoveryColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierOutOfCalibrationRange {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierOutOfCalibrationRangeColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierOutOfCalibrationRange\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierOutOfCalibrationRangeColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierPurity {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierPurityColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierPurity\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierPurityColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierQCOutOfLimits {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierQCOutOfLimitsColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierQCOutOfLimits\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierQCOutOfLimitsColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierQCOutsideRSD {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierQCOutsideRSDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierQCOutsideRSD\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierQCOutsideRSDColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierRelativeRetentionTime {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierRelativeRetentionTimeColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierRelativeRetentionTime\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierRelativeRetentionTimeColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierRetentionTime {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierRetentionTimeColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierRetentionTime\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierRetentionTimeColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierSampleAmountOutOfLimits {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierSampleAmountOutOfLimitsColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierSampleAmountOutOfLimits\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierSampleAmountOutOfLimitsColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierSampleOutsideRSD {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierSampleOutsideRSDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierSampleOutsideRSD\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierSampleOutsideRSDColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierSignalToNoiseRatioBelowLimit {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierSignalToNoiseRatioBelowLimitColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierSignalToNoiseRatioBelowLimit\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierSignalToNoiseRatioBelowLimitColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierSurrogateOutOfLimits {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierSurrogateOutOfLimitsColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierSurrogateOutOfLimits\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierSurrogateOutOfLimitsColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierSurrogatePercentRecovery {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierSurrogatePercentRecoveryColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierSurrogatePercentRecovery\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierSurrogatePercentRecoveryColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string OutlierSymmetry {
-                get {
-                    try {
-                        return ((string)(this[this.tablePeak.OutlierSymmetryColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'OutlierSymmetry\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.OutlierSymmetryColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public double Purity {
-                get {
-                    try {
-                        return ((double)(this[this.tablePeak.PurityColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'Purity\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.PurityColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int QValueComputed {
-                get {
-                    try {
-                        return ((int)(this[this.tablePeak.QValueComputedColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'QValueComputed\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.QValueComputedColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int QValueSort {
-                get {
-                    try {
-                        return ((int)(this[this.tablePeak.QValueSortColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'QValueSort\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.QValueSortColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public double RelativeRetentionTime {
                 get {
                     try {
@@ -1076,21 +426,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
                 }
                 set {
                     this[this.tablePeak.RelativeRetentionTimeColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public double ResponseRatio {
-                get {
-                    try {
-                        return ((double)(this[this.tablePeak.ResponseRatioColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'ResponseRatio\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.ResponseRatioColumn] = value;
                 }
             }
             
@@ -1110,36 +445,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public double RetentionTimeDifference {
-                get {
-                    try {
-                        return ((double)(this[this.tablePeak.RetentionTimeDifferenceColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'RetentionTimeDifference\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.RetentionTimeDifferenceColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int RetentionTimeDifferenceKey {
-                get {
-                    try {
-                        return ((int)(this[this.tablePeak.RetentionTimeDifferenceKeyColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'RetentionTimeDifferenceKey\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.RetentionTimeDifferenceKeyColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public double SampleRSD {
                 get {
                     try {
@@ -1151,36 +456,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
                 }
                 set {
                     this[this.tablePeak.SampleRSDColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public double SelectedGroupRetentionTime {
-                get {
-                    try {
-                        return ((double)(this[this.tablePeak.SelectedGroupRetentionTimeColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'SelectedGroupRetentionTime\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.SelectedGroupRetentionTimeColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public double SelectedTargetRetentionTime {
-                get {
-                    try {
-                        return ((double)(this[this.tablePeak.SelectedTargetRetentionTimeColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'SelectedTargetRetentionTime\' in table \'Peak\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tablePeak.SelectedTargetRetentionTimeColumn] = value;
                 }
             }
             
@@ -1280,28 +555,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetAccuracyNull() {
-                this[this.tablePeak.AccuracyColumn] = global::System.Convert.DBNull;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsAreaNull() {
                 return this.IsNull(this.tablePeak.AreaColumn);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetAreaNull() {
-                this[this.tablePeak.AreaColumn] = global::System.Convert.DBNull;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public bool IsAreaCorrectionResponseNull() {
-                return this.IsNull(this.tablePeak.AreaCorrectionResponseColumn);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetAreaCorrectionResponseNull() {
-                this[this.tablePeak.AreaCorrectionResponseColumn] = global::System.Convert.DBNull;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1310,18 +565,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetBaselineDrawNull() {
-                this[this.tablePeak.BaselineDrawColumn] = global::System.Convert.DBNull;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsBaselineEndNull() {
                 return this.IsNull(this.tablePeak.BaselineEndColumn);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetBaselineEndNull() {
-                this[this.tablePeak.BaselineEndColumn] = global::System.Convert.DBNull;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1330,18 +575,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetBaselineStandardDeviationNull() {
-                this[this.tablePeak.BaselineStandardDeviationColumn] = global::System.Convert.DBNull;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsBaselineStartNull() {
                 return this.IsNull(this.tablePeak.BaselineStartColumn);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetBaselineStartNull() {
-                this[this.tablePeak.BaselineStartColumn] = global::System.Convert.DBNull;
             }
         }
     }
