@@ -195,4 +195,22 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         GreatestResponse,
         ClosestRT,
     }
+
+    /// <summary>
+    /// The kind of instrument whose data a program shows or reports: it selects the columns, captions
+    /// and number formats (the programs' /Instrument switches take the member names).
+    /// </summary>
+    public enum InstrumentType
+    {
+        /// <summary>No instrument chosen.</summary>
+        NotSpecified,
+        Unknown,
+        /// <summary>GC triple quadrupole.</summary>
+        GcqQQQ,
+        /// <summary>GC single quadrupole.</summary>
+        Gc,
+        GSMS,
+        /// <summary>Not LC/MS: no chromatography-specific formats.</summary>
+        NOLCMS,
+    }
 }
