@@ -38,12 +38,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.FileMessagingPrc
         /// <summary>
         /// 独自のメッセージを定義するための番号
         /// </summary>
-        private const int WM_USER = 0x0400; // http://msdn.microsoft.com/ja-jp/library/cc411518.aspx
+        private const int WM_APP = 0x8000; // https://learn.microsoft.com/windows/win32/winmsg/wm-app
         
         /// <summary>
         /// ビューワ起動メッセージ
         /// </summary>
-        private const int WM_USER_SHOWVIEWER = WM_USER + 1;
+        private const int WM_USER_SHOWVIEWER = WM_APP + 1;
 
         /// <summary>
         /// アプリケーションコンテキスト

@@ -68,6 +68,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.FileMessaging
             Directory.CreateDirectory(m_folder);
         }
 
+        /// <summary>
+        /// The published service lives as long as its process: it has no lease.
+        /// </summary>
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+
         #region Static members
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Remoting.Lifetime;
 using System.Threading;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.FileMessaging;
@@ -24,6 +25,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.FileMessaging
         private sealed class Host
         {
             public Thread Thread;
+            public MainForm Form;
             public AppContextBase Context;
             public Exception Error;
 
@@ -75,6 +77,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.FileMessaging
                         if (context != null && context.IsClient == cmd.Client && context.Status == ConnectionStatus.Connected)
                         {
                             host.Context = context;
+                            host.Form = form;
                             return true;
                         }
                     }
@@ -157,6 +160,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.FileMessaging
         public void Local_ProcessesPushedTasks_ListsThem_AndStopsAndStartsFromTheViewer()
         {
             Host host = Start(new CommandLine { Local = true });
+            // The mouse enter that Mono's Windows Forms sends itself (WM_USER + 1) opens no viewer.
+            host.OnUi(() => typeof(MainForm).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(host.Form, new object[] { Message.Create(host.Form.Handle, 0x401, IntPtr.Zero, IntPtr.Zero) }));
+            Assert.Null(host.Context.QueueViewer);
             Form viewer = host.Context.OpenViewer(null);
 
             TaskQueue.PushTasks("First", null, new IQueuedTask[] { new MarkerTask { MarkerFile = Marker("1") } });
@@ -251,11 +258,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.FileMessaging
         public void Client_ListsTheServersQueue_AndEndsWithItsViewer()
         {
             QueuedTaskConfiguration.ServerPort = FreeLoopbackPort();
+            // Leases as the program sets them, looked at every 50 ms rather than 10 s.
+            LifetimeServices.LeaseTime = TimeSpan.Zero;
+            LifetimeServices.LeaseManagerPollTime = TimeSpan.FromMilliseconds(50);
             ServiceObject server = ServiceObject.CreateServer();
             try
             {
                 server.Lock();
                 TaskQueue.PushTasks("Shared", null, new IQueuedTask[] { new MarkerTask { MarkerFile = Marker("shared") } });
+                Thread.Sleep(300); // the client connects after the lease manager's first polls
 
                 Host client = Start(new CommandLine { Client = true });
                 Form viewer = client.OnUi(() => (Form)client.Context.QueueViewer);

@@ -48,7 +48,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.FileMessagingPrc.Pr
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Task &apos;{0}&apos; is running..
+        ///   Looks up a localized string similar to Task: {0}.
         /// </summary>
         internal static string BalloonMsg_TaskName {
             get {
