@@ -227,7 +227,7 @@ Hidden = true)]
             {
                 // The context is disposed only after the cleanup list has run, because cleanup
                 // delegates still receive it.
-                using (Agilent.MassSpectrometry.DataAnalysis.AppCommandContext contextObj = new Agilent.MassSpectrometry.DataAnalysis.AppCommandContext())
+                using (Agilent.MassSpectrometry.DataAnalysis.Quantitative.AppCommandContext contextObj = new Agilent.MassSpectrometry.DataAnalysis.Quantitative.AppCommandContext())
                 {
                     // Must be set before the lists are built, since GetProcessList and
                     // GetCleanupList are called on the same object right after.

@@ -8,7 +8,6 @@ using System.Security;
 using Agilent.MassSpectrometry.DataAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.ErrorReporting;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.CommandLineParse;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantConsole.Properties;
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantConsole
@@ -95,9 +94,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantConsole
                     Thread.CurrentThread.CurrentUICulture = culture;
                 }
 
-                // Run's return value is discarded; Main returns the static ExitCode, which the
+                // Run's return value becomes the static ExitCode that Main returns, which the
                 // handler below may overwrite.
-                parameters.Run();
+                Agilent.MassSpectrometry.DataAnalysis.Quantitative.CommandLine.ExitCode = parameters.Run();
             }
             catch (Exception exc)
             {

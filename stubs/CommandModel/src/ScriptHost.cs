@@ -145,7 +145,17 @@ namespace Agilent.MassSpectrometry.CommandModel
             method.Name = ScriptMethodName;
             method.Attributes = MemberAttributes.Public | MemberAttributes.Final;
             method.ReturnType = new CodeTypeReference(typeof(object));
-            CodeSnippetStatement body = new CodeSnippetStatement(parameters.Script.ReadToEnd());
+            // Leading #define lines hold for the whole script, as at the head of a file: they become
+            // compiler defines, and stay as empty lines so that line numbers keep.
+            string[] lines = parameters.Script.ReadToEnd().Split('\n');
+            List<string> defines = new List<string>();
+            for (int i = 0; i < lines.Length && (lines[i].Trim().Length == 0 || lines[i].Trim().StartsWith("#define ", StringComparison.Ordinal)); i++)
+            {
+                if (lines[i].Trim().Length != 0)
+                    defines.Add(lines[i].Trim().Substring("#define ".Length).Trim());
+                lines[i] = String.Empty;
+            }
+            CodeSnippetStatement body = new CodeSnippetStatement(String.Join("\n", lines));
             body.LinePragma = new CodeLinePragma("script", 1);
             method.Statements.Add(body);
             method.Statements.Add(new CodeMethodReturnStatement(new CodePrimitiveExpression(null)));
@@ -156,6 +166,8 @@ namespace Agilent.MassSpectrometry.CommandModel
             options.GenerateInMemory = true;
             options.GenerateExecutable = false;
             options.IncludeDebugInformation = parameters.Debug;
+            if (defines.Count > 0)
+                options.CompilerOptions = "/define:" + String.Join(";", defines.ToArray());
             List<string> references = new List<string>();
             AddReference(references, "System.dll");
             AddReference(references, typeof(ICommandHistory).Assembly);
