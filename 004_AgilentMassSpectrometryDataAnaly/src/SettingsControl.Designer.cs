@@ -60,6 +60,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ComplianceConfigura
             // 
             resources.ApplyResources(this.m_textBoxRedirect, "m_textBoxRedirect");
             this.m_textBoxRedirect.Name = "m_textBoxRedirect";
+            this.m_textBoxRedirect.TextChanged += new System.EventHandler(this.OnCheckBoxLoadSettingsCheckedChanged);
             // 
             // m_buttonBrowse
             // 

@@ -70,6 +70,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ComplianceConfigura
 			m_context.AlwaysAuditTrail = m_checkBoxAlwaysAuditTrail.Checked;
 		}
 
+		// Also handles the text box's TextChanged, so a typed path reaches Redirect as a browsed one does.
 		private void OnCheckBoxLoadSettingsCheckedChanged(object sender, EventArgs e)
 		{
 			if (m_updating) return;

@@ -4,7 +4,9 @@ using System.ComponentModel;
 using System.IO;
 using System.Reflection;
 using System.Security;
+using System.Windows.Forms;
 using System.Xml;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.ComplianceConfiguration;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance.Xml;
 using Xunit;
@@ -120,6 +122,31 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.Compliance
                 Assert.Equal(m_home.Combine("other.xml"), context.Redirect);
                 // a role that no command uses survives the export
                 Assert.Contains("QuantReviewers", context.GetRoles());
+            }
+        }
+
+        [Fact]
+        public void Settings_ATypedRedirectPathReachesTheConfiguration()
+        {
+            using (Context context = LoadedContext())
+            using (SettingsControl control = new SettingsControl())
+            {
+                IMapView view = control;
+                view.Context = context;
+                view.Update(DataType.Settings, null);
+                Func<string, object> field = name => typeof(SettingsControl).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
+                ((CheckBox)field("m_checkBoxLoadSettings")).Checked = true;
+                ((TextBox)field("m_textBoxRedirect")).Text = m_home.Combine("site.xml");
+                Assert.Equal(m_home.Combine("site.xml"), context.Redirect);
+            }
+        }
+
+        [Fact]
+        public void Export_ToAFolderThatCannotBeMade_IsAnAccessErrorThatTheEditorReports()
+        {
+            using (Context context = LoadedContext())
+            {
+                Assert.Throws<UnauthorizedAccessException>(() => context.Export(Path.Combine(ComplianceFactory.UsersFilePath, "x.xml")));
             }
         }
 

@@ -65,7 +65,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance.Xml
             string dir = Path.GetDirectoryName(Path.GetFullPath(path));
             if (!Directory.Exists(dir))
             {
-                Directory.CreateDirectory(dir);
+                try
+                {
+                    Directory.CreateDirectory(dir);
+                }
+                catch (IOException ex)
+                {
+                    // a folder that cannot be made (a file holds its name) cannot be written to either
+                    throw new UnauthorizedAccessException(ex.Message, ex);
+                }
             }
             XmlWriterSettings settings = new XmlWriterSettings();
             settings.Indent = true;
