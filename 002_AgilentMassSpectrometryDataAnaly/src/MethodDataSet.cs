@@ -32,7 +32,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 	/// </para>
 	/// </remarks>	
 	[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1001:TypesThatOwnDisposableFieldsShouldBeDisposable", Justification = "Dispose is called via base class DataSetBase.")]
-	public sealed class MethodDataSet : DataSetBase
+	public sealed partial class MethodDataSet : DataSetBase
 	{
 		/// <summary>
 		/// Identifies the <see cref="MethodDataSet"/> table row(s) that contain the method data.
