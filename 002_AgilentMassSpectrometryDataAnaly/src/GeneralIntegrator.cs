@@ -11,7 +11,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 	/// XML: the root element names the integrator (or carries it in an IntegratorType attribute),
 	/// and each leaf element or attribute below it is one parameter.
 	/// </summary>
-	public class GeneralIntegrator
+	public partial class GeneralIntegrator
 	{
 		/// <summary>
 		/// The parameters as "name=value; ..." text; null when the XML is empty or unreadable.
@@ -109,7 +109,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			return String.IsNullOrEmpty(type) ? root.Name : type;
 		}
 
-		private static List<KeyValuePair<string, string>> ReadParameters(string parameterXml)
+		internal static List<KeyValuePair<string, string>> ReadParameters(string parameterXml)
 		{
 			XmlElement root = Load(parameterXml);
 			if (null == root)

@@ -613,6 +613,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
                 this.columnSampleID.AllowDBNull = false;
                 this.columnCompoundID.AllowDBNull = false;
                 this.columnLevelID.AllowDBNull = false;
+                this.columnLevelEnable.DefaultValue = true;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -20,7 +20,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.AppCommand
             {
                 context.Invoke(new CmdAddMethodCalibration(context, 1, (short)(i + 1), new NameValue[] {
                     new NameValue("LevelName", "L" + (i + 1)), new NameValue("LevelConcentration", Levels[i]),
-                    new NameValue("LevelResponse", response(Levels[i])), new NameValue("LevelEnable", true) }));
+                    new NameValue("LevelResponse", response(Levels[i])) }));
             }
             CalibrationCurveFit fit = new CalibrationCurveFit(context.MethodDataSet.TargetCompound[0], false);
             fit.DoFit();
