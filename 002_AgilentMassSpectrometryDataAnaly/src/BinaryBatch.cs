@@ -72,7 +72,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			int recLength = BatchAttributesRecord.Write(ba, bw);
 			WriteRecordLength(pos, recLength, bw);
 
-			foreach (QuantitationDataSet.BatchRow batRow in ds.Batch.Rows)
+			// Only the samples of this batch; the data set may hold other open batches.
+			foreach (QuantitationDataSet.BatchRow batRow in ds.Batch.Select(SchemaConsts.BatchBatchID + "=" + batchId))
 			{
 				pos = WriteRecordHeader(BATCH_RECORD_TYPE, bw);
 				recLength = BatchRecord.Write(batRow, bw);
@@ -267,6 +268,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 							throw new ApplicationCommandException(("Unknown record type = " + recType));
 					}
 				}
+				// The rows keep the batch id they were saved under; they belong to the batch being
+				// loaded. The caller accepted the earlier changes, so the added rows are this file's.
+				foreach (System.Data.DataTable table in ds.Tables)
+					foreach (System.Data.DataRow row in table.Rows)
+						if (System.Data.DataRowState.Added == row.RowState)
+							row[SchemaConsts.BatchBatchID] = batchId;
 			}
 
 			catch (System.IO.IOException ex)
