@@ -46,6 +46,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
 
         private bool m_updating = false;
 
+        // Mono's grid raises neither RowValidating nor CancelRowEdit, and its own new row shifts
+        // the rows of a virtual grid; there the grid keeps no new row and the pending row is
+        // validated and cancelled below.
+        private static readonly bool s_mono = null != Type.GetType("Mono.Runtime");
+
         #endregion
 
         //###########################################################
@@ -112,6 +117,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
             // The grid runs in virtual mode. It holds no rows of its own, and every cell is read
             // and written through OnCellValueNeeded and OnCellValuePushed.
             this.VirtualMode = true;
+            this.AllowUserToAddRows = !s_mono;
 
             m_context = context;
             // The columns are built before the events are wired and before the row count is set,
@@ -487,6 +493,22 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
             }
         }
 
+        /// <summary>
+        /// Pushes the cell edit and validates the current row, as leaving the row does, where the
+        /// grid does not (Mono); returns false when the row is to be kept.
+        /// </summary>
+        public bool ValidateCurrentRow()
+        {
+            DataGridViewCellCancelEventArgs e = new DataGridViewCellCancelEventArgs(this.CurrentCellAddress.X, this.CurrentCellAddress.Y);
+            if (this.IsCurrentCellInEditMode && !this.EndEdit())
+            {
+                return false;
+            }
+
+            this.OnRowValidating(e);
+            return !e.Cancel;
+        }
+
         #endregion
 
         //###########################################################
@@ -725,6 +747,38 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
                     e.Cancel = true;
                 }
             }
+        }
+
+        protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+        {
+            // On Mono, leaving a row validates it first; a failed validation keeps the row.
+            if (s_mono && m_view != null && 0 <= this.CurrentCellAddress.Y && rowIndex != this.CurrentCellAddress.Y && !this.ValidateCurrentRow())
+            {
+                return false;
+            }
+
+            return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+        }
+
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+        {
+            // On Mono, Esc outside a cell edit cancels the row edit; Esc in a cell edit cancels
+            // that edit, after which Mono would leave the grid without the focus.
+            if (s_mono && e.KeyCode == Keys.Escape)
+            {
+                if (!this.IsCurrentCellInEditMode)
+                {
+                    this.OnCancelRowEdit(new QuestionEventArgs());
+                }
+                else
+                {
+                    this.CancelEdit();
+                    this.Focus();
+                    return true;
+                }
+            }
+
+            return base.ProcessDataGridViewKey(e);
         }
 
         protected override void OnCancelRowEdit(QuestionEventArgs e)

@@ -210,12 +210,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
                 throw new InvalidOperationException("New compound does not exists");
             }
 
-            // The name column is matched case-insensitively. A null name, or a name that already
-            // exists in the table, is rejected with an AppException before the row is touched.
-            // DBNull, the name of a new compound not yet named, comes back only from an undo.
+            // The name column is matched case-insensitively. A null or empty name, or a name that
+            // already exists in the table, is rejected with an AppException before the row is
+            // touched. DBNull, the name of a new compound not yet named, comes back only from an undo.
             if (0 == string.Compare(name, m_dataset.Compound.CompoundNameColumn.ColumnName, true))
             {
-                if (null == value)
+                if (null == value || "".Equals(value))
                 {
                     throw new AppException(Resources.Exp_CompoundNameCannotBeEmpty);
                 }
@@ -240,6 +240,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
             if (row == null)
             {
                 throw new AppException(String.Format(CultureInfo.CurrentUICulture, Resources.Exp_CompoundNotFound, compoundName));
+            }
+
+            // An empty name is refused as for a new compound.
+            if ("".Equals(value) && 0 == string.Compare(name, m_dataset.Compound.CompoundNameColumn.ColumnName, true))
+            {
+                throw new AppException(Resources.Exp_CompoundNameCannotBeEmpty);
             }
 
             try
@@ -347,6 +353,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
             m_stream = null;
 
             m_dataset.AcceptChanges();
+            // A new document starts with an empty undo history.
+            this.Clear();
         }
 
         public void Open(string file, bool readOnly)
@@ -382,8 +390,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
                 m_stream = stream;
 
                 // Accepting changes marks the loaded content as the saved state, so IsDirty is
-                // false right after opening.
+                // false right after opening; the opened document starts with an empty undo history.
                 m_dataset.AcceptChanges();
+                this.Clear();
             }
             catch (ArgumentException ex)
             {

@@ -102,8 +102,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
 			if (m_gridView.IsCurrentCellInEditMode && !m_gridView.EndEdit())
 				return false;
 			
-			// Commit the new row if requested
-			if (commitNewRow && m_gridView.IsCurrentRowDirty && !this.Validate())
+			// Commit the new row if requested; where Validate does not reach the grid's rows (Mono),
+			// the grid validates its current row itself
+			if (commitNewRow && ((m_gridView.IsCurrentRowDirty && !this.Validate()) || !m_gridView.ValidateCurrentRow()))
 				return false;
 			
 			return true;

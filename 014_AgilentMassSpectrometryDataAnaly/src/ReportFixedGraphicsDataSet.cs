@@ -71,7 +71,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
 
             public void RemoveCompoundRow(CompoundRow row)
             {
-                this.Rows.Remove(row);
+                // Deleted, not removed, so that the deletion is a change to save.
+                row.Delete();
             }
 
             public CompoundRow FindByCompoundName(string compoundName)

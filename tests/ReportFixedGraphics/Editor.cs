@@ -132,6 +132,25 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.ReportFixedGraphics
                 yield return form;
         }
 
+        /// <summary>
+        /// Types <paramref name="text"/> into the grid's current cell, then presses
+        /// <paramref name="keys"/> in the grid, as a user does (the X server of the tests gives no
+        /// window the keyboard).
+        /// </summary>
+        public void Type(string text, params Keys[] keys)
+        {
+            Grid.BeginEdit(true);
+            Grid.EditingControl.Text = text;
+            foreach (Keys key in keys)
+            {
+                // WM_KEYDOWN, to the cell's editing box while there is one.
+                Control focused = Grid.IsCurrentCellInEditMode ? Grid.EditingControl : Grid;
+                Message keyDown = Message.Create(focused.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+                focused.PreProcessMessage(ref keyDown);
+            }
+            Application.DoEvents();
+        }
+
         public TextBox TextBox(string name)
         {
             return (TextBox)Form.Controls.Find(name, true)[0];

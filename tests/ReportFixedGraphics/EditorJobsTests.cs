@@ -207,9 +207,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.ReportFixedGraphics
                 grid.Rows[0].Selected = true;
 
                 grid.Delete(false);
-                Assert.Equal(1, context.DataSet.Compound.Rows.Count);
+                Assert.Equal(1, context.DataSet.Compound.Select().Length);
                 editor.Click("Edit.Undo");
-                Assert.Equal(2, context.DataSet.Compound.Rows.Count);
+                Assert.Equal(2, context.DataSet.Compound.Select().Length);
 
                 // With a new compound begun, the grid's empty last row is no compound.
                 new StartNewCompound(context, "MinY", 1.0).Execute();
@@ -217,8 +217,92 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.ReportFixedGraphics
                 grid.ClearSelection();
                 grid.Rows[grid.RowCount - 1].Selected = true;
                 grid.Delete(false);
-                Assert.Equal(2, context.DataSet.Compound.Rows.Count);
+                Assert.Equal(2, context.DataSet.Compound.Select().Length);
                 Assert.NotNull(context.NewCompound);
+            }
+        }
+
+        [Fact]
+        public void DeleteCompound_IsAChangeToSave()
+        {
+            using (Editor editor = new Editor("caffeine.fixedgraphics.xml"))
+            {
+                CompoundGridView grid = editor.Grid;
+                grid.ClearSelection();
+                grid.Rows[0].Selected = true;
+                grid.Delete(false);
+                Assert.True(editor.Context.IsDirty);
+
+                editor.Click("File.Save");
+
+                Assert.Null(Read(editor.Form.FilePath).Compound.FindByCompoundName("Caffeine"));
+            }
+        }
+
+        [Fact]
+        public void TypedCompound_IsAddedWhenItsRowIsLeftAndDroppedWithEsc()
+        {
+            using (Editor editor = new Editor())
+            {
+                Context context = editor.Context;
+                CompoundGridView grid = editor.Grid;
+                editor.Form.Activate();
+                grid.Focus();
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+
+                editor.Type("Alachlor", Keys.Tab);
+                editor.Type("1.5", Keys.Tab);
+                editor.Type("40", Keys.Enter);
+                Assert.Equal(1.5, context.DataSet.Compound.FindByCompoundName("Alachlor").MinY);
+                Assert.Equal(40.0, context.DataSet.Compound.FindByCompoundName("Alachlor").MaxY);
+
+                // The first Esc drops the value being typed, the second the new compound.
+                grid.CurrentCell = grid.Rows[grid.RowCount - 1].Cells[0];
+                editor.Type("Atrazine", Keys.Tab);
+                editor.Type("2", Keys.Escape, Keys.Escape);
+                Assert.Null(context.NewCompound);
+                Assert.Null(context.DataSet.Compound.FindByCompoundName("Atrazine"));
+
+                // File commands add the compound being typed first (here New, then kept).
+                grid.CurrentCell = grid.Rows[grid.RowCount - 1].Cells[0];
+                editor.Type("Simazine", Keys.Tab);
+                editor.Type("3");
+                Assert.Single(editor.Answering(DialogResult.Cancel, () => editor.Click("File.New")));
+                Assert.Equal(3.0, context.DataSet.Compound.FindByCompoundName("Simazine").MinY);
+            }
+        }
+
+        [Fact]
+        public void NewAndOpenedDocuments_StartWithAnEmptyUndoHistory()
+        {
+            using (Editor editor = new Editor("caffeine.fixedgraphics.xml"))
+            {
+                new SetCompoundColumn(editor.Context, "Caffeine", "MaxY", 50.0).Execute();
+                Assert.True(editor.Form.OpenFile(editor.Copy("paraxanthine.fixedgraphics.xml"), false));
+                Assert.False(editor.IsEnabled("Edit.Undo"));
+
+                new SetCompoundColumn(editor.Context, "Paraxanthine", "MaxY", 50.0).Execute();
+                editor.Answering(DialogResult.No, () => editor.Click("File.New"));
+                Assert.False(editor.IsEnabled("Edit.Undo"));
+            }
+        }
+
+        [Fact]
+        public void EmptyCompoundName_IsRefused()
+        {
+            using (Editor editor = new Editor("caffeine.fixedgraphics.xml"))
+            {
+                Context context = editor.Context;
+                new StartNewCompound(context, "MinY", 1.0).Execute();
+                AppException empty = Assert.Throws<AppException>(() => new SetNewCompoundColumn(context, "CompoundName", "").Execute());
+                Assert.Equal("Compound name cannot be empty", empty.Message);
+
+                // Delete on the name cell of a compound.
+                CompoundGridView grid = editor.Grid;
+                grid.ClearSelection();
+                grid.Rows[0].Cells[0].Selected = true;
+                Assert.Single(editor.Answering(DialogResult.OK, () => grid.Delete(false)));
+                Assert.NotNull(context.DataSet.Compound.FindByCompoundName("Caffeine"));
             }
         }
 
@@ -300,7 +384,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.ReportFixedGraphics
                     minY.Focus();
                     maxY.Focus();
                     Application.DoEvents();
-
                     Assert.Equal(1.5, editor.Context.DataSet.Sample.FindBySampleName("").MinY);
                 }
             }
