@@ -213,4 +213,157 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// <summary>Not LC/MS: no chromatography-specific formats.</summary>
         NOLCMS,
     }
+
+    /// <summary>
+    /// What a compound filter of the batch or method table lets through (time segment, compound
+    /// group and ISTD filters).
+    /// </summary>
+    public enum CompoundFilterType
+    {
+        /// <summary>No filter: every row.</summary>
+        None,
+        All,
+        AllCompound,
+        /// <summary>Grouped by time segment, all segments.</summary>
+        TimeSegment,
+        /// <summary>The target compounds of one time segment.</summary>
+        TimeSegmentTarget,
+        /// <summary>The compounds of no compound group.</summary>
+        CompoundGroupNone,
+        /// <summary>The compounds of one group.</summary>
+        SampleGroup,
+    }
+
+    /// <summary>
+    /// The task view of the method table: which columns it shows.
+    /// </summary>
+    public enum MethodEditTaskMode
+    {
+        None,
+        SetupMethod,
+        Params,
+        Acquisition,
+        MRMCompound,
+        RetentionTime,
+        Concentration,
+        ISTD,
+        Qualifier,
+        CalibrationCurve,
+        CurveFit,
+        Compound,
+        CompoundLibrary,
+        Compound2D,
+        MassExtraction,
+        IntegrationParameters,
+        SignalToNoise,
+        Smoothing,
+        IsotopicDilutionRatio,
+        MethodWideParameters,
+        /// <summary>The columns of one outlier check (MethodTablePane.OutlierSetup); the callers name it three ways.</summary>
+        Outlier,
+        OutlierSetup = Outlier,
+        OutlierManagement = Outlier,
+    }
+
+    /// <summary>
+    /// The group of an outlier check: bits 16 to 23 of its <see cref="OutlierColumns"/> value.
+    /// </summary>
+    public enum OutlierCategories
+    {
+        None = 0,
+        /// <summary>Checks of a compound's peak and result in any sample.</summary>
+        Compound = 0x00010000,
+        /// <summary>Checks of the calibration.</summary>
+        Calibration = 0x00020000,
+        /// <summary>Checks of QC, blank, matrix spike and surrogate samples.</summary>
+        QualityControl = 0x00030000,
+        /// <summary>Checks of continuing calibration samples.</summary>
+        ContinuingCalibration = 0x00040000,
+    }
+
+    /// <summary>
+    /// One outlier check, whose limit columns the method table shows in outlier view; its
+    /// category is in bits 16 to 23.
+    /// </summary>
+    public enum OutlierColumns
+    {
+        None = 0,
+        Compound = OutlierCategories.Compound + 1,
+        ImpureTimeSegmentMRM,
+        RetentionTime,
+        RelativeRetentionTime,
+        QualifierRatio,
+        PeakSymmetry,
+        PeakFullWidthHalfMaximum,
+        PeakPurity,
+        MinimumSignalToNoiseRatio,
+        LimitOfDetection,
+        LimitOfQuantitation,
+        MethodDetectionLimit,
+        MassAccuracy,
+        ISTDResponse,
+        ISTDResponsePercentDeviation,
+        ResponseCheck,
+        SampleAmount,
+        SampleRSD,
+        CustomCalculation,
+        Accuracy = OutlierCategories.Calibration + 1,
+        CalibrationCurveR2,
+        AverageResponseFactor,
+        ResponseFactor,
+        RelativeResponseFactor,
+        QC = OutlierCategories.QualityControl + 1,
+        QC_RSD,
+        MaximumBlankConcentration,
+        MatrixSpike,
+        MatrixSpikeDeviation,
+        MatrixSpikePercentRecovery,
+        MatrixSpikeGroupRecovery,
+        Surrogate,
+        SurrogatePercentRecovery,
+        CCAverageResponseFactor = OutlierCategories.ContinuingCalibration + 1,
+        ContinuingCalibrationResponseRatio,
+        ContinuingCalibrationIstdResponseRatio,
+        CCRelativeResponseFactor,
+        ContinuingCalibrationRetentionTime,
+    }
+
+    /// <summary>The table that holds the flag and value columns of an outlier check.</summary>
+    public enum OutlierTables
+    {
+        TargetCompound,
+        Peak,
+        PeakQualifier,
+    }
+
+    /// <summary>The limit a value of an outlier check lies beyond.</summary>
+    public enum OutlierLimitType
+    {
+        None,
+        Low,
+        High,
+    }
+
+    /// <summary>Which outliers the batch table shows.</summary>
+    public enum OutlierFilterType
+    {
+        None,
+        High,
+        Low,
+        HighAndLow,
+    }
+
+    /// <summary>How an exported or printed plot fills the page: fitted to it, or at its zoom.</summary>
+    public enum PrintPlotFitType
+    {
+        FitToPage,
+        Zoom,
+    }
+
+    /// <summary>How the sample data pane scales its plots: each to its own maximum, or not.</summary>
+    public enum NormalizeType
+    {
+        None,
+        Element,
+    }
 }

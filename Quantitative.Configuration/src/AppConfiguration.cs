@@ -12,7 +12,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
     public static class AppConfiguration
     {
         private static string s_exePath;
-        private static Configuration s_configuration;
+        private static System.Configuration.Configuration s_configuration;
 
         /// <summary>
         /// Opens the configuration of the executable <paramref name="exePath"/>. Without that executable or its
@@ -29,7 +29,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         }
 
         /// <summary>The opened configuration, or null when there is none.</summary>
-        public static Configuration Configuration
+        public static System.Configuration.Configuration Configuration
         {
             get { return s_configuration; }
         }

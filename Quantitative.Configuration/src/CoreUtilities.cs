@@ -20,7 +20,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ConfigurationCore
         public static string GetCustomerHomePath()
         {
             string path = null;
-            Configuration config = AppConfiguration.Configuration;
+            System.Configuration.Configuration config = AppConfiguration.Configuration;
             if (null != config && null != config.AppSettings.Settings[CustomerHomeKey])
             {
                 path = config.AppSettings.Settings[CustomerHomeKey].Value;

@@ -6,6 +6,7 @@ using System.IO;
 using System.Resources;
 using System.Windows.Forms;
 using System.Xml;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
 {
@@ -33,14 +34,21 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
     /// A menu item that has items of its own is a menu. Every item of a tool is an ITool of its
     /// own; clicking it calls the handler's Execute, and UpdateToolState (and the opening of a
     /// menu) calls SetState for each.
+    /// A handler is a Toolbar2 or a Toolbar <see cref="Toolbar.IToolHandler"/>; to the latter every
+    /// tool is an <see cref="ICheckToolState"/>, a text box an <see cref="ITextBoxToolState"/>, a
+    /// combo box an <see cref="IComboBoxToolState"/> (choosing an item carries it out) and a menu
+    /// item with items (or Kind="Popup") an <see cref="IPopupMenuToolState"/>, whose Dropdown
+    /// handler is called as the menu, or the menu it is in, opens.
     /// </remarks>
-    public class ToolManager : IDisposable
+    public class ToolManager : IDisposable, IToolbarsManager
     {
         /// <summary>The definition of one tool id.</summary>
         private sealed class ToolDefinition
         {
             internal string Id;
-            internal IToolHandler Handler;
+            /// <summary>A Toolbar2 or Toolbar IToolHandler; null for a registered tool, which takes its menu's.</summary>
+            internal object Handler;
+            internal string Caption;
             internal string TextKey;
             internal string ImageKey;
             internal Keys Shortcut;
@@ -50,7 +58,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
         private object m_uiState;
         private ResourceManager m_resources;
         private Dictionary<string, ToolDefinition> m_definitions = new Dictionary<string, ToolDefinition>();
-        private Dictionary<string, IToolHandler> m_handlers = new Dictionary<string, IToolHandler>();
+        private Dictionary<string, object> m_handlers = new Dictionary<string, object>();
         private List<ToolItem> m_tools = new List<ToolItem>();
         private List<ToolStrip> m_strips = new List<ToolStrip>();
 
@@ -148,8 +156,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
         /// <summary>Calls SetState for every tool, with the UIState; <paramref name="sender"/> is the form that asks.</summary>
         public void UpdateToolState(object sender)
         {
-            foreach (ToolItem tool in m_tools)
-                tool.Definition.Handler.SetState(tool, m_uiState);
+            foreach (ToolItem tool in m_tools.ToArray())
+                tool.SetState();
         }
 
         /// <summary>Calls SetState for the tool of one item.</summary>
@@ -157,7 +165,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
         {
             ToolItem tool = item == null ? null : item.Tag as ToolItem;
             if (tool != null)
-                tool.Definition.Handler.SetState(tool, m_uiState);
+                tool.SetState();
         }
 
         /// <summary>The menu item whose shortcut is <paramref name="keys"/>, or null.</summary>
@@ -202,7 +210,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
                 }
                 m_strips.Clear();
                 m_tools.Clear();
-                foreach (IToolHandler handler in m_handlers.Values)
+                foreach (object handler in m_handlers.Values)
                 {
                     IDisposable disposable = handler as IDisposable;
                     if (disposable != null)
@@ -212,10 +220,52 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
             }
         }
 
-        private static IToolHandler CreateHandler(string typeName)
+        private static object CreateHandler(string typeName)
         {
             Type type = Type.GetType(typeName, true);
-            return (IToolHandler)Activator.CreateInstance(type);
+            return Activator.CreateInstance(type);
+        }
+
+        #region IToolbarsManager
+        public bool ContainsTool(string id)
+        {
+            return m_definitions.ContainsKey(id);
+        }
+
+        public void RemoveTool(string id)
+        {
+            m_definitions.Remove(id);
+            foreach (ToolItem tool in m_tools.ToArray())
+            {
+                if (tool.Id == id)
+                    RemoveItem(tool);
+            }
+        }
+
+        public void RegisterButton(string id, string category, string caption, string tooltip)
+        {
+            ToolDefinition def = new ToolDefinition();
+            def.Id = id;
+            def.Caption = caption;
+            m_definitions[id] = def;
+        }
+
+        public void RegisterCheckButton(string id, string category, string caption, string tooltip)
+        {
+            // A menu item shows its check mark by itself.
+            RegisterButton(id, category, caption, tooltip);
+        }
+        #endregion
+
+        private void RemoveItem(ToolItem tool)
+        {
+            m_tools.Remove(tool);
+            PopupTool popup = tool as PopupTool;
+            if (popup != null)
+                popup.Clear();
+            if (tool.Item.Owner != null)
+                tool.Item.Owner.Items.Remove(tool.Item);
+            tool.Item.Dispose();
         }
 
         private void AddItems(ToolStripItemCollection items, XmlElement parent, bool toolbar)
@@ -235,21 +285,18 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
                 if (!m_definitions.TryGetValue(e.GetAttribute("Id"), out def))
                     throw new XmlException(String.Format(CultureInfo.InvariantCulture, "Unknown tool '{0}'.", e.GetAttribute("Id")));
 
-                ToolStripItem item = CreateItem(def, toolbar);
+                ToolStripItem item = CreateItem(def, toolbar, !toolbar && (e.HasChildNodes || def.Kind == "Popup"), null);
                 items.Add(item);
 
                 ToolStripMenuItem menu = item as ToolStripMenuItem;
                 if (menu != null && e.HasChildNodes)
-                {
                     AddItems(menu.DropDownItems, e, false);
-                    menu.DropDownOpening += Menu_DropDownOpening;
-                }
             }
         }
 
-        private ToolStripItem CreateItem(ToolDefinition def, bool toolbar)
+        private ToolStripItem CreateItem(ToolDefinition def, bool toolbar, bool popup, object menuHandler)
         {
-            string text = String.IsNullOrEmpty(def.TextKey) ? def.Id : (m_resources.GetString(def.TextKey) ?? def.TextKey);
+            string text = def.Caption ?? (String.IsNullOrEmpty(def.TextKey) ? def.Id : (m_resources.GetString(def.TextKey) ?? def.TextKey));
             Image image = String.IsNullOrEmpty(def.ImageKey) ? null : m_resources.GetObject(def.ImageKey) as Image;
 
             ToolStripItem item;
@@ -283,8 +330,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
                 if (def.Shortcut != Keys.None)
                     menuItem.ShortcutKeys = def.Shortcut;
                 item = menuItem;
-                tool = new ToolItem(this, def, item);
+                if (popup)
+                {
+                    tool = new PopupTool(this, def, menuItem);
+                    menuItem.DropDownOpening += Menu_DropDownOpening;
+                }
+                else
+                {
+                    tool = new ToolItem(this, def, item);
+                }
             }
+            tool.Handler = def.Handler ?? menuHandler;
             item.Name = def.Id;
             item.Tag = tool;
             item.Click += Item_Click;
@@ -296,28 +352,45 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
         {
             ToolItem tool = ((ToolStripItem)sender).Tag as ToolItem;
             if (tool != null && tool.Enabled && !(tool is TextBoxTool) && !(tool is ComboBoxTool))
-                tool.Definition.Handler.Execute(tool, m_uiState);
+                tool.Execute();
         }
 
         private void Menu_DropDownOpening(object sender, EventArgs e)
         {
-            foreach (ToolStripItem item in ((ToolStripMenuItem)sender).DropDownItems)
-                SetToolState(item);
+            ToolStripMenuItem menu = (ToolStripMenuItem)sender;
+            // A menu of the menu bar fills itself; a menu inside another was filled as that one opened.
+            if (menu.Owner is MenuStrip)
+                ((PopupTool)menu.Tag).Dropdown();
+            PrepareItems(menu.DropDownItems);
         }
 
         private void ContextMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            foreach (ToolStripItem item in ((ContextMenuStrip)sender).Items)
+            PrepareItems(((ContextMenuStrip)sender).Items);
+        }
+
+        /// <summary>Fills the menus among <paramref name="items"/>, then calls SetState for each item.</summary>
+        private void PrepareItems(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem item in new System.Collections.ArrayList(items))
+            {
+                PopupTool popup = item.Tag as PopupTool;
+                if (popup != null)
+                    popup.Dropdown();
+            }
+            foreach (ToolStripItem item in new System.Collections.ArrayList(items))
                 SetToolState(item);
         }
 
         #region Tools
         /// <summary>One item of a tool.</summary>
-        private class ToolItem : ITool
+        private class ToolItem : ITool, ICheckToolState
         {
             internal readonly ToolManager Manager;
             internal readonly ToolDefinition Definition;
             internal readonly ToolStripItem Item;
+            /// <summary>A Toolbar2 or Toolbar IToolHandler.</summary>
+            internal object Handler;
 
             internal ToolItem(ToolManager manager, ToolDefinition definition, ToolStripItem item)
             {
@@ -357,9 +430,130 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
                         button.Checked = value;
                 }
             }
+
+            public Rectangle Bounds
+            {
+                get { return Item.Owner != null ? Item.Owner.RectangleToScreen(Item.Bounds) : Item.Bounds; }
+            }
+
+            internal void SetState()
+            {
+                IToolHandler handler = Handler as IToolHandler;
+                if (handler != null)
+                    handler.SetState(this, Manager.UIState);
+                else
+                    ((Toolbar.IToolHandler)Handler).SetState(this, Manager.UIState);
+            }
+
+            internal void Execute()
+            {
+                IToolHandler handler = Handler as IToolHandler;
+                if (handler != null)
+                    handler.Execute(this, Manager.UIState);
+                else
+                    ((Toolbar.IToolHandler)Handler).Execute(this, Manager.UIState);
+            }
         }
 
-        private sealed class TextBoxTool : ToolItem, ITextBox
+        /// <summary>A menu item with items of its own.</summary>
+        private sealed class PopupTool : ToolItem, IPopupMenuToolState
+        {
+            private ToolStripMenuItem m_menu;
+            private IToolBeforeDropdownHandler m_dropdownHandler;
+
+            internal PopupTool(ToolManager manager, ToolDefinition definition, ToolStripMenuItem menu)
+                : base(manager, definition, menu)
+            {
+                m_menu = menu;
+            }
+
+            internal void Dropdown()
+            {
+                if (m_dropdownHandler != null)
+                    m_dropdownHandler.Dropdown(this, Manager.UIState);
+            }
+
+            /// <summary>The tools of the menu, without its separators.</summary>
+            private List<ToolItem> Tools
+            {
+                get
+                {
+                    List<ToolItem> tools = new List<ToolItem>();
+                    foreach (ToolStripItem item in m_menu.DropDownItems)
+                    {
+                        ToolItem tool = item.Tag as ToolItem;
+                        if (tool != null)
+                            tools.Add(tool);
+                    }
+                    return tools;
+                }
+            }
+
+            /// <summary>Where the tool at <paramref name="index"/> begins among the menu's items: at its separator, if it has one.</summary>
+            private int ItemIndex(int index)
+            {
+                List<ToolItem> tools = Tools;
+                if (index == tools.Count)
+                    return m_menu.DropDownItems.Count;
+                int i = m_menu.DropDownItems.IndexOf(tools[index].Item);
+                return 0 < i && m_menu.DropDownItems[i - 1] is ToolStripSeparator ? i - 1 : i;
+            }
+
+            public int Count
+            {
+                get { return Tools.Count; }
+            }
+
+            public IToolState this[int index]
+            {
+                get { return Tools[index]; }
+            }
+
+            public void Add(string id)
+            {
+                Insert(id, Count);
+            }
+
+            public void Insert(string id, int index)
+            {
+                ToolDefinition def;
+                if (!Manager.m_definitions.TryGetValue(id, out def))
+                    throw new ArgumentException(String.Format(CultureInfo.InvariantCulture, "Unknown tool '{0}'.", id), "id");
+                m_menu.DropDownItems.Insert(ItemIndex(index), Manager.CreateItem(def, false, def.Kind == "Popup", Handler));
+            }
+
+            public void InsertSeparator(int index)
+            {
+                int i = ItemIndex(index);
+                if (!(m_menu.DropDownItems[i] is ToolStripSeparator))
+                    m_menu.DropDownItems.Insert(i, new ToolStripSeparator());
+            }
+
+            public void RemoveAt(int index)
+            {
+                ToolStripItem separator = m_menu.DropDownItems[ItemIndex(index)] as ToolStripSeparator;
+                if (separator != null)
+                {
+                    m_menu.DropDownItems.Remove(separator);
+                    separator.Dispose();
+                }
+                Manager.RemoveItem(Tools[index]);
+            }
+
+            public void Clear()
+            {
+                foreach (ToolItem tool in Tools)
+                    Manager.RemoveItem(tool);
+                m_menu.DropDownItems.Clear();
+            }
+
+            public void BeforeToolDropdown(IToolBeforeDropdownHandler handler, bool register)
+            {
+                m_dropdownHandler = register ? handler : null;
+            }
+        }
+
+        private sealed class TextBoxTool : ToolItem, ITextBox, ITextBoxToolState
         {
             private ToolStripTextBox m_textBox;
 
@@ -368,7 +562,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
             {
                 m_textBox = textBox;
                 m_textBox.Enter += delegate { Call(delegate(IToolTextBoxHandler h) { h.Enter(this, Manager.UIState); }); };
-                m_textBox.Leave += delegate { Call(delegate(IToolTextBoxHandler h) { h.Leave(this, Manager.UIState); }); };
+                m_textBox.Leave += delegate
+                {
+                    Call(delegate(IToolTextBoxHandler h) { h.Leave(this, Manager.UIState); });
+                    // A Toolbar handler takes the text as the box is left, too.
+                    if (Handler is Toolbar.IToolHandler && Enabled)
+                        Execute();
+                };
                 m_textBox.TextChanged += delegate { Call(delegate(IToolTextBoxHandler h) { h.TextChanged(this, Manager.UIState); }); };
                 m_textBox.KeyPress += delegate(object sender, KeyPressEventArgs e)
                 {
@@ -377,14 +577,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
                     if (e.KeyChar == '\r' && !e.Handled && Enabled)
                     {
                         e.Handled = true;
-                        Definition.Handler.Execute(this, Manager.UIState);
+                        Execute();
                     }
                 };
             }
 
             private void Call(Action<IToolTextBoxHandler> call)
             {
-                IToolTextBoxHandler handler = Definition.Handler as IToolTextBoxHandler;
+                IToolTextBoxHandler handler = Handler as IToolTextBoxHandler;
                 if (handler != null)
                     call(handler);
             }
@@ -394,32 +594,97 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
                 get { return m_textBox.Text; }
                 set { m_textBox.Text = value; }
             }
+
+            public bool IsInEdit
+            {
+                get { return m_textBox.Focused; }
+            }
+
+            public bool IsReadOnly
+            {
+                get { return m_textBox.ReadOnly; }
+                set { m_textBox.ReadOnly = value; }
+            }
         }
 
-        private sealed class ComboBoxTool : ToolItem, IComboBox
+        private sealed class ComboBoxTool : ToolItem, IComboBox, IComboBoxToolState
         {
+            /// <summary>An item of AddItem: its value, shown as its text.</summary>
+            private sealed class ValueItem
+            {
+                internal object Value;
+                internal string Text;
+
+                public override string ToString()
+                {
+                    return Text;
+                }
+            }
+
             private ToolStripComboBox m_comboBox;
+            private IToolBeforeDropdownHandler m_dropdownHandler;
+            private bool m_updating;
+            private bool m_executing;
 
             internal ComboBoxTool(ToolManager manager, ToolDefinition definition, ToolStripComboBox comboBox)
                 : base(manager, definition, comboBox)
             {
                 m_comboBox = comboBox;
-                m_comboBox.DropDown += delegate { Call(delegate(IToolComboBoxHandler h) { h.DropDown(this, Manager.UIState); }); };
+                m_comboBox.DropDown += delegate
+                {
+                    if (m_dropdownHandler != null)
+                        m_dropdownHandler.Dropdown(this, Manager.UIState);
+                    Call(delegate(IToolComboBoxHandler h) { h.DropDown(this, Manager.UIState); });
+                };
                 m_comboBox.DropDownClosed += delegate { Call(delegate(IToolComboBoxHandler h) { h.DropDownClosed(this, Manager.UIState); }); };
-                m_comboBox.SelectedIndexChanged += delegate { Call(delegate(IToolComboBoxHandler h) { h.SelectedIndexChanged(this, Manager.UIState); }); };
+                m_comboBox.SelectedIndexChanged += delegate
+                {
+                    Call(delegate(IToolComboBoxHandler h) { h.SelectedIndexChanged(this, Manager.UIState); });
+                    // The user's choice carries a Toolbar handler's tool out; a change made by the handler does not.
+                    if (!m_updating && Handler is Toolbar.IToolHandler)
+                    {
+                        m_executing = true;
+                        try
+                        {
+                            Execute();
+                        }
+                        finally
+                        {
+                            m_executing = false;
+                        }
+                    }
+                };
             }
 
             private void Call(Action<IToolComboBoxHandler> call)
             {
-                IToolComboBoxHandler handler = Definition.Handler as IToolComboBoxHandler;
+                IToolComboBoxHandler handler = Handler as IToolComboBoxHandler;
                 if (handler != null)
                     call(handler);
             }
 
+            private static object ValueOf(object item)
+            {
+                ValueItem valueItem = item as ValueItem;
+                return valueItem != null ? valueItem.Value : item;
+            }
+
+            /// <summary>The value of the selected item.</summary>
             public object SelectedItem
             {
-                get { return m_comboBox.SelectedItem; }
-                set { m_comboBox.SelectedItem = value; }
+                get { return ValueOf(m_comboBox.SelectedItem); }
+                set
+                {
+                    m_updating = true;
+                    try
+                    {
+                        m_comboBox.SelectedIndex = IndexOf(value);
+                    }
+                    finally
+                    {
+                        m_updating = false;
+                    }
+                }
             }
 
             public bool DroppedDown
@@ -429,12 +694,83 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
 
             public void Clear()
             {
-                m_comboBox.Items.Clear();
+                ClearItems();
             }
 
             public void Add(object item)
             {
                 m_comboBox.Items.Add(item);
+            }
+
+            public void AddItem(object value, string text)
+            {
+                ValueItem item = new ValueItem();
+                item.Value = value;
+                item.Text = text;
+                m_comboBox.Items.Add(item);
+            }
+
+            public void ClearItems()
+            {
+                m_updating = true;
+                try
+                {
+                    m_comboBox.Items.Clear();
+                }
+                finally
+                {
+                    m_updating = false;
+                }
+            }
+
+            public int SelectedIndex
+            {
+                get { return m_comboBox.SelectedIndex; }
+            }
+
+            public int ItemCount
+            {
+                get { return m_comboBox.Items.Count; }
+            }
+
+            public int IndexOf(object value)
+            {
+                for (int i = 0; i < m_comboBox.Items.Count; i++)
+                {
+                    if (Object.Equals(ValueOf(m_comboBox.Items[i]), value))
+                        return i;
+                }
+                return -1;
+            }
+
+            public string GetItemDisplayText(int index)
+            {
+                return m_comboBox.Items[index].ToString();
+            }
+
+            public bool IsDroppedDown
+            {
+                get { return m_comboBox.DroppedDown; }
+            }
+
+            public bool Executing
+            {
+                get { return m_executing; }
+            }
+
+            public string Tooltip
+            {
+                set { m_comboBox.ToolTipText = value; }
+            }
+
+            public void CloseDropdown()
+            {
+                m_comboBox.DroppedDown = false;
+            }
+
+            public void BeforeToolDropdown(IToolBeforeDropdownHandler handler, bool register)
+            {
+                m_dropdownHandler = register ? handler : null;
             }
         }
         #endregion

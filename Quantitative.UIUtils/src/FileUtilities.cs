@@ -17,6 +17,18 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
         public const string BinBatchFileExtension = "batch.bin";
         public const string MSLibraryExtensionXml = "mslibrary.xml";
         public const string MSLibraryExtensionBin = "mslibrary.bin";
+        public const string MethodFileExtension = "quantmethod.xml";
+        public const string MethodFileFilter = "Method files (*.quantmethod.xml)|*.quantmethod.xml|All files (*.*)|*.*";
+        public const string LayoutFileExtension = "layout.xml";
+        public const string LayoutFileFilter = "Layout files (*.layout.xml)|*.layout.xml|All files (*.*)|*.*";
+        public const string ColumnsSettingsFileExtension = "columns.xml";
+        public const string ColumnsSettingsFileFilter = "Column settings files (*.columns.xml)|*.columns.xml|All files (*.*)|*.*";
+        public const string GraphicsSettingsFileExtension = "graphicssettings.xml";
+        public const string GraphicsSettingsFileFilter = "Graphics settings files (*.graphicssettings.xml)|*.graphicssettings.xml|All files (*.*)|*.*";
+        /// <summary>The folder of report templates, below the shared customer home.</summary>
+        public const string ReportTemplatesFolder = "ReportTemplates";
+        /// <summary>The folder, below a batch's folder, that holds its batch files.</summary>
+        private const string QuantResultsFolder = "QuantResults";
 
         private const string CustomerHomeVariable = "$(CustomerHome)";
 
@@ -35,6 +47,18 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
                     home = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Quant");
                 return home;
             }
+        }
+
+        /// <summary>The customer home that all users of the machine share (the one of <see cref="CustomerHome"/>).</summary>
+        public static string SharedCustomerHome
+        {
+            get { return CustomerHome; }
+        }
+
+        /// <summary>The path of the batch file <paramref name="name"/> of the batch folder <paramref name="folder"/>.</summary>
+        public static string GetBatchFilePath(string folder, string name)
+        {
+            return Path.Combine(Path.Combine(folder, QuantResultsFolder), name);
         }
 
         /// <summary>

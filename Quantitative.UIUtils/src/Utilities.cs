@@ -79,6 +79,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
             return File.Exists(path) ? path : null;
         }
 
+        /// <summary>The suite's help file beside the program, or null when it is not there.</summary>
+        public static string HelpFilePath
+        {
+            get { return GetHelpFilePath(HelpFileName); }
+        }
+
         public static void ShowHelpContents(Control parent)
         {
             ShowHelp(parent, HelpNavigator.TableOfContents, null);

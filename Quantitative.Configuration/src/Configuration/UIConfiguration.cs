@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Globalization;
+
+namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
+{
+    /// <summary>
+    /// What the user interface remembers between runs: the folders last used and the last choices
+    /// of its dialogs. They are kept in the appSettings of the shared configuration
+    /// (<see cref="AppConfiguration"/>), which the program saves at exit; without one, for the run.
+    /// </summary>
+    public static class UIConfiguration
+    {
+        private static readonly Dictionary<string, string> s_values = new Dictionary<string, string>();
+
+        internal static string GetValue(string key, string defaultValue)
+        {
+            System.Configuration.Configuration config = AppConfiguration.Configuration;
+            if (null != config)
+            {
+                KeyValueConfigurationElement element = config.AppSettings.Settings[key];
+                return null != element ? element.Value : defaultValue;
+            }
+            string value;
+            return s_values.TryGetValue(key, out value) ? value : defaultValue;
+        }
+
+        internal static void SetValue(string key, string value)
+        {
+            System.Configuration.Configuration config = AppConfiguration.Configuration;
+            if (null == config)
+            {
+                s_values[key] = value;
+            }
+            else if (null == config.AppSettings.Settings[key])
+            {
+                config.AppSettings.Settings.Add(key, value);
+            }
+            else
+            {
+                config.AppSettings.Settings[key].Value = value;
+            }
+        }
+
+        public static string LastFileFolder
+        {
+            get { return GetValue("LastFileFolder", String.Empty); }
+            set { SetValue("LastFileFolder", value); }
+        }
+
+        public static string LastSampleFolder
+        {
+            get { return GetValue("LastSampleFolder", String.Empty); }
+            set { SetValue("LastSampleFolder", value); }
+        }
+
+        public static string LastBatchFolder
+        {
+            get { return GetValue("LastBatchFolder", String.Empty); }
+            set { SetValue("LastBatchFolder", value); }
+        }
+
+        public static string LastMethodFolder
+        {
+            get { return GetValue("LastMethodFolder", String.Empty); }
+            set { SetValue("LastMethodFolder", value); }
+        }
+
+        public static string LastLibraryPath
+        {
+            get { return GetValue("LastLibraryPath", String.Empty); }
+            set { SetValue("LastLibraryPath", value); }
+        }
+
+        public static string LastReportTemplateFolder
+        {
+            get { return GetValue("LastReportTemplateFolder", String.Empty); }
+            set { SetValue("LastReportTemplateFolder", value); }
+        }
+
+        public static string LastReportGraphicsSettingsFolder
+        {
+            get { return GetValue("LastReportGraphicsSettingsFolder", String.Empty); }
+            set { SetValue("LastReportGraphicsSettingsFolder", value); }
+        }
+
+        /// <summary>The file type last chosen in the export dialog (1 is the first).</summary>
+        public static int ExportFileFilterIndex
+        {
+            get
+            {
+                int index;
+                return Int32.TryParse(GetValue("ExportFileFilterIndex", null), NumberStyles.Integer, CultureInfo.InvariantCulture, out index) ? index : 1;
+            }
+            set { SetValue("ExportFileFilterIndex", value.ToString(CultureInfo.InvariantCulture)); }
+        }
+
+        /// <summary>Whether an exported file is opened after the export.</summary>
+        public static bool ExportFileOpenFile
+        {
+            get { return String.Equals(GetValue("ExportFileOpenFile", null), Boolean.TrueString, StringComparison.OrdinalIgnoreCase); }
+            set { SetValue("ExportFileOpenFile", value ? Boolean.TrueString : Boolean.FalseString); }
+        }
+
+        /// <summary>The qualitative analysis program that Tools.LaunchQual starts; empty when not known.</summary>
+        public static string QualAppPath
+        {
+            get { return GetValue("QualAppPath", String.Empty); }
+            set { SetValue("QualAppPath", value); }
+        }
+    }
+}
