@@ -117,8 +117,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         {
             //////////////////////////////
             // Unravel exceptions, ignore nested TargetInvocationExceptions
-            // unlimited the number of inner exceptions.
-            for (int depth = 0; ex != null && 100 > depth; ex = ex.InnerException)
+            // at most 100 inner exceptions, in case of a cycle.
+            for (int depth = 0; ex != null && 100 > depth; ex = ex.InnerException, depth++)
             {
                 if (!(ex is TargetInvocationException))
                 {
