@@ -43,50 +43,20 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			try
 			{
 				IChromatogram tic = dataAccess.GetTIC();
-				float low = float.MaxValue;
-				float high = float.MinValue;
-				for (int i = 0; i < tic.Count; i++)
-				{
-					low = Math.Min(low, tic.YArray[i]);
-					high = Math.Max(high, tic.YArray[i]);
-				}
-
 				int count = 0;
-				for (int i = 1; i < tic.Count - 1; i++)
+				foreach (int i in FindApexes(tic))
 				{
-					float y = tic.YArray[i];
-					if (y <= tic.YArray[i - 1] || y < tic.YArray[i + 1] || y - low < (high - low) / 10)
-					{
-						continue;
-					}
 					double rt = tic.XArray[i];
 					ISpectrum spectrum = dataAccess.GetSpectrum(rt, rt);
-					List<int> ions = new List<int>();
-					for (int p = 0; p < spectrum.Count; p++)
-					{
-						ions.Add(p);
-					}
-					ions.Sort(delegate(int a, int b) { return spectrum.YArray[b].CompareTo(spectrum.YArray[a]); });
-					if (0 == ions.Count)
-					{
-						continue;
-					}
-					double baseAbundance = spectrum.YArray[ions[0]];
 					string name = null == library ? null : FindLibraryName(library, spectrum);
 					if (null == name)
 					{
 						name = "RT " + rt.ToString("0.000", CultureInfo.CurrentCulture);
 					}
-					short compoundId = AddCompound(method, name, spectrum.XArray[ions[0]], rt);
-					for (int q = 1; q <= MaxQualifiers && q < ions.Count; q++)
+					if (AddScanCompound(method, name, rt, spectrum))
 					{
-						double percent = 100.0 * spectrum.YArray[ions[q]] / baseAbundance;
-						if (percent >= MinQualifierPercent)
-						{
-							AddQualifier(method, compoundId, spectrum.XArray[ions[q]], percent);
-						}
+						count++;
 					}
-					count++;
 				}
 				return count;
 			}
@@ -103,6 +73,62 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		public override object[] GetParameters()
 		{
 			return new object[] { this.samplePath, this.libraryPath };
+		}
+
+		/// <summary>
+		/// The indexes of the TIC's peak apexes: points above both neighbours (or equal to the one
+		/// before) that stand out from the TIC's lowest point by a tenth of its range.
+		/// </summary>
+		public static List<int> FindApexes(IChromatogram tic)
+		{
+			float low = float.MaxValue;
+			float high = float.MinValue;
+			for (int i = 0; i < tic.Count; i++)
+			{
+				low = Math.Min(low, tic.YArray[i]);
+				high = Math.Max(high, tic.YArray[i]);
+			}
+
+			List<int> apexes = new List<int>();
+			for (int i = 1; i < tic.Count - 1; i++)
+			{
+				float y = tic.YArray[i];
+				if (y > tic.YArray[i - 1] && y >= tic.YArray[i + 1] && y - low >= (high - low) / 10)
+				{
+					apexes.Add(i);
+				}
+			}
+			return apexes;
+		}
+
+		/// <summary>
+		/// Adds to the method a scan compound at the retention time: the spectrum's base peak is the
+		/// quantifier, its next most abundant ions the qualifiers (see the class). False, and nothing
+		/// added, for an empty spectrum.
+		/// </summary>
+		public static bool AddScanCompound(MethodDataSet method, string name, double rt, ISpectrum spectrum)
+		{
+			List<int> ions = new List<int>();
+			for (int p = 0; p < spectrum.Count; p++)
+			{
+				ions.Add(p);
+			}
+			ions.Sort(delegate(int a, int b) { return spectrum.YArray[b].CompareTo(spectrum.YArray[a]); });
+			if (0 == ions.Count)
+			{
+				return false;
+			}
+			double baseAbundance = spectrum.YArray[ions[0]];
+			short compoundId = AddCompound(method, name, spectrum.XArray[ions[0]], rt);
+			for (int q = 1; q <= MaxQualifiers && q < ions.Count; q++)
+			{
+				double percent = 100.0 * spectrum.YArray[ions[q]] / baseAbundance;
+				if (percent >= MinQualifierPercent)
+				{
+					AddQualifier(method, compoundId, spectrum.XArray[ions[q]], percent);
+				}
+			}
+			return true;
 		}
 
 		private static short AddCompound(MethodDataSet method, string name, double mz, double rt)
@@ -159,7 +185,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		/// Opens a library read-only in the format its path tells: a folder, a binary (.bin) or an
 		/// XML (.xml) file, else a compressed one.
 		/// </summary>
-		private static ILibrary OpenLibrary(string path)
+		public static ILibrary OpenLibrary(string path)
 		{
 			MSLibraryFormat format = Directory.Exists(path) ? MSLibraryFormat.Cdslib
 				: path.EndsWith(".bin", StringComparison.OrdinalIgnoreCase) ? MSLibraryFormat.Binary
@@ -171,7 +197,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		/// <summary>
 		/// The name of the library compound whose spectrum matches best, or null.
 		/// </summary>
-		private static string FindLibraryName(ILibrary library, ISpectrum spectrum)
+		public static string FindLibraryName(ILibrary library, ISpectrum spectrum)
 		{
 			Dictionary<int, double> sample = new Dictionary<int, double>();
 			for (int i = 0; i < spectrum.Count; i++)

@@ -212,6 +212,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         GSMS,
         /// <summary>Not LC/MS: no chromatography-specific formats.</summary>
         NOLCMS,
+        /// <summary>The suite's general instrument type (the unknowns analysis window).</summary>
+        MassHunter,
     }
 
     /// <summary>

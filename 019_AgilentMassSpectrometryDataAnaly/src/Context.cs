@@ -4,7 +4,6 @@ using System.Text;
 using System.Threading;
 using System.Globalization;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreCommand;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantUnknownsAnalysis.Properties;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UnknownsAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportTasks;
@@ -18,6 +17,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantUnknownsAnalys
     public sealed class Context : IDisposable
     {
         private CultureInfo m_culture;
+        private CultureInfo m_uiCulture;
         private InstrumentType m_instrument;
         private EventHandler m_ehAnalyze;
         private AppCommandContext m_context;
@@ -48,6 +48,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantUnknownsAnalys
         {
             // preserve the thread's current culture
             m_culture = Thread.CurrentThread.CurrentCulture;
+            m_uiCulture = Thread.CurrentThread.CurrentUICulture;
             m_instrument = instrumentType;
         }
 
@@ -256,7 +257,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantUnknownsAnalys
             // set the thread's current culture to what was provided by
             // the command line
             Thread.CurrentThread.CurrentCulture = m_culture;
-            Thread.CurrentThread.CurrentUICulture = m_culture;
+            Thread.CurrentThread.CurrentUICulture = m_uiCulture;
 
             string[] names = null;
 
@@ -289,9 +290,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantUnknownsAnalys
                 string extension, workingName;
                 foreach (string unknownsBatchName in m_analysis.UnknownsBatchNames)
                 {
-                    extension = FileUtilities.XmlBatchFileExtension;
+                    extension = "." + FileUtilities.XmlBatchFileExtension;
                     workingName = unknownsBatchName;
-                    // Strips the XML batch extension, then the binary one with a leading dot, so
+                    // Strips the XML batch extension, then the binary one, each with a leading dot, so
                     // "run1.batch.bin" style names reduce to "run1". Both comparisons ignore case.
                     if (workingName.EndsWith(extension, StringComparison.OrdinalIgnoreCase))
                     {

@@ -291,8 +291,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UnknownsAnalysisCon
           // Without a template, ReportFileName stays unset and the report generator's default
           // applies.
           if (!string.IsNullOrEmpty(m_reportTemplate)) {
-            // The name is always forced to ".xlsx", e.g. "C:\t\Summary.docx" gives "Summary.xlsx".
-            rgcl.ReportFileName = Path.GetFileNameWithoutExtension(m_reportTemplate) + ".xlsx";
+            // The workbook type follows the template's, as in the window: .xlt gives .xls, .xltm gives
+            // .xlsm, anything else .xlsx, e.g. "C:\t\Summary.xltm" gives "Summary.xlsm".
+            string templateType = Path.GetExtension(m_reportTemplate).ToLowerInvariant();
+            rgcl.ReportFileName = Path.GetFileNameWithoutExtension(m_reportTemplate) + (".xlt" == templateType ? ".xls" : ".xltm" == templateType ? ".xlsm" : ".xlsx");
           }
           rgcl.Printer = m_reportPrinter;
           rgcl.PublishFormat = m_reportPublishFormat;

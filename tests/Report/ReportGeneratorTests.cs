@@ -143,7 +143,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.Report
         {
             string output;
             Assert.Equal(-1, Run(out output, "/NoLogo", "/OP:out", "/Instrument:Orbit"));
-            Assert.Contains("'Orbit' is not valid. Valid types: NotSpecified, GcqQQQ, Gc, GSMS, NOLCMS.", output);
+            Assert.Contains("'Orbit' is not valid. Valid types: NotSpecified, GcqQQQ, Gc, GSMS, NOLCMS,", output);
         }
 
         [Fact]
