@@ -75,7 +75,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
       items[0] = new ColorComboBoxItem(Color.Empty, Resources.Label_NoDisplay);
       m_comboBoxTimeSegment.Initialize(items.ToArray());
       m_comboBoxTimeSegment.SetSelectedColor(
-          ChromSpecConfiguration.ShowTimeSegmentBorder ? ChromSpecConfiguration.TimeSegmentBorderColor : Color.Empty);
+          props.ShowTimeSegmentBorder ? props.TimeSegmentBorderColor : Color.Empty);
 
       // Baselines.
       m_checkBoxBaselines.Checked = props.ShowBaselines;
@@ -329,7 +329,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
       m_checkBoxAnnotations.Checked = ChromSpecConfiguration.DefaultShowQualifierAnnotations;
       m_qualifierColors = ChromSpecConfiguration.DefaultQualifierColors;
       SetUncertaintyBand(ChromSpecConfiguration.DefaultShowUncertaintyBand ? ChromSpecConfiguration.DefaultUncertaintyBandDashStyle : (DashStyle?)null);
-      SetPeakFill(m_comboBoxOutofLimit, ChromSpecConfiguration.DefaultFillPeaksTransparency);
+      SetPeakFill(m_comboBoxOutofLimit, ChromSpecConfiguration.DefaultOutOfLimitQualifiersTransparency);
 
       m_checkBoxPurity.Checked = ChromSpecConfiguration.DefaultShowDeconvolutedComponents;
       m_purityColors = ChromSpecConfiguration.DefaultDeconvolutedComponentColors;

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration;
-using Infragistics.Win.UltraWinToolbars;
-using Infragistics.Win.UltraWinGrid;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 {

@@ -1,5 +1,4 @@
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils.Command;
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
 internal class ChromSpecPropertySheet : Agilent.MassSpectrometry.DataAnalysis.Quantitative.Controls2.PropertySheet
 {

@@ -466,8 +466,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 ChromSpecData.PlotData plotdata = pane.PlotData as ChromSpecData.PlotData;
 
                 // this is coordinate.
-                sx = plotdata[0].ConvertX(control.ChromatogramXUnit, DataUnit.Minute, sx);
-                ex = plotdata[0].ConvertX(control.ChromatogramXUnit, DataUnit.Minute, ex);
+                sx = plotdata[m_seriesIndex].ConvertX(control.ChromatogramXUnit, DataUnit.Minute, sx);
+                ex = plotdata[m_seriesIndex].ConvertX(control.ChromatogramXUnit, DataUnit.Minute, ex);
 
                 RowIdBase rid = plotdata[m_seriesIndex].RowId;
                 TargetCompoundRowId tcrid = rid as TargetCompoundRowId;

@@ -10,7 +10,6 @@ using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
 using Agilent.MassSpectrometry.EventManipulating;
 using Agilent.MassSpectrometry.EventManipulating.Model;
 using Agilent.MassSpectrometry.GUI.Plot;
-using Agilent.MassSpectrometry.GUI.Plot.EventManipulating;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 {

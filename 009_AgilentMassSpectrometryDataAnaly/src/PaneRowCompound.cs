@@ -794,12 +794,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     // Render with alpha if it is not in limits
                     seriesData.SetPeak(peakQualifierRow.IsOutlierQualifierOutOfLimitsNull()
                                                        ? 0
-                                                       : Configuration.ChromSpecConfiguration.OutOfLimitQualifiersTransparency,
+                                                       : control.Properties.OutofLimitQualifiersTransparency,
                         peakQualifierRow.IntegrationStartTime,
                         peakQualifierRow.BaselineStart,
                         peakQualifierRow.IntegrationEndTime,
                         peakQualifierRow.BaselineEnd,
-                        peakQualifierRow.Height);
+                        peakQualifierRow.Height,
+                        null, null);
                 }
                 ++i;
             }

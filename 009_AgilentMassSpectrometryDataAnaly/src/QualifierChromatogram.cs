@@ -1,7 +1,5 @@
 using System.Data;
-using Agilent.CommandContext;
 using Agilent.MassSpectrometry.DataAnalysis;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Data;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 {

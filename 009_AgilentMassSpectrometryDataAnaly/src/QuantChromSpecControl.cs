@@ -10,8 +10,6 @@ using Agilent.MassSpectrometry.EventManipulating.Model;
 using Agilent.MassSpectrometry.GUI.Plot;
 using Agilent.MassSpectrometry.GUI.Plot.Events;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Commands;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Commands.Qual;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.ChromSpecData;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar;
@@ -1319,9 +1317,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
 		private void OnCommandEnd(object sender, CommandEventArgs e)
 		{
-			// Returning early here leaves m_suppressUpdateData set until the next command ends.
+			// Opening a batch table refreshes nothing here, but ends the hold set at OnCommandStart.
 			if (e.Command is CmdOpenBatchTable)
+			{
+				m_suppressUpdateData = false;
 				return;
+			}
 
 			EventHandler method = new EventHandler(_OnCommandEnd);
 			// The handler may be raised off the UI thread. Invoke marshals to the UI thread and

@@ -47,6 +47,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             EnablePeakFilters = false;
             EnableResetButton = false;
             EnableDefaultButton = false;
+            this.OriginalIntegrator = intg;
             this.OriginalIntegratorType = intg.GetType();
             this.IntegratorType = intg.GetType();
             this.OriginalPeakFilter = intg.PeakFilters.Clone();
@@ -103,6 +104,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 else
                 {
                     orgPSGI = ginteg.Parameters as IPSetGenieIntegrator;
+                    DefaultGenieIntegrator(orgPSGI);
                 }
             }
             this.OriginalGenieIntegrator = orgPSGI.Clone();
@@ -205,7 +207,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                                         else if (!row.IsIntegrationParametersNull() &&
                                             !string.Equals(row.IntegrationParameters, param) &&
                                             !GeneralIntegrator.AreParametersEqual(row.IntegrationParameters, param) &&
-                                            !GenieIntegrator.AreParametersEqual(row.IntegrationParameters, param))
+                                            !Quantitative.GenieIntegrator.AreParametersEqual(row.IntegrationParameters, param))
                                         {
                                             intgParams = param;
                                         }
@@ -256,7 +258,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                                         else if (!row.IsIntegrationParametersNull() &&
                                             string.Compare(row.IntegrationParameters, param, StringComparison.Ordinal) != 0 &&
                                             !GeneralIntegrator.AreParametersEqual(row.IntegrationParameters, param) &&
-                                            !GenieIntegrator.AreParametersEqual(row.IntegrationParameters, param))
+                                            !Quantitative.GenieIntegrator.AreParametersEqual(row.IntegrationParameters, param))
                                         {
                                             intgParams = param;
                                         }

@@ -310,6 +310,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
         public partial class PeakRow : global::System.Data.DataRow {
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public TargetCompoundRow TargetCompoundRowParent {
+                get {
+                    return ((TargetCompoundRow)(this.GetParentRow(this.Table.ParentRelations["FK_TargetCompound_Peak"])));
+                }
+                set {
+                    this.SetParentRow(value, this.Table.ParentRelations["FK_TargetCompound_Peak"]);
+                }
+            }
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string IntegrationQualityMetric {
                 get {
                     try {

@@ -21,6 +21,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
             m_name = name;
         }
 
+        /// <summary>The points and title of a spectrum.</summary>
+        public SpectrumTransfer(Agilent.MassSpectrometry.DataAnalysis.ISpectrum spectrum)
+            : this((double[])spectrum.XArray.Clone(), Array.ConvertAll(spectrum.YArray, delegate(float y) { return (double)y; }), spectrum.Title)
+        {
+        }
+
         public double[] XValues
         {
             get { return m_xValues; }

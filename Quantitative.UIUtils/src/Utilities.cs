@@ -16,6 +16,25 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils
 
         private Utilities() { }
 
+        /// <summary>Sets the plot preferences (drawing mode, axis labels) that suit the data.</summary>
+        public static void InitPlotPreferences(Agilent.MassSpectrometry.DataAnalysis.IFXData data, Agilent.MassSpectrometry.DataAnalysis.IPlotPreferences preferences)
+        {
+            data.InitializePlotPreferences(preferences);
+        }
+
+        /// <summary>The unit as an axis title shows it: "min", "sec", "m/z", "nm"; "" for none.</summary>
+        public static string GetUnitStringForAxis(Agilent.MassSpectrometry.DataAnalysis.DataUnit unit)
+        {
+            switch (unit)
+            {
+                case Agilent.MassSpectrometry.DataAnalysis.DataUnit.Minute: return "min";
+                case Agilent.MassSpectrometry.DataAnalysis.DataUnit.Second: return "sec";
+                case Agilent.MassSpectrometry.DataAnalysis.DataUnit.MassToChargeRatio: return "m/z";
+                case Agilent.MassSpectrometry.DataAnalysis.DataUnit.Wavelength: return "nm";
+                default: return string.Empty;
+            }
+        }
+
         /// <summary>
         /// Writes the program's title, version and copyright (from the assembly attributes) and a
         /// blank line.

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Communication;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.GUI.PresentationState;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Properties;
@@ -877,7 +876,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ChromSpecData
                 return;
             };
 
-            if ( double.IsNaN( m_startX ) || double.IsNaN( m_startY ) || double.IsNaN( m_startY ) || double.IsNaN( m_endY ) )
+            if ( double.IsNaN( m_startX ) || double.IsNaN( m_startY ) || double.IsNaN( m_endX ) || double.IsNaN( m_endY ) )
             {
                 return;
             };

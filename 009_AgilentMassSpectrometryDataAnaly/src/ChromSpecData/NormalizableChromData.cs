@@ -3,8 +3,6 @@ using System.Drawing;
 using Agilent.MassSpectrometry.DataAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantTypes;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.RowData;
 using Agilent.MassSpectrometry.GUI;
 using Agilent.MassSpectrometry.GUI.Plot;
 

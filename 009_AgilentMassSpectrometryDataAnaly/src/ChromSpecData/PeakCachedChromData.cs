@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Text;
 using Agilent.MassSpectrometry.DataAnalysis;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.RowData;
 using Agilent.MassSpectrometry.GUI;
 using Agilent.MassSpectrometry.GUI.Plot;
 

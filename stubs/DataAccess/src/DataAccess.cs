@@ -30,6 +30,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         /// <summary>Positive or Negative when all scans have it, Mixed when both occur.</summary>
         IonPolarity IonPolarity { get; }
         int ScanCount { get; }
+        /// <summary>The kinds of the scans there are.</summary>
+        MSScanType ScanTypes { get; }
     }
 
     /// <summary>Facts about the data of a sample: devices, their signals, MS scans.</summary>
@@ -287,7 +289,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 }
             }
             string title = MakeChromTitle(paramSet, total);
-            return new IChromatogram[] { new Chromatogram(x.ToArray(), y.ToArray(), title, paramSet.ChromatogramType) };
+            Chromatogram chromatogram = new Chromatogram(x.ToArray(), y.ToArray(), title, paramSet.ChromatogramType);
+            chromatogram.TimeSegments = GetTimeSegmentRanges();
+            return new IChromatogram[] { chromatogram };
         }
 
         /// <summary>
@@ -488,6 +492,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             private Dictionary<string, DataTable> m_signals = new Dictionary<string, DataTable>();
             private IonPolarity m_polarity = IonPolarity.Unassigned;
             private int m_scanCount;
+            private MSScanType m_scanTypes;
 
             public FileInformationImpl(string acqDataPath, List<MSScanRecord> scans)
             {
@@ -522,6 +527,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 m_scanCount = scans.Count;
                 foreach (MSScanRecord scan in scans)
                 {
+                    m_scanTypes |= scan.ScanType;
                     if (m_polarity == IonPolarity.Unassigned)
                     {
                         m_polarity = scan.IonPolarity;
@@ -578,6 +584,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             public int ScanCount
             {
                 get { return m_scanCount; }
+            }
+
+            public MSScanType ScanTypes
+            {
+                get { return m_scanTypes; }
             }
         }
     }

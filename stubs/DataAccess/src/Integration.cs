@@ -207,6 +207,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public double CenterX { get; set; }
         public double Height { get; set; }
         public double Area { get; set; }
+
+        /// <summary>The baseline's response at the apex time.</summary>
+        public double BaselineAtCenterX
+        {
+            get { return (EndX != StartX) ? StartY + (EndY - StartY) * (CenterX - StartX) / (EndX - StartX) : StartY; }
+        }
     }
 
     /// <summary>Peak detection and integration on a chromatogram.</summary>

@@ -5,7 +5,7 @@ using System;
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
     /// <summary>A chromatogram: retention times (minutes) and responses.</summary>
-    public interface IChromatogram
+    public interface IChromatogram : IFXData
     {
         int Count { get; }
         string Title { get; }
@@ -17,7 +17,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     }
 
     /// <summary>A spectrum: m/z values (or wavelengths) and abundances.</summary>
-    public interface ISpectrum
+    public interface ISpectrum : IFXData
     {
         int Count { get; }
         string Title { get; }
@@ -29,17 +29,23 @@ namespace Agilent.MassSpectrometry.DataAnalysis
     }
 
     /// <summary>An integrated chromatographic peak.</summary>
-    public interface IChromPeak
+    public interface IChromPeak : IPeak
     {
         /// <summary>Peak start (minutes).</summary>
         double StartX { get; }
         /// <summary>Peak end (minutes).</summary>
         double EndX { get; }
+        /// <summary>Baseline response at the start and end.</summary>
+        double StartY { get; }
+        double EndY { get; }
+        /// <summary>Apex time (minutes).</summary>
+        double CenterX { get; }
+        double Area { get; }
     }
 
     /// <summary>Points of a chromatogram or spectrum.</summary>
     [Serializable]
-    public abstract class XYData
+    public abstract class XYData : IFXData, IFXStore
     {
         private double[] m_x;
         private float[] m_y;
@@ -60,10 +66,44 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public string Title { get { return m_title; } }
         public double[] XArray { get { return m_x; } }
         public float[] YArray { get { return m_y; } }
+
+        /// <summary>No description of the acquisition is kept with the points in this layout.</summary>
+        public object Description { get { return null; } }
+        public IFXLimits Limits { get { return new FXLimits(m_x.Length); } }
+        public IFXStore XYStore { get { return this; } }
+
+        public void GetPoint(int index, out double x, out double y)
+        {
+            x = m_x[index];
+            y = m_y[index];
+        }
+
+        public double GetX(int index)
+        {
+            return m_x[index];
+        }
+
+        /// <summary>Converts a value between minutes and seconds; other units stay as they are.</summary>
+        public double Convert(DataUnit from, DataUnit to, double value)
+        {
+            if (DataUnit.Minute == from && DataUnit.Second == to) return value * 60;
+            if (DataUnit.Second == from && DataUnit.Minute == to) return value / 60;
+            return value;
+        }
+
+        public abstract void InitializePlotPreferences(IPlotPreferences preferences);
+
+        [Serializable]
+        private sealed class FXLimits : IFXLimits
+        {
+            private int m_count;
+            internal FXLimits(int count) { m_count = count; }
+            public int Count { get { return m_count; } }
+        }
     }
 
     [Serializable]
-    public class Chromatogram : XYData, IChromatogram
+    public class Chromatogram : XYData, IMSChromatogram
     {
         private ChromType m_chromType;
 
@@ -74,6 +114,18 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         }
 
         public ChromType ChromatogramType { get { return m_chromType; } }
+        /// <summary>The time segments of the run an MS chromatogram was read from; null for other signals.</summary>
+        public RangeCollection TimeSegments { get; set; }
+
+        /// <summary>Lines over acquisition time (minutes) against counts.</summary>
+        public override void InitializePlotPreferences(IPlotPreferences preferences)
+        {
+            preferences.DrawingMode = DrawingMode.Lines;
+            preferences.XAxisLabel = "Acquisition Time";
+            preferences.XAxisUnitLabel = "min";
+            preferences.YAxisLabel = "Counts";
+            preferences.YAxisUnitLabel = string.Empty;
+        }
     }
 
     [Serializable]
@@ -91,5 +143,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis
 
         public SpecType SpectrumType { get { return m_specType; } }
         public IRange ScanRange { get { return m_scanRange; } }
+
+        /// <summary>Sticks over m/z (lines for a UV spectrum over wavelength) against counts.</summary>
+        public override void InitializePlotPreferences(IPlotPreferences preferences)
+        {
+            bool uv = SpecType.UVSpectrum == m_specType;
+            preferences.DrawingMode = uv ? DrawingMode.Lines : DrawingMode.Spikes;
+            preferences.XAxisLabel = uv ? "Wavelength" : "Mass-to-Charge";
+            preferences.XAxisUnitLabel = uv ? "nm" : "m/z";
+            preferences.YAxisLabel = "Counts";
+            preferences.YAxisUnitLabel = string.Empty;
+        }
     }
 }

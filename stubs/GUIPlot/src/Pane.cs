@@ -7,29 +7,37 @@ using System.Drawing;
 namespace Agilent.MassSpectrometry.GUI.Plot
 {
     /// <summary>One plot pane in the grid of a <see cref="PlotControl"/>.</summary>
-    public sealed class Pane
+    public sealed class Pane : IDisposable
     {
         private bool m_selected;
 
         internal Pane(PlotControl control, int row, int column)
         {
-            Control = control;
+            PlotControl = control;
             Row = row;
             Column = column;
-            Title = new PaneTitle();
+            Title = new PaneTitle(control);
             AxisX = new Axis(this, true);
             AxisY = new Axis(this, false);
             PeakLabels = new PeakLabels();
             PlotArea = new PlotArea();
             BorderWidth = 1;
+            BackColor = Color.Empty;
         }
 
-        internal PlotControl Control { get; private set; }
-        public int Row { get; private set; }
-        public int Column { get; private set; }
+        internal PlotControl Control { get { return PlotControl; } }
+        public PlotControl PlotControl { get; private set; }
+        /// <summary>The row of the grid the pane is in; -1 while it is in none.</summary>
+        public int Row { get; internal set; }
+        public int Column { get; internal set; }
         public IPlotData PlotData { get; set; }
         public IPeakData PeakData { get; set; }
+        public IMarkerData MarkerData { get; set; }
         public bool DrawPeakMarkers { get; set; }
+        /// <summary>Fills the peaks of <see cref="PeakData"/> that implements <see cref="IPeakFillData"/>.</summary>
+        public bool FillPeaks { get; set; }
+        /// <summary>Draws the markers of <see cref="MarkerData"/>.</summary>
+        public bool DrawMarkers { get; set; }
         public PaneTitle Title { get; private set; }
         public Axis AxisX { get; private set; }
         public Axis AxisY { get; private set; }
@@ -37,6 +45,8 @@ namespace Agilent.MassSpectrometry.GUI.Plot
         public int BorderWidth { get; set; }
         public bool XLinked { get; set; }
         public PlotArea PlotArea { get; private set; }
+        /// <summary>The pane's background; Color.Empty for the control's.</summary>
+        public Color BackColor { get; set; }
 
         public bool Selected
         {
@@ -46,18 +56,56 @@ namespace Agilent.MassSpectrometry.GUI.Plot
                 if (m_selected != value)
                 {
                     m_selected = value;
-                    Control.RaisePaneSelectionChanged(this);
+                    PlotControl.RaisePaneSelectionChanged(this);
                 }
             }
         }
 
         public void Invalidate()
         {
-            Control.Invalidate();
+            PlotControl.Invalidate();
+        }
+
+        /// <summary>Draws the pane into a rectangle of any graphics (printing, images).</summary>
+        public void DrawTo(Graphics g, int x, int y, int width, int height, bool drawBorder, bool drawSelection)
+        {
+            PlotControl.DrawPaneTo(g, this, new Rectangle(x, y, width, height), drawBorder, drawSelection);
+        }
+
+        /// <summary>The pane-relative pixel of a data point (axes as last laid out).</summary>
+        public Point DataToPoint(double x, double y)
+        {
+            return new Point((int)Math.Round(AxisX.DataToCoordinate(x)), (int)Math.Round(AxisY.DataToCoordinate(y)));
+        }
+
+        /// <summary>The data point of a pane-relative pixel.</summary>
+        public void PointToData(Point point, ref double x, ref double y)
+        {
+            x = AxisX.CoordinateToData(point.X);
+            y = AxisY.CoordinateToData(point.Y);
+        }
+
+        public Point ControlPointToPanePoint(Point point)
+        {
+            Rectangle rc = PlotControl.GetPaneRectangle(this);
+            return new Point(point.X - rc.X, point.Y - rc.Y);
+        }
+
+        public Point PanePointToControlPoint(Point point)
+        {
+            Rectangle rc = PlotControl.GetPaneRectangle(this);
+            return new Point(point.X + rc.X, point.Y + rc.Y);
+        }
+
+        public void Dispose()
+        {
+            PlotData = null;
+            PeakData = null;
+            MarkerData = null;
         }
     }
 
-    /// <summary>The grid of panes of a <see cref="PlotControl"/>, enumerated row by row.</summary>
+    /// <summary>The grid of panes of a <see cref="PlotControl"/>, enumerated row by row (empty cells as null).</summary>
     public sealed class PaneCollection : IEnumerable<Pane>
     {
         private PlotControl m_control;
@@ -77,25 +125,79 @@ namespace Agilent.MassSpectrometry.GUI.Plot
         public int ColumnCount
         {
             get { return m_panes.GetLength(1); }
+            set { SetDimension(RowCount, value); }
         }
 
         public Pane this[int row, int column]
         {
             get { return m_panes[row, column]; }
+            set
+            {
+                Pane old = m_panes[row, column];
+                if (null != old && !object.ReferenceEquals(old, value)) old.Row = old.Column = -1;
+                m_panes[row, column] = value;
+                if (null != value)
+                {
+                    value.Row = row;
+                    value.Column = column;
+                }
+                m_control.Invalidate();
+            }
+        }
+
+        /// <summary>A pane of this control that is in no cell yet.</summary>
+        public Pane CreateNew()
+        {
+            return new Pane(m_control, -1, -1);
         }
 
         /// <summary>Makes a new grid of empty panes.</summary>
         public void SetDimension(int rows, int columns)
         {
+            SetDimension(rows, columns, true, true);
+            m_control.OnPanesChanged();
+        }
+
+        /// <summary>
+        /// Resizes the grid keeping the panes of the cells both grids share; the other cells get new panes when
+        /// createPanes, else stay empty; the panes dropped are disposed when disposePanes.
+        /// </summary>
+        public void SetDimension(int rows, int columns, bool createPanes, bool disposePanes)
+        {
+            Pane[,] old = m_panes;
             m_panes = new Pane[rows, columns];
-            for (int r = 0; r < rows; r++)
+            for (int r = 0; r < old.GetLength(0); r++)
             {
-                for (int c = 0; c < columns; c++)
+                for (int c = 0; c < old.GetLength(1); c++)
                 {
-                    m_panes[r, c] = new Pane(m_control, r, c);
+                    Pane pane = old[r, c];
+                    if (null == pane) continue;
+                    if (r < rows && c < columns && !createPanes)
+                    {
+                        m_panes[r, c] = pane;
+                        continue;
+                    }
+                    pane.Row = pane.Column = -1;
+                    if (disposePanes) pane.Dispose();
                 }
             }
-            m_control.OnPanesChanged();
+            if (createPanes)
+            {
+                for (int r = 0; r < rows; r++)
+                {
+                    for (int c = 0; c < columns; c++)
+                    {
+                        m_panes[r, c] = new Pane(m_control, r, c);
+                    }
+                }
+            }
+            m_control.FirstVisibleRow = m_control.FirstVisibleRow;
+        }
+
+        /// <summary>Empties the grid.</summary>
+        public void Clear()
+        {
+            SetDimension(0, 0, false, true);
         }
 
         public IEnumerator<Pane> GetEnumerator()
@@ -165,6 +267,7 @@ namespace Agilent.MassSpectrometry.GUI.Plot
                 List<Axis> axes = new List<Axis>();
                 foreach (Pane pane in m_control.Panes)
                 {
+                    if (null == pane) continue;
                     if (m_isX && pane.Column == m_index) axes.Add(pane.AxisX);
                     if (!m_isX && pane.Row == m_index) axes.Add(pane.AxisY);
                 }

@@ -8,7 +8,8 @@ namespace Agilent.MassSpectrometry.GUI.Plot
     public static class PlotUtils
     {
         /// <summary>
-        /// Draws the panes, one under the other, into a bitmap and adds it to the data object as its image.
+        /// Draws the panes, one under the other, into a bitmap, adds it to the data object as its image and puts
+        /// the data object on the clipboard.
         /// </summary>
         public static void PutPaneImageOnClipboard(Pane[] panes, DataObject dataObject)
         {
@@ -30,6 +31,7 @@ namespace Agilent.MassSpectrometry.GUI.Plot
                 }
                 dataObject.SetImage(new Bitmap(bitmap));
             }
+            Clipboard.SetDataObject(dataObject, true);
         }
     }
 }
