@@ -23,6 +23,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         public static readonly string BatchSamplePosition = "SamplePosition";
         public static readonly string BatchSampleType = "SampleType";
         public static readonly string BatchLevelName = "LevelName";
+        public static readonly string BatchLibraryPathFileName = "LibraryPathFileName";
 
 
         //Table TargetCompound and columns
@@ -41,6 +42,19 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         public static readonly string TargetCompoundISTDConcentration = "ISTDConcentration";
         public static readonly string TargetCompoundExpectedConcentration = "ExpectedConcentration";
         public static readonly string TargetCompoundTransition = "Transition";
+        public static readonly string TargetCompoundSelectedMZ = "SelectedMZ";
+        public static readonly string TargetCompoundMZScanRangeLow = "MZScanRangeLow";
+        public static readonly string TargetCompoundMZScanRangeHigh = "MZScanRangeHigh";
+        public static readonly string TargetCompoundNeutralLossGain = "NeutralLossGain";
+        public static readonly string TargetCompoundScanType = "ScanType";
+        public static readonly string TargetCompoundIntegrator = "Integrator";
+        public static readonly string TargetCompoundIntegrationParameters = "IntegrationParameters";
+        /// <summary>The method table's column of the ISTD compound's name (IstdCompoundNamePropertyDescriptor).</summary>
+        public static readonly string IstdCompoundName = "_ISTDCompoundName_";
+        // The acquired signal of a compound; const, since the method table switches on them.
+        public const string SignalType = "SignalType";
+        public const string SignalInstance = "SignalInstance";
+        public const string SignalName = "SignalName";
 
 
         //Batch attributes

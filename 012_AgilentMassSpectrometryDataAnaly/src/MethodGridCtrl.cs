@@ -23,6 +23,7 @@ using Infragistics.Win.CalcEngine;
 using Infragistics.Shared;
 using Agilent.MassSpectrometry.CommandModel.Model;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Outlier;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration;
@@ -674,7 +675,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// </summary>
         private static int GetCommandPriority(AppCommandBase cmd)
         {
-            if (cmd is CmdSetCalibrationAttribute)
+            if (cmd is CmdSetMethodCalibrationAttribute)
                 return 0;
             if (cmd is CmdSetMethodTargetQualifierAttribute)
                 return 1;

@@ -12,9 +12,7 @@ using Agilent.MassSpectrometry.DataAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Agts.CompoundSetup;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Utils;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.PresentationState;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitation.Definitions;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
@@ -141,7 +139,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
 			}
 
-			if (cell.Row.ListObject is BatchAttributes)
+			if (cell != null && cell.Row.ListObject is BatchAttributes)
 			{
 				return true;
 			}
@@ -221,7 +219,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 }
                 ValueList valueList = e.Cell.Column.ValueList as ValueList;
                 valueList.ValueListItems.Clear();
-                foreach (string name in IstdCompoundNamePropertyDescriptor.GetSelections(compoundRow))
+                foreach (object name in IstdCompoundNamePropertyDescriptor.GetSelections(compoundRow))
                 {
                     valueList.ValueListItems.Add(name);
                 }

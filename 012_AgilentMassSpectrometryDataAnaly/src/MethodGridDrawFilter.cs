@@ -3,7 +3,6 @@ using System.Diagnostics;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Utils;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 {

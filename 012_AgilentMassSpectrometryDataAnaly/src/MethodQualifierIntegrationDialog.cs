@@ -259,8 +259,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         // row that already follows its parent adds nothing, and Apply returns true.
         foreach (NameValue nv in GetAppliedAttributes())
         {
-          if (((null != nv.Value) && row.IsNull(nv.Name)) ||
-              nv.Value != row[nv.Name])
+          if ((null == nv.Value) != row.IsNull(nv.Name) ||
+              (null != nv.Value && !nv.Value.Equals(row[nv.Name])))
             attrList.Add(nv);
         }
 

@@ -10,11 +10,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid; 
 
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid.Filtering;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Calibration;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Transform;
-using Agilent.MassSpectrometry.DataAnalysis.Common.Grid;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 {
@@ -246,7 +242,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         string[] visible = MethodTableConfiguration.GetVisibleColumns(tableName, task, null, this.InstrumentType);
 
         // need to sort on Globals table because drop down list order should not change
-        if ("Globals" == tableName)
+        if ("Globals" == tableName && visible != null)
         {
           Array.Sort(visible, new GlobalColumnsComparer(grid.Config[band.Key]));
         }

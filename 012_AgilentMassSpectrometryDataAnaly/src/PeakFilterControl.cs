@@ -266,7 +266,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             // m_checkBoxMaxNumPeaks
             // 
             resources.ApplyResources(this.m_checkBoxMaxNumPeaks, "m_checkBoxMaxNumPeaks");
-            this.m_checkBoxMaxNumPeaks.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.m_bindingSource, "MaxNumPeaks", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.m_checkBoxMaxNumPeaks.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.m_bindingSource, "MaxNumPeaks", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.m_checkBoxMaxNumPeaks.Name = "m_checkBoxMaxNumPeaks";
             // 
             // m_textBoxMaxNumPeaks

@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
-using MFDataAccessWrapper;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 {
@@ -173,11 +172,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 					((LimitType.Inclusive == limit.MinimumLimitType) && (value < limit.Minimum)) ||
 					((LimitType.Exclusive == limit.MinimumLimitType) && (value <= limit.Minimum)))
 				{
-					string message = FormatMessage(lparam);
-					if (message != null)
-					{
-						throw new UIUtils.UIException(message);
-					}
+					// Out of range is refused even when a limit is exclusive, where no closed-range
+					// message is built; the limits are then named as they are.
+					throw new UIUtils.UIException(FormatMessage(lparam) ?? String.Format(CultureInfo.CurrentUICulture,
+						Agilent.MassSpectrometry.DataAnalysis.Quantitative.Properties.Resources.Msg_EnterIntegerRange, limit.Minimum, limit.Maximum));
 				}
 				// Replacing the string with a long lets the binding store a typed value.
 				e.Value = value;
@@ -211,11 +209,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 						((LimitType.Inclusive == limit.MinimumLimitType) && (value < limit.Minimum)) ||
 						((LimitType.Exclusive == limit.MinimumLimitType) && (value <= limit.Minimum)))
 					{
-						string message = FormatMessage(dparam);
-						if (message != null)
-						{
-							throw new UIUtils.UIException(message);
-						}
+						throw new UIUtils.UIException(FormatMessage(dparam) ?? String.Format(CultureInfo.CurrentUICulture,
+							Agilent.MassSpectrometry.DataAnalysis.Quantitative.Properties.Resources.Msg_EnterNumberRange, limit.Minimum, limit.Maximum));
 					}
 					// Replacing the string with a double lets the binding store a typed value.
 					e.Value = value;
@@ -241,7 +236,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		private static string FormatMessage(DoubleParameter dparam)
 		{
 			DoubleParameterLimit limit = dparam.Limits;
-			if ((limit.MaximumLimitType == LimitType.Inclusive) && (limit.MaximumLimitType == LimitType.Inclusive))
+			if ((limit.MinimumLimitType == LimitType.Inclusive) && (limit.MaximumLimitType == LimitType.Inclusive))
 			{
 				return String.Format(CultureInfo.CurrentUICulture, Agilent.MassSpectrometry.DataAnalysis.Quantitative.Properties.Resources.Msg_EnterNumberRange,
 					limit.Minimum, limit.Maximum);
@@ -358,7 +353,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			this.m_textBoxDataPointSampling.Name = "m_textBoxDataPointSampling";
 			resources.ApplyResources(this.m_checkBoxSmoothing, "m_checkBoxSmoothing");
 			this.m_tableLayoutPanelDetector.SetColumnSpan(this.m_checkBoxSmoothing, 2);
-			this.m_checkBoxSmoothing.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.m_bindingSource, "Smoothing", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.m_checkBoxSmoothing.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.m_bindingSource, "Smoothing", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.m_checkBoxSmoothing.Name = "m_checkBoxSmoothing";
 			resources.ApplyResources(this.m_textBoxStartThreshold, "m_textBoxStartThreshold");
 			this.m_textBoxStartThreshold.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.m_bindingSource, "StartThreshold", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));

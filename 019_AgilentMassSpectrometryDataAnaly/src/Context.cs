@@ -7,7 +7,6 @@ using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantUnknownsAnalysis.Properties;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UnknownsAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportTasks;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.MethodSetup;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantUnknownsAnalysis
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using Agilent.MassSpectrometry.DataAnalysis.BaseCommon;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.MethodSetup;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UnknownsAnalysis
 {

@@ -32,6 +32,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         int ScanCount { get; }
         /// <summary>The kinds of the scans there are.</summary>
         MSScanType ScanTypes { get; }
+        /// <summary>The MRM transitions acquired, each a range from its precursor (Start) to its product (End) m/z.</summary>
+        IRange[] MRMTransitions { get; }
     }
 
     /// <summary>Facts about the data of a sample: devices, their signals, MS scans.</summary>
@@ -493,6 +495,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             private IonPolarity m_polarity = IonPolarity.Unassigned;
             private int m_scanCount;
             private MSScanType m_scanTypes;
+            private List<IRange> m_transitions = new List<IRange>();
 
             public FileInformationImpl(string acqDataPath, List<MSScanRecord> scans)
             {
@@ -535,6 +538,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                     else if (m_polarity != scan.IonPolarity)
                     {
                         m_polarity = IonPolarity.Mixed;
+                    }
+                    if (scan.ScanType == MSScanType.MRM)
+                    {
+                        foreach (double product in scan.MZ)
+                        {
+                            if (!m_transitions.Exists(t => t.Start == scan.SelectedMZ && t.End == product))
+                            {
+                                m_transitions.Add(new MinMaxRange(scan.SelectedMZ, product));
+                            }
+                        }
                     }
                 }
             }
@@ -589,6 +602,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             public MSScanType ScanTypes
             {
                 get { return m_scanTypes; }
+            }
+
+            public IRange[] MRMTransitions
+            {
+                get { return m_transitions.ToArray(); }
             }
         }
     }

@@ -78,6 +78,61 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public DoubleParameterLimit Limits { get { return m_limits; } }
     }
 
+    /// <summary>A parameter whose value is a choice or a switch (an enum or a bool); its Value is the
+    /// value's invariant text, and text set to it is parsed.</summary>
+    [Serializable]
+    public class TextParameter : IParameter
+    {
+        private readonly string m_name;
+        private readonly Type m_type;
+        private object m_value;
+
+        public TextParameter(string name, object value)
+        {
+            m_name = name;
+            m_type = value.GetType();
+            m_value = value;
+        }
+
+        public string Name { get { return m_name; } }
+
+        public object Value
+        {
+            get { return Convert.ToString(m_value, System.Globalization.CultureInfo.InvariantCulture); }
+            set
+            {
+                string text = value as string;
+                m_value = null == text ? value
+                    : m_type.IsEnum ? Enum.Parse(m_type, text)
+                    : Convert.ChangeType(text, m_type, System.Globalization.CultureInfo.InvariantCulture);
+            }
+        }
+
+        public object TypedValue { get { return m_value; } }
+    }
+
+    /// <summary>Where a peak's retention time is taken: at its top, or at its area's centroid.</summary>
+    public enum PeakLocationType
+    {
+        Top,
+        Centroid,
+    }
+
+    /// <summary>What the detection is run on: the data as acquired, or smoothed first.</summary>
+    public enum DetectionFilteringType
+    {
+        None,
+        Smoothed,
+    }
+
+    /// <summary>How the baseline under overlapping peaks is drawn.</summary>
+    public enum BaselinePreferenceType
+    {
+        Baseline,
+        DropLine,
+        Tangent,
+    }
+
     /// <summary>Parameters of the general (RTE) integrator. Thresholds are in percent of the
     /// chromatogram's highest point; peaks are found on the means of DataPointSampling points in a row.</summary>
     public interface IPSetRTEIntegrator
@@ -87,6 +142,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         double StartThreshold { get; set; }
         double StopThreshold { get; set; }
         long DataPointSampling { get; set; }
+        PeakLocationType PeakLocation { get; set; }
+        DetectionFilteringType DetectionFiltering { get; set; }
+        bool Smoothing { get; set; }
+        BaselinePreferenceType BaselinePreference { get; set; }
+        /// <summary>Percent of the peak height at which the baseline is reset.</summary>
+        double BaselineReset { get; set; }
+        /// <summary>Percent of the peak height a valley must fall below to split two peaks.</summary>
+        double BaselineValley { get; set; }
         IPSetRTEIntegrator Clone();
     }
 
@@ -97,6 +160,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         private DoubleParameter m_start = new DoubleParameter("StartThreshold", 0.2, 0, 100);
         private DoubleParameter m_stop = new DoubleParameter("StopThreshold", 0.1, 0, 100);
         private LongParameter m_sampling = new LongParameter("DataPointSampling", 1, 1, 1000);
+        private DoubleParameter m_baselineReset = new DoubleParameter("BaselineReset", 5, 0, 100);
+        private DoubleParameter m_baselineValley = new DoubleParameter("BaselineValley", 10, 0, 100);
+        private TextParameter m_peakLocation = new TextParameter("PeakLocation", PeakLocationType.Top);
+        private TextParameter m_detectionFiltering = new TextParameter("DetectionFiltering", DetectionFilteringType.None);
+        private TextParameter m_smoothing = new TextParameter("Smoothing", false);
+        private TextParameter m_baselinePreference = new TextParameter("BaselinePreference", BaselinePreferenceType.Baseline);
 
         public string DisplayName { get { return m_displayName; } set { m_displayName = value; } }
 
@@ -105,7 +174,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         {
             get
             {
-                foreach (IParameter parameter in new IParameter[] { m_start, m_stop, m_sampling })
+                foreach (IParameter parameter in new IParameter[] { m_start, m_stop, m_sampling, m_baselineReset, m_baselineValley,
+                    m_peakLocation, m_detectionFiltering, m_smoothing, m_baselinePreference })
                 {
                     if (parameter.Name == name)
                         return parameter;
@@ -117,6 +187,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
         public double StartThreshold { get { return m_start.DoubleValue; } set { m_start.Value = value; } }
         public double StopThreshold { get { return m_stop.DoubleValue; } set { m_stop.Value = value; } }
         public long DataPointSampling { get { return m_sampling.LongValue; } set { m_sampling.Value = value; } }
+        public PeakLocationType PeakLocation { get { return (PeakLocationType)m_peakLocation.TypedValue; } set { m_peakLocation.Value = value; } }
+        public DetectionFilteringType DetectionFiltering { get { return (DetectionFilteringType)m_detectionFiltering.TypedValue; } set { m_detectionFiltering.Value = value; } }
+        public bool Smoothing { get { return (bool)m_smoothing.TypedValue; } set { m_smoothing.Value = value; } }
+        public BaselinePreferenceType BaselinePreference { get { return (BaselinePreferenceType)m_baselinePreference.TypedValue; } set { m_baselinePreference.Value = value; } }
+        public double BaselineReset { get { return m_baselineReset.DoubleValue; } set { m_baselineReset.Value = value; } }
+        public double BaselineValley { get { return m_baselineValley.DoubleValue; } set { m_baselineValley.Value = value; } }
 
         public IPSetRTEIntegrator Clone()
         {
@@ -125,6 +201,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             copy.StartThreshold = StartThreshold;
             copy.StopThreshold = StopThreshold;
             copy.DataPointSampling = DataPointSampling;
+            copy.PeakLocation = PeakLocation;
+            copy.DetectionFiltering = DetectionFiltering;
+            copy.Smoothing = Smoothing;
+            copy.BaselinePreference = BaselinePreference;
+            copy.BaselineReset = BaselineReset;
+            copy.BaselineValley = BaselineValley;
             return copy;
         }
     }

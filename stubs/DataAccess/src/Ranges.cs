@@ -3,10 +3,21 @@
 using System;
 using System.Collections.ObjectModel;
 
+namespace Agilent.MassSpectrometry.DataAnalysis.Quantitation.Definitions
+{
+    /// <summary>The number of decimals a value is shown and compared with (0: not given).</summary>
+    public interface IUnitsAndPrecision
+    {
+        int PrecisionDigits { get; set; }
+    }
+}
+
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
+    using Agilent.MassSpectrometry.DataAnalysis.Quantitation.Definitions;
+
     /// <summary>A closed range [Start, End]. An empty range (Start = End = 0) sets no limit.</summary>
-    public interface IRange
+    public interface IRange : IUnitsAndPrecision
     {
         double Start { get; }
         double End { get; }
@@ -37,6 +48,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis
             get { return m_dataValueType; }
             set { m_dataValueType = value; }
         }
+
+        public int PrecisionDigits { get; set; }
 
         public bool IsEmpty
         {
