@@ -305,6 +305,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
             {
                 ToolStripTextBox textBox = new ToolStripTextBox();
                 textBox.ToolTipText = text;
+                // The usual width of a tool-strip text box; Mono sizes one by its text, so an empty one had none.
+                textBox.TextBox.MinimumSize = new Size(100, 0);
                 item = textBox;
                 tool = new TextBoxTool(this, def, textBox);
             }

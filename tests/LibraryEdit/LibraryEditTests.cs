@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -11,6 +12,7 @@ using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Commands;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.CompoundGrid;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.Dialogs;
+using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.PropertiesGrid;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.SpectrumPlot;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.DataAccess;
 using Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Utils;
@@ -71,6 +73,42 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.LibraryEdit
         private static void Click(Form form, string button)
         {
             ((Button)form.Controls.Find(button, true)[0]).PerformClick();
+        }
+
+        /// <summary>
+        /// Runs the action while a timer hands each modal window it opens (dialog or message box), in turn,
+        /// to the next answer; returns how many were answered.
+        /// </summary>
+        private static int Answering(Action action, params Action<Form>[] answers)
+        {
+            List<Form> seen = new List<Form>();
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+            {
+                timer.Interval = 50;
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms)
+                    {
+                        if (form.Modal && !seen.Contains(form) && seen.Count < answers.Length)
+                        {
+                            form.BeginInvoke(answers[seen.Count], form);
+                            seen.Add(form);
+                            break;
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return seen.Count;
+        }
+
+        private static MainForm ShowMainForm(out UIContext ui)
+        {
+            MainForm form = new MainForm();
+            form.Show();
+            ui = (UIContext)typeof(MainForm).GetProperty("UIContext", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form, null);
+            return form;
         }
 
         private object Compound(int id, string name) { return Access.GetCompoundProperty(id, name); }
@@ -343,6 +381,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.LibraryEdit
                 Assert.Equal(3, ui.AppContext.LibraryAccess.CompoundCount);
                 Assert.Equal(MSLibraryFormat.Xml, ui.AppContext.Format);
                 Assert.False(ui.AppContext.IsReadOnly);
+                form.Close();
             }
         }
 
@@ -361,6 +400,136 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.LibraryEdit
             }
         }
 
+        [Fact]
+        public void IdleToolUpdate_WhileACloseHoldsTheLibrary_NeitherThrowsNorWaits()
+        {
+            UIContext ui;
+            using (MainForm form = ShowMainForm(out ui))
+            using (ManualResetEvent closing = new ManualResetEvent(false))
+            using (ManualResetEvent release = new ManualResetEvent(false))
+            {
+                new OpenLibrary(ui.AppContext, OpenSmall(), MSLibraryFormat.Xml, false).Execute();
+                LibraryAccessBase access = ui.AppContext.LibraryAccess;
+                // A close on another thread holds the library while it disposes it.
+                Thread closer = new Thread(() => { lock (ui.AppContext.LockObject) { access.Dispose(); closing.Set(); release.WaitOne(); } });
+                closer.Start();
+                closing.WaitOne();
+                try
+                {
+                    ((EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "Application_Idle"))(null, EventArgs.Empty);
+                }
+                finally
+                {
+                    release.Set();
+                    closer.Join();
+                    // The rest of the close.
+                    typeof(AppContext).GetMethod("_CloseLibrary", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ui.AppContext, null);
+                    form.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void Toolbar_FindBoxHasTheDefaultWidth()
+        {
+            UIContext ui;
+            using (MainForm form = ShowMainForm(out ui))
+            {
+                ToolStripItem find = form.Controls.OfType<ToolStrip>().Select(strip => strip.Items["Find.Find"]).First(item => null != item);
+                Assert.Equal(100, find.Width);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void PropertiesGrid_PeaksTypedInTheEditor_AreStored_UndoTakesThemBack()
+        {
+            OpenSmall();
+            string before = (string)Spectrum(1, "MzValues");
+            List<Exception> ended = new List<Exception>();
+            Context.CommandEnd += delegate(object sender, CommandEventArgs e) { ended.Add(e.Exception); };
+            using (Form form = new Form())
+            using (PropertiesGridControl grid = new PropertiesGridControl())
+            {
+                typeof(PropertiesGridControl).GetProperty("UIContext", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(grid, m_ui, null);
+                grid.Dock = DockStyle.Fill;
+                form.Controls.Add(grid);
+                form.Show();
+                m_ui.SelectSpectra(new[] { new SpectrumKey(1, 1) });
+                Assert.Equal("AbundanceValues", grid.SelectedGridItem.PropertyDescriptor.Name);
+                // The grid's "..." button opens the peak list editor: Add Row, a peak, OK, and Yes to normalize.
+                Button edit = FindVisibleButton(grid);
+                Assert.Equal(2, Answering(edit.PerformClick,
+                    editor =>
+                    {
+                        Click(editor, "m_buttonAddRow");
+                        DataGridView peaks = (DataGridView)editor.Controls.Find("m_dataGridView", true)[0];
+                        peaks.CurrentRow.Cells[0].Value = 100.0;
+                        peaks.CurrentRow.Cells[1].Value = 20000.0;
+                        Click(editor, "m_buttonOk");
+                    },
+                    normalize => normalize.DialogResult = DialogResult.Yes));
+                // The editor runs one command, in the background (undo waits until it has ended); the grid
+                // hands the shown value back to the property, which runs none.
+                WaitFor(() => 1 < ended.Count);
+                Assert.Equal(new Exception[] { null }, ended);
+                double[] mz = SpectrumUtils.Base64ToDoubleArray((string)Spectrum(1, "MzValues"));
+                Assert.Equal(100.0, mz[mz.Length - 1]);
+                Assert.Equal(9999.0, Spectrum(1, "BasePeakAbundance"));
+                new UndoCommand(Context).Execute();
+                Assert.Equal(before, Spectrum(1, "MzValues"));
+            }
+        }
+
+        private static Button FindVisibleButton(Control parent)
+        {
+            Button found = null;
+            foreach (Control child in parent.Controls)
+            {
+                found = found ?? ((child.Visible && child is Button) ? (Button)child : FindVisibleButton(child));
+            }
+            return found;
+        }
+
+        [Fact]
+        public void Grid_DeleteWhileANameIsInEdit_LeavesTheNextCompoundAlone()
+        {
+            OpenSmall();
+            using (Form form = new Form())
+            using (CompoundGridView grid = NewGrid())
+            {
+                form.Controls.Add(grid);
+                form.Show();
+                m_ui.SelectCompounds(new[] { new CompoundKey(1) });
+                grid.CurrentCell = grid.Rows[0].Cells["CompoundName"];
+                grid.BeginEdit(false);
+                grid.EditingControl.Text = "Edited";
+                grid.Delete();
+                WaitFor(() => 2 == grid.RowCount);
+                // The user then leaves the cell.
+                grid.EndEdit();
+                WaitFor(() => "Test Compound B" != (string)Compound(2, "CompoundName"));
+                Assert.Equal("Test Compound B", Compound(2, "CompoundName"));
+                Assert.Equal(2, Access.CompoundCount);
+            }
+        }
+
+        [Fact]
+        public void SearchDialog_TextForANumericColumn_GetsTheDialogsMessage()
+        {
+            OpenSmall();
+            using (SearchDialog dialog = new SearchDialog(m_ui))
+            {
+                dialog.Show();
+                ComboBox column = (ComboBox)dialog.Controls.Find("m_comboBoxColumn1", true)[0];
+                column.SelectedIndex = column.FindStringExact("Molecular Weight");
+                ((ComboBox)dialog.Controls.Find("m_comboBoxOperator1", true)[0]).SelectedIndex = (int)SearchOperatorType.Equal;
+                dialog.Controls.Find("m_textBoxValue1", true)[0].Text = "abc";
+                Assert.Equal(1, Answering(() => Click(dialog, "m_buttonSearch"), message => message.DialogResult = DialogResult.OK));
+                Assert.Equal(3, Access.DisplayedCompoundCount);
+            }
+        }
+
         private sealed class RoundedComparer : IEqualityComparer<double>
         {
             public bool Equals(double x, double y) { return Math.Abs(x - y) < 0.01; }
@@ -368,3 +537,4 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.LibraryEdit
         }
     }
 }
+

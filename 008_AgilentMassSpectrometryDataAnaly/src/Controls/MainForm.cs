@@ -210,8 +210,20 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls
         private void Application_Idle(object sender, EventArgs e)
         {
             // Tool enabled and checked states are recomputed on every idle pass rather than on
-            // each state change.
-            m_toolManager.UpdateToolState(this);
+            // each state change. A pass is skipped while another thread holds the library (an
+            // open or close in progress), as the panes do; the next idle pass catches up.
+            if (!System.Threading.Monitor.TryEnter(m_uiContext.AppContext.LockObject))
+            {
+                return;
+            }
+            try
+            {
+                m_toolManager.UpdateToolState(this);
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(m_uiContext.AppContext.LockObject);
+            }
         }
 
         #endregion

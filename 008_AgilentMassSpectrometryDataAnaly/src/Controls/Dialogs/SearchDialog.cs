@@ -303,18 +303,19 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.Dialogs
                   TypeConverter converter = TypeDescriptor.GetConverter(dataColumn.DataType);
                   // The text is parsed with the current UI culture, so "1,5" becomes 1.5 where the
                   // comma is the decimal separator. Bad text or an out-of-range number is shown to
-                  // the user; any other exception is logged and rethrown.
+                  // the user (the converter wraps the parse error in another exception); any other
+                  // exception is logged and rethrown.
                   value = converter.ConvertFromString(null, CultureInfo.CurrentUICulture, tbvalue.Text);
                }
             }
-            catch (FormatException fe)
+            catch (Exception fe) when (fe is FormatException || fe.InnerException is FormatException)
             {
                tbvalue.Focus();
                tbvalue.SelectAll();
                Utilities.ShowExceptionMessage(this, fe);
                return false;
             }
-            catch (OverflowException oe)
+            catch (Exception oe) when (oe is OverflowException || oe.InnerException is OverflowException)
             {
                tbvalue.Focus();
                tbvalue.SelectAll();

@@ -90,11 +90,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.PropertiesG
         /// <summary>
         /// A value that is already a command is run as is; any other value is wrapped in
         /// SetSpectrumProperty for this spectrum's compound and spectrum IDs. Either way the change
-        /// goes through ExecuteCommand.
+        /// goes through ExecuteCommand. The shown value itself (the peak editor hands it back,
+        /// having stored its peaks) changes nothing.
         /// </summary>
         public override void SetValue(object component, object value) 
         {
             System.Diagnostics.Trace.WriteLineIf(ts.TraceVerbose, "SetValue", CatVerbose);
+            if (value is SpectrumValues)
+                return;
 
             SpectrumObject spectrum = component as SpectrumObject; 
 

@@ -7,8 +7,9 @@ using System.Windows.Forms.Design;
 namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.PropertiesGrid
 {
     /// <summary>
-    /// Opens the peak list editor for the peak properties of a spectrum. The edited value handed back to the
-    /// property grid is the command that stores the new peaks; it is run by the property's SetValue.
+    /// Opens the peak list editor for the peak properties of a spectrum and runs the command that stores the
+    /// new peaks. The value handed back to the property grid is the shown one: a grid may refuse a value of
+    /// another type than the property's (Mono's does), and SetValue leaves the shown value alone.
     /// </summary>
     public sealed class SpectrumUITypeEditor : UITypeEditor
     {
@@ -43,7 +44,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.PropertiesG
                 DialogResult result = (null != service) ? service.ShowDialog(editor) : editor.ShowDialog(values.SpectrumObject.Control);
                 if (DialogResult.OK == result && editor.IsDirty)
                 {
-                    return editor.CreateCommand(values.SpectrumObject.UIContext.AppContext);
+                    Utils.Utilities.ExecuteCommand(values.SpectrumObject.Control, editor.CreateCommand(values.SpectrumObject.UIContext.AppContext));
                 }
             }
             return value;
