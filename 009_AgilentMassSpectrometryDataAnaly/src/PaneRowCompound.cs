@@ -334,7 +334,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 // Check that scan data is available
                 if (null == dataNavigator.SampleFileInformation
                    || null == dataNavigator.SampleFileInformation.MSScanFileInformation
-                   || MSScanType.MassSpectrum !=
+                   || MSScanType.Unspecified ==
                            (dataNavigator.SampleFileInformation.MSScanFileInformation.ScanTypes &
                             MSScanType.MassSpectrum))
                 {

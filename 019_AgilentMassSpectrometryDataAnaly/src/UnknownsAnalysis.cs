@@ -10,7 +10,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UnknownsAnalysis
     /// Analyzes the unknown samples (type Sample) of an open batch against a spectral library. For
     /// each one, in a method-setup session on its data file:
     /// deconvolution: the peaks of its TIC (<see cref="CmdAppendMethodFromScanData.FindApexes"/>),
-    /// each with the spectrum at its apex less the spectrum at the lower of the valleys beside it;
+    /// each a <see cref="Component"/> (the spectrum at its apex less the spectrum at the lower of
+    /// the valleys beside it);
     /// compound identification: each spectrum's best library match
     /// (<see cref="CmdAppendMethodFromScanData.FindLibraryName"/>);
     /// analysis: a batch "&lt;batch&gt;_&lt;sample&gt;" is written beside the input batch, holding the
@@ -122,56 +123,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UnknownsAnalysis
             m_context.OnDeconvolutionStart(new AnalysisEventArgs(apexes.Count, 0));
             for (int i = 0; i < apexes.Count; i++)
             {
-                int left = apexes[i];
-                while (left > 0 && tic.YArray[left - 1] <= tic.YArray[left])
-                {
-                    left--;
-                }
-                int right = apexes[i];
-                while (right < tic.Count - 1 && tic.YArray[right + 1] <= tic.YArray[right])
-                {
-                    right++;
-                }
-                double rt = tic.XArray[apexes[i]];
-                double baselineRt = tic.XArray[tic.YArray[left] <= tic.YArray[right] ? left : right];
-                times.Add(rt);
-                spectra.Add(Subtract(dataAccess.GetSpectrum(rt, rt), dataAccess.GetSpectrum(baselineRt, baselineRt)));
-                m_context.OnDeconvolutionStep(new AnalysisEventArgs(apexes.Count, i, RetentionTimeText(rt)));
+                Component component = Component.FromApex(dataAccess, tic, apexes[i]);
+                times.Add(component.RetentionTime);
+                spectra.Add(component.Spectrum);
+                m_context.OnDeconvolutionStep(new AnalysisEventArgs(apexes.Count, i, RetentionTimeText(component.RetentionTime)));
             }
             m_context.OnDeconvolutionEnd(new AnalysisEventArgs(apexes.Count, apexes.Count));
-        }
-
-        /// <summary>
-        /// The spectrum less the baseline's abundance at the same m/z (within half a unit); only the
-        /// ions left above zero are kept.
-        /// </summary>
-        private static ISpectrum Subtract(ISpectrum spectrum, ISpectrum baseline)
-        {
-            List<double> mz = new List<double>();
-            List<float> abundance = new List<float>();
-            for (int i = 0; i < spectrum.Count; i++)
-            {
-                float y = spectrum.YArray[i];
-                int nearest = -1;
-                for (int b = 0; b < baseline.Count; b++)
-                {
-                    if (Math.Abs(baseline.XArray[b] - spectrum.XArray[i]) <= 0.5
-                        && (nearest < 0 || Math.Abs(baseline.XArray[b] - spectrum.XArray[i]) < Math.Abs(baseline.XArray[nearest] - spectrum.XArray[i])))
-                    {
-                        nearest = b;
-                    }
-                }
-                if (nearest >= 0)
-                {
-                    y -= baseline.YArray[nearest];
-                }
-                if (y > 0)
-                {
-                    mz.Add(spectrum.XArray[i]);
-                    abundance.Add(y);
-                }
-            }
-            return new Spectrum(mz.ToArray(), abundance.ToArray(), spectrum.Title, spectrum.SpectrumType, spectrum.ScanRange);
         }
 
         /// <summary>
