@@ -6,11 +6,8 @@ using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Commands;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs2;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.DALBase;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantModel;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;

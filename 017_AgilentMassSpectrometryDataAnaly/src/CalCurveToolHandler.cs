@@ -36,46 +36,46 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions
 
 			switch (toolState.Id)
 			{
-				case ToolDefinitionIds.CalCurve.LabelFit :
-				case ToolDefinitionIds.CalCurve.LabelOrigin :
-				case ToolDefinitionIds.CalCurve.LabelWeight :
+				case ToolIds.CalCurve_LabelFit :
+				case ToolIds.CalCurve_LabelOrigin :
+				case ToolIds.CalCurve_LabelWeight :
 					// Only supported while there is a valid target compound.
 					toolState.Enabled = (!state.EditingMethod && state.IsCurrentTargetCompoundValid);
 					break;
-				case ToolDefinitionIds.CalCurve.ComboBoxFit :
+				case ToolIds.CalCurve_ComboBoxFit :
 					// The dropdown registration must happen only once per handler. The flag is
 					// passed inverted and then set, so it stays true after the first SetState
 					// call.
 					SetStateComboBox(state, toolState, !m_registerFit, "CurveFit", typeof(CurveFitType));
 					m_registerFit = true;
 					break;
-				case ToolDefinitionIds.CalCurve.ComboBoxOrigin :
+				case ToolIds.CalCurve_ComboBoxOrigin :
 					SetStateComboBox(state, toolState, !m_registerOrigin, "CurveFitOrigin", typeof(CurveFitOrigin));
 					m_registerOrigin = true;
 					break;
-				case ToolDefinitionIds.CalCurve.ComboBoxWeight :
+				case ToolIds.CalCurve_ComboBoxWeight :
 					SetStateComboBox(state, toolState, !m_registerWeight, "CurveFitWeight", typeof(CurveFitWeighting));
 					m_registerWeight = true;
 					break;
-				case ToolDefinitionIds.CalCurve.Istd :
+				case ToolIds.CalCurve_ISTD :
 					ToolUtils.SetCheckToolState(toolState, state.HasBatch && !state.EditingMethod && state.HasIstd, state.CalCurvePane.ShowIstdResponses);
 					break;
-				case ToolDefinitionIds.CalCurve.Qc :
+				case ToolIds.CalCurve_QC :
 					ToolUtils.SetCheckToolState(toolState, state.HasBatch && !state.EditingMethod, state.CalCurvePane.ShowQC);
 					break;
-				case ToolDefinitionIds.CalCurve.Cc :
+				case ToolIds.CalCurve_CC :
 					ToolUtils.SetCheckToolState(toolState, state.HasBatch && !state.EditingMethod, state.CalCurvePane.ShowCC);
 					break;
-				case ToolDefinitionIds.CalCurve.AutoScale :
+				case ToolIds.CalCurve_AutoScale :
 					// AutoScale can only be enabled if CanAutoScale is true.
 					ToolUtils.SetCheckToolState(toolState, state.CalCurvePane.CanAutoScale, state.CalCurvePane.AutoScale);
 					break;
-				case ToolDefinitionIds.CalCurve.AutoScaleX :
-				case ToolDefinitionIds.CalCurve.AutoScaleY :
+				case ToolIds.CalCurve_AutoScaleX :
+				case ToolIds.CalCurve_AutoScaleY :
 					// These commands can only be used if CanAutoScale is true.
 					toolState.Enabled = state.CalCurvePane.CanAutoScale;
 					break;
-				case ToolDefinitionIds.CalCurve.FitToLevels :
+				case ToolIds.CalCurve_FitToLevels :
 					toolState.Enabled = true;
 
 					// Register to rebuild the popup menu before displaying it.
@@ -90,33 +90,33 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions
 					}
 					m_registerFitToLevels = true;
 					break;
-				case ToolDefinitionIds.CalCurve.DisableCorrespondingPoints :
+				case ToolIds.CalCurve_DisableCorrespondingPoints :
 					toolState.Enabled = state.CalCurvePane.CalibrationPointExists(state.CurrentSampleId);
 					break;
-				case ToolDefinitionIds.CalCurve.Assistant :
+				case ToolIds.CalCurve_Assistant :
 					// Can't enable the assistant table unless there is a valid calibration sample.
 					ToolUtils.SetCheckToolState(toolState, state.IsCurrentSampleValid, state.CalCurvePane.CurveFitAssistantTable.Visible);
 					break;
-				case ToolDefinitionIds.CalCurve.AssistantConfidenceBand :
+				case ToolIds.CalCurve_AssistantConfidenceBand :
 					ToolUtils.SetCheckToolState(toolState, state.CalCurvePane.CurveFitAssistantTable.Visible, state.CalCurvePane.AssistantConfidenceBandVisible);
 					break;
-				case ToolDefinitionIds.CalCurve.AssistantAccept :
+				case ToolIds.CalCurve_AssistantAccept :
 					toolState.Enabled = state.CalCurvePane.CanAcceptAssistantCurve;
 					break;
-				case ToolDefinitionIds.CalCurve.RelativeConcentration :
+				case ToolIds.CalCurve_RelativeConcentration :
 					// Can only enable Relative Concentration mode if we are using an ISTD.
 					ToolUtils.SetCheckToolState(toolState, state.HasIstd, state.CalCurvePane.ShowRelativeConcentration);
 					break;
-				case ToolDefinitionIds.CalCurve.StandardDeviationBars :
+				case ToolIds.CalCurve_StandardDeviationBars :
 					ToolUtils.SetCheckToolState(toolState, state.HasBatch, state.CalCurvePane.ShowStandardDeviationBars);
 					break;
-				case ToolDefinitionIds.CalCurve.LogScaleX :
+				case ToolIds.CalCurve_LogScaleX :
 					ToolUtils.SetCheckToolState(toolState, true, state.CalCurvePane.IsLogScaleX);
 					break;
-				case ToolDefinitionIds.CalCurve.LogScaleY :
+				case ToolIds.CalCurve_LogScaleY :
 					ToolUtils.SetCheckToolState(toolState, true, state.CalCurvePane.IsLogScaleY);
 					break;
-				case ToolDefinitionIds.CalCurve.Properties :
+				case ToolIds.CalCurve_Properties :
 					toolState.Enabled = true;
 					break;
 			}
@@ -128,43 +128,43 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions
 
 			switch (toolState.Id)
 			{
-				case ToolDefinitionIds.CalCurve.ComboBoxFit :
+				case ToolIds.CalCurve_ComboBoxFit :
 					ExecuteComboBox(state, toolState, "CurveFit");
 					break;
-				case ToolDefinitionIds.CalCurve.ComboBoxOrigin :
+				case ToolIds.CalCurve_ComboBoxOrigin :
 					ExecuteComboBox(state, toolState, "CurveFitOrigin");
 					break;
-				case ToolDefinitionIds.CalCurve.ComboBoxWeight :
+				case ToolIds.CalCurve_ComboBoxWeight :
 					ExecuteComboBox(state, toolState, "CurveFitWeight");
 					break;
-				case ToolDefinitionIds.CalCurve.Istd :
+				case ToolIds.CalCurve_ISTD :
 					state.CalCurvePane.ShowIstdResponses = !state.CalCurvePane.ShowIstdResponses;
 					break;
-				case ToolDefinitionIds.CalCurve.Qc :
+				case ToolIds.CalCurve_QC :
 					state.CalCurvePane.ShowQC = !state.CalCurvePane.ShowQC;
 					break;
-				case ToolDefinitionIds.CalCurve.Cc :
+				case ToolIds.CalCurve_CC :
 					state.CalCurvePane.ShowCC = !state.CalCurvePane.ShowCC;
 					break;
-				case ToolDefinitionIds.CalCurve.AutoScale :
+				case ToolIds.CalCurve_AutoScale :
 					state.CalCurvePane.AutoScale = !state.CalCurvePane.AutoScale;
 					break;
-				case ToolDefinitionIds.CalCurve.AutoScaleX :
+				case ToolIds.CalCurve_AutoScaleX :
 					state.CalCurvePane.AutoScaleX();
 					break;
-				case ToolDefinitionIds.CalCurve.AutoScaleY :
+				case ToolIds.CalCurve_AutoScaleY :
 					state.CalCurvePane.AutoScaleY();
 					break;
-				case ToolDefinitionIds.CalCurve.DisableCorrespondingPoints :
+				case ToolIds.CalCurve_DisableCorrespondingPoints :
 					DisableCorrespondingPoints(state);
 					break;
-				case ToolDefinitionIds.CalCurve.Assistant :
+				case ToolIds.CalCurve_Assistant :
 					state.CalCurvePane.CurveFitAssistantTable.Visible = !state.CalCurvePane.CurveFitAssistantTable.Visible;
 					break;
-				case ToolDefinitionIds.CalCurve.AssistantConfidenceBand :
+				case ToolIds.CalCurve_AssistantConfidenceBand :
 					state.CalCurvePane.AssistantConfidenceBandVisible = !state.CalCurvePane.AssistantConfidenceBandVisible;
 					break;
-				case ToolDefinitionIds.CalCurve.AssistantAccept :
+				case ToolIds.CalCurve_AssistantAccept :
 					using (Batch cursor = new Batch())
 					{
 						try
@@ -180,19 +180,19 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions
 						}
 					}
 					break;
-				case ToolDefinitionIds.CalCurve.RelativeConcentration :
+				case ToolIds.CalCurve_RelativeConcentration :
 					state.CalCurvePane.ShowRelativeConcentration = !state.CalCurvePane.ShowRelativeConcentration;
 					break;
-				case ToolDefinitionIds.CalCurve.StandardDeviationBars :
+				case ToolIds.CalCurve_StandardDeviationBars :
 					state.CalCurvePane.ShowStandardDeviationBars = !state.CalCurvePane.ShowStandardDeviationBars;
 					break;
-				case ToolDefinitionIds.CalCurve.LogScaleX :
+				case ToolIds.CalCurve_LogScaleX :
 					state.CalCurvePane.IsLogScaleX = !state.CalCurvePane.IsLogScaleX;
 					break;
-				case ToolDefinitionIds.CalCurve.LogScaleY :
+				case ToolIds.CalCurve_LogScaleY :
 					state.CalCurvePane.IsLogScaleY = !state.CalCurvePane.IsLogScaleY;
 					break;
-				case ToolDefinitionIds.CalCurve.Properties :
+				case ToolIds.CalCurve_Properties :
 					state.CalCurvePane.ShowPropertiesDialog();
 					break;
 			}
@@ -208,16 +208,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions
 
 			switch (toolState.Id)
 			{
-				case ToolDefinitionIds.CalCurve.ComboBoxFit :
+				case ToolIds.CalCurve_ComboBoxFit :
 					DropdownComboBox(state, toolState, "CurveFit", typeof(CurveFitType));
 					break;
-				case ToolDefinitionIds.CalCurve.ComboBoxOrigin :
+				case ToolIds.CalCurve_ComboBoxOrigin :
 					DropdownComboBox(state, toolState, "CurveFitOrigin", typeof(CurveFitOrigin));
 					break;
-				case ToolDefinitionIds.CalCurve.ComboBoxWeight :
+				case ToolIds.CalCurve_ComboBoxWeight :
 					DropdownComboBox(state, toolState, "CurveFitWeight", typeof(CurveFitWeighting));
 					break;
-				case ToolDefinitionIds.CalCurve.FitToLevels :
+				case ToolIds.CalCurve_FitToLevels :
 					DropdownFitToLevels(state, toolState);
 					break;
 			}
@@ -426,7 +426,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions
 				SchemaConsts.CalibrationBatchID, uiState.CurrentBatchId,
 				SchemaConsts.CalibrationSampleID, calSampleId,
 				SchemaConsts.CalibrationCompoundID, uiState.CurrentCompoundId,
-				"CalibrationType", CalibrationType.Response);
+				"CalibrationType", CalibrationType.Relative_Response);
 
 			StringBuilder orderBy = new StringBuilder();
 			orderBy.AppendFormat(CultureInfo.InvariantCulture, "{0} ASC", SchemaConsts.CalibrationLevelConcentration);
@@ -521,7 +521,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions
 			// the current sample, because the target compounds are selected under that sample ID.
 			short[] calCompoundIds =
 				SelectCorrespondingCompounds(uiState, batchId, calSampleId, dataFile,
-				Properties.Title_DisableCalibrationPoints, Properties.Label_SelectCompounds);
+				Properties.Resources.Title_DisableCalibrationPoints, Properties.Resources.Label_SelectCompounds);
 			if (null == calCompoundIds)
 			{
 				return;

@@ -13,6 +13,7 @@ using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils2;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar.WinForms;
+using Utilities = Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils.Utilities;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions
 {
@@ -358,7 +359,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions
 			{
 				StringBuilder sb = new StringBuilder();
 				sb.AppendFormat(System.Globalization.CultureInfo.CurrentUICulture,
-					"{0} (*.{1})|*.{1}|{2} (*.csv)|*.csv|{3} (*.txt)|*.txt|{4} (*.xml)|*.xml|",
+					"{0} (*.{1})|*.{1}|{2} (*.csv)|*.csv|{3} (*.txt)|*.txt|{4} (*.xml)|*.xml",
 					Properties.Resources.Label_ExcelFiles, ExcelExt,
 					Properties.Resources.Label_CSVFiles,
 					Properties.Resources.Label_TabDelimitedFiles,
@@ -391,7 +392,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions
 				}
 			}
 
-			using( WaitCursor psWaitCursorDrivenByThisScope = new WaitCursor() )
+			using( ShowWaitCursor psWaitCursorDrivenByThisScope = new ShowWaitCursor() )
 			{
 				// Runs after the dialog is disposed, so the export is not done while the file
 				// dialog is still open.

@@ -11,7 +11,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions
     using System.Windows.Forms;
     using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration;
     using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs;
-    using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Options.Configurations;
     using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
 
     #endregion

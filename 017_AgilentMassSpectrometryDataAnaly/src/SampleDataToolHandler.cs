@@ -7,7 +7,6 @@ using System.IO;
 
 using Agilent.MassSpectrometry.DataAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.VBFWrappers;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions.Properties;

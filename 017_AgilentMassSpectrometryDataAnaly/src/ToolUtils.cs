@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.RptMethod;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF;
 
-using ToolDefinitions;
 using Properties = Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions.Properties;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions

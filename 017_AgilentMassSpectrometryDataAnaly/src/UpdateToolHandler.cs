@@ -4,7 +4,6 @@ using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIUtils;
 
-using ToolDefinitions;
 using Properties = Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions.Properties;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions

@@ -6,7 +6,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
     /// The state a program presents over one command context: the instrument it serves, the commands
     /// it runs on the context, and the context's progress events, relayed with this state as sender.
     /// </summary>
-    public class PresentationState : IDisposable
+    public partial class PresentationState : IDisposable
     {
         private AppCommandContext m_context;
         private readonly InstrumentType m_instrumentType;

@@ -24,12 +24,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
     ///   &lt;MenuStrip Control="MainForm"&gt;
     ///     &lt;Item Id="File"&gt; &lt;Item Id="File.Open" /&gt; &lt;Separator /&gt; ... &lt;/Item&gt;
     ///   &lt;/MenuStrip&gt;
-    ///   &lt;ToolStrip Control="MainForm"&gt; &lt;Item Id="File.Open" /&gt; &lt;/ToolStrip&gt;
+    ///   &lt;ToolStrip Control="MainForm" Id="Main" Caption="Main"&gt; &lt;Item Id="File.Open" /&gt; &lt;/ToolStrip&gt;
     ///   &lt;ContextMenu Control="Compounds"&gt; &lt;Item Id="Edit.Copy" /&gt; &lt;/ContextMenu&gt;
     /// &lt;/Tools&gt;
     /// </code>
     /// Control names the window or pane (a key of the controls given to InitializeTools) the strip
-    /// is put on. Text and Image are keys of the resource manager given to InitializeTools (a
+    /// is put on; Id and Caption (optional) name the strip (its Name and Text). Text and Image
+    /// are keys of the resource manager given to InitializeTools (a
     /// missing text shows the key itself); Shortcut is a Keys value ("Ctrl+O", "Delete").
     /// A menu item that has items of its own is a menu. Every item of a tool is an ITool of its
     /// own; clicking it calls the handler's Execute, and UpdateToolState (and the opening of a
@@ -128,6 +129,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
                     strip = new ToolStrip();
                 else
                     strip = new ContextMenuStrip();
+                strip.Name = e.GetAttribute("Id");
+                strip.Text = e.GetAttribute("Caption");
                 AddItems(strip.Items, e, e.Name == "ToolStrip");
                 m_strips.Add(strip);
 
@@ -526,8 +529,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
 
             public void InsertSeparator(int index)
             {
+                // A separator belongs to the tool after it: past the last tool there is none to show.
                 int i = ItemIndex(index);
-                if (!(m_menu.DropDownItems[i] is ToolStripSeparator))
+                if (i < m_menu.DropDownItems.Count && !(m_menu.DropDownItems[i] is ToolStripSeparator))
                     m_menu.DropDownItems.Insert(i, new ToolStripSeparator());
             }
 

@@ -61,6 +61,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
             set { SetValue("LastBatchFolder", value); }
         }
 
+        /// <summary>The recent batch files (full paths), newest first, separated by '|'.</summary>
+        public static string RecentBatches
+        {
+            get { return GetValue("RecentBatches", String.Empty); }
+            set { SetValue("RecentBatches", value); }
+        }
+
         public static string LastMethodFolder
         {
             get { return GetValue("LastMethodFolder", String.Empty); }

@@ -1,0 +1,53 @@
+using System;
+using System.Globalization;
+
+namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
+{
+    // The grid settings of the main quant window, per instrument type, in the appSettings of the shared
+    // configuration (see UIConfiguration):
+    //   HiddenColumns.<instrument>.<band>     the columns hidden in the band, comma separated;
+    //   NumberFormat.<instrument>.<column>    a .NET number format of the column, e.g. "F2";
+    //   Caption.<table>.<column>              the caption of a column; without one the column's name.
+
+    /// <summary>The columns the user hid in the grids.</summary>
+    public static class GridConfiguration
+    {
+        public static bool IsColumnHidden(string band, string column, Enum instrument)
+        {
+            string hidden = UIConfiguration.GetValue("HiddenColumns." + instrument + "." + band, String.Empty);
+            return 0 <= Array.IndexOf(hidden.Split(','), column);
+        }
+    }
+
+    /// <summary>The number formats of the grids' numeric columns.</summary>
+    public static class NumberFormats
+    {
+        public static bool Exists(Enum instrument, string column)
+        {
+            return null != GetColumnNumberFormat(instrument, column);
+        }
+
+        public static string GetColumnNumberFormat(Enum instrument, string column)
+        {
+            return UIConfiguration.GetValue("NumberFormat." + instrument + "." + column, null);
+        }
+    }
+
+    /// <summary>The column captions of the batch table.</summary>
+    public static class WorktableConfiguration
+    {
+        public static string GetColumnCaption(string band, string column, Enum instrument)
+        {
+            return UIConfiguration.GetValue("Caption." + band + "." + column, column);
+        }
+    }
+
+    /// <summary>The column captions of the method table.</summary>
+    public static class MethodTableConfiguration
+    {
+        public static string GetColumnCaption(string table, string column, Enum instrument)
+        {
+            return UIConfiguration.GetValue("Caption." + table + "." + column, column);
+        }
+    }
+}

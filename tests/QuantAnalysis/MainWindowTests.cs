@@ -1,0 +1,228 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls;
+using Agilent.MassSpectrometry.DataAnalysis.Tests.DataAccess;
+using Xunit;
+
+namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
+{
+    /// <summary>
+    /// The main quant window's jobs through its tools (017's handlers as Toolbars.xml joins them), on a batch
+    /// folder of two MRM samples (Alpha 300 -> 150 at 2.0 min, peak 1000; 250 -> 100 at 1.5 min).
+    /// </summary>
+    [Collection("MSDataAccess")]
+    public sealed class MainWindowTests : IDisposable
+    {
+        private readonly TempFolder m_temp = new TempFolder();
+        private readonly MainForm m_form = new MainForm(InstrumentType.NotSpecified);
+        private readonly string m_batchDir;
+
+        public MainWindowTests()
+        {
+            m_batchDir = m_temp.Combine("Batch");
+            foreach (string name in new[] { "S1", "S2" })
+            {
+                string sample = SampleWriter.Mrm().Write(m_batchDir, name + ".d");
+                File.WriteAllText(Path.Combine(sample, "AcqData", "Sequence.xml"), "<Sequence><Sample><SampleName>" + name
+                    + "</SampleName><SampleType>Sample</SampleType><InstrumentType>QQQ</InstrumentType><Dilution>1</Dilution><Completed>true</Completed></Sample></Sequence>");
+            }
+            m_form.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            m_form.UIState.CloseBatch();
+            m_form.Close();
+            m_form.Dispose();
+            m_temp.Dispose();
+        }
+
+        private UIState State { get { return m_form.UIState; } }
+
+        /// <summary>New batch, then the samples File > Add samples adds (the command its helper runs on the chosen folders).</summary>
+        private void NewBatchWithSamples()
+        {
+            State.NewBatch(m_batchDir, "T.batch.bin");
+            State.ExecuteCommand(m_form, typeof(CmdImportSamplesFromWorklist), new string[] { Path.Combine(m_batchDir, "S1.d"), Path.Combine(m_batchDir, "S2.d") }, State.CurrentBatchId);
+        }
+
+        private ToolStripItem Find(string id)
+        {
+            foreach (Control control in new Control[] { m_form, m_form.WorktablePane })
+            {
+                foreach (ToolStrip strip in control.Controls.OfType<ToolStrip>())
+                {
+                    ToolStripItem item = Find(strip.Items, id);
+                    if (null != item)
+                        return item;
+                }
+            }
+            return null;
+        }
+
+        private static ToolStripItem Find(ToolStripItemCollection items, string id)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                if (item.Name == id)
+                    return item;
+                ToolStripMenuItem menu = item as ToolStripMenuItem;
+                ToolStripItem found = null == menu ? null : Find(menu.DropDownItems, id);
+                if (null != found)
+                    return found;
+            }
+            return null;
+        }
+
+        /// <summary>Clicks a tool as the user does: it gets its state, then runs when enabled.</summary>
+        private void Click(string id)
+        {
+            ToolStripItem item = Find(id);
+            m_form.ToolManager.SetToolState(item);
+            Assert.True(item.Enabled, id);
+            item.PerformClick();
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void NewBatch_AddSamples_Save_ReopenFromRecentBatches_ExportCsv()
+        {
+            NewBatchWithSamples();
+            Assert.True(State.IsBatchDirty);
+            Click("File.SaveBatch");
+            Assert.False(State.IsBatchDirty);
+            State.CloseBatch();
+            Assert.Equal(0, m_form.WorktablePane.SampleGrid.Rows.Count);
+
+            // The File menu lists the saved batch among the recent ones.
+            m_form.ToolManager.UpdateToolState(m_form);
+            ToolStripMenuItem file = (ToolStripMenuItem)Find("File");
+            file.ShowDropDown();
+            Application.DoEvents();
+            file.HideDropDown();
+            Click("File.RecentBatches." + Path.Combine(m_batchDir, "T.batch.bin"));
+            Assert.True(State.HasBatch);
+            Assert.Equal(2, m_form.WorktablePane.SampleGrid.Rows.Count);
+
+            string csv = m_temp.Combine("table.csv");
+            m_form.WorktablePane.ExportToText(csv, ",");
+            string[] lines = File.ReadAllLines(csv);
+            Assert.Contains("SampleName", lines[0].Split(','));
+            Assert.Equal(3, lines.Length);
+            Assert.Contains("S1.d", lines[1].Split(','));
+        }
+
+        [Fact]
+        public void AnalyzeBatch_ShowsTheResultsInTheTable()
+        {
+            NewBatchWithSamples();
+            AppCommandContext context = State.PresentationState.Context;
+            context.StartMethodEditing(true);
+            State.ExecuteCommand(m_form, typeof(CmdAddMethodTargetCompound), (short)1, new NameValue[] {
+                new NameValue("CompoundName", "Alpha"), new NameValue("ScanType", ScanType.MultipleReactionMonitoring.ToString()),
+                new NameValue("MZ", 150.0), new NameValue("SelectedMZ", 300.0), new NameValue("RetentionTime", 2.0) });
+            context.BatchDataSet.ApplyMethodToAllSamples(context, State.CurrentBatchId);
+            context.EndMethodEditing(true);
+            State.NavigateSample(State.CurrentSampleId);
+
+            Click("Analyze.AnalyzeBatch");
+            DataGridView compounds = m_form.WorktablePane.CompoundGrid;
+            Assert.Equal(1, compounds.Rows.Count);
+            Assert.Equal("Alpha", compounds.Rows[0].Cells["CompoundName"].FormattedValue);
+            double height = double.Parse((string)compounds.Rows[0].Cells["Peak.Height"].FormattedValue);
+            Assert.InRange(height, 1000 * 0.99, 1000 * 1.01);
+
+            // The flat table shows every sample's row of the compound, with the sample's name.
+            Click("Worktable.FlatTable");
+            Assert.Equal(new[] { "S1", "S2" }, compounds.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Sample.SampleName"].FormattedValue));
+        }
+
+        [Fact]
+        public void WorktableNavigationAndSampleTypeFilter()
+        {
+            NewBatchWithSamples();
+            short first = State.CurrentSampleId;
+            Click("Worktable.NextSample");
+            Assert.NotEqual(first, State.CurrentSampleId);
+            Assert.Equal(State.CurrentSampleId, (short)((System.Data.DataRowView)m_form.WorktablePane.SampleGrid.CurrentRow.DataBoundItem)["SampleID"]);
+            Click("Worktable.PrevSample");
+            Assert.Equal(first, State.CurrentSampleId);
+
+            // What the sample-type filter dialog sets: only the unassigned and Sample types shown.
+            WorktablePane pane = m_form.WorktablePane;
+            pane.DisplayAllSampleTypes = false;
+            pane.SetDisplaySampleType(null, true);
+            pane.RefreshSampleFilter();
+            Assert.Equal(0, pane.SampleGrid.Rows.Count);
+            pane.SetDisplaySampleType("Sample", true);
+            pane.RefreshSampleFilter();
+            Assert.Equal(2, pane.SampleGrid.Rows.Count);
+        }
+
+        [Fact]
+        public void EditCopyAndDeleteSamples_ViewStatusBarAndLayout()
+        {
+            NewBatchWithSamples();
+            DataGridView samples = m_form.WorktablePane.SampleGrid;
+            samples.Focus();
+            Application.DoEvents();
+            Click("Edit.Copy");
+            Assert.Contains("S1", Clipboard.GetText());
+            Click("Edit.Delete");
+            Assert.Equal(1, samples.Rows.Count);
+            Assert.Equal("S2", samples.Rows[0].Cells["SampleName"].FormattedValue);
+
+            Click("View.StatusBar");
+            Assert.False(State.StatusBar.Visible);
+            Click("View.Layout.Layout3");
+            Assert.True(State.WorktablePane.FlatTableMode);
+        }
+
+        [Fact]
+        public void ScriptOfTheScriptFolder_IsAnActionAndRuns()
+        {
+            // The configuration names the script folder, as the program's own .config does.
+            string exe = m_temp.Combine("QuantAnalysis.exe");
+            File.Copy(typeof(MainForm).Assembly.Location, exe);
+            File.WriteAllText(exe + ".config", "<configuration><appSettings><add key=\"ScriptFolder\" value=\"" + m_temp.Combine("Scripts") + "\" /></appSettings></configuration>");
+            Directory.CreateDirectory(m_temp.Combine("Scripts"));
+            string marker = m_temp.Combine("samples.txt");
+            File.WriteAllText(m_temp.Combine("Scripts", "Count.cs"), "System.IO.File.WriteAllText(@\"" + marker + "\", CmdContext.BatchDataSet.Batch.Rows.Count.ToString());");
+            AppConfiguration.Initialize(exe);
+            try
+            {
+                NewBatchWithSamples();
+                m_form.ToolManager.UpdateToolState(m_form);
+                ToolStripMenuItem tools = (ToolStripMenuItem)Find("Tools");
+                tools.ShowDropDown();
+                Application.DoEvents();
+                tools.HideDropDown();
+                Click("Tools.Actions." + m_temp.Combine("Scripts", "Count.cs"));
+                for (int i = 0; i < 600 && !File.Exists(marker); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                Assert.Equal("2", File.ReadAllText(marker));
+            }
+            finally
+            {
+                AppConfiguration.Cleanup(false);
+            }
+        }
+
+        [Fact]
+        public void SaveAsIntoAMissingFolder_IsAnIOErrorTheFileToolsShow()
+        {
+            NewBatchWithSamples();
+            Assert.ThrowsAny<IOException>(() => State.SaveBatchAs(m_temp.Combine("missing", "deeper"), "T.batch.bin"));
+            Assert.True(State.HasBatch);
+        }
+    }
+}
