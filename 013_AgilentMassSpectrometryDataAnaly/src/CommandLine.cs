@@ -139,6 +139,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 				task.OutputPath = ReportFolder;
 				if (ExcelReports != null)
 				{
+					var destinations = new System.Collections.Generic.List<ReportDestination>();
 					foreach (var dest in ExcelReports)
 					{
 						var parm = dest.Split(',');
@@ -148,10 +149,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 							ReportFileName = 1 < parm.Length ? parm[1] : null,
 							Printer = 2 < parm.Length ? parm[2] : null
 						};
-						// Destinations is replaced on every pass, so only the last ExcelReports
-						// entry reaches the task; RunObsolete instead adds each one.
-						task.Destinations = new[] { destination };
+						destinations.Add(destination);
 					}
+					task.Destinations = destinations;
 				}
 
 				// Logon runs from Shown so the wizard already exists as owner; a cancelled logon
@@ -159,11 +159,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 				if (ComplianceFactory.IsInstalled)
 					wizard.Shown += this.Wizard_Shown;	// delay this after wizard open to avoid wizard open after dialog close.
 
-				wizard.ShowDialog();
+				// 0 when the report was queued, -1 otherwise, as RunObsolete.
+				return (DialogResult.OK == wizard.ShowDialog()) ? 0 : -1;
 			}
-			// Returns 0 whatever the wizard's result, unlike RunObsolete which returns -1 when not
-			// OK.
-			return 0;
 		}
 
 

@@ -69,7 +69,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.FileMessaging
 
                 BlockingTask.Release();
                 WaitFor(() => StatusOf(so.GetTaskInformation(), "Busy") == QueuedTaskStatus.Done, "the busy task to end");
-                so.DeleteTasks(so.GetTaskInformation());
+                // the service lets the task go just after it writes its status
+                WaitFor(() => { try { so.DeleteTasks(so.GetTaskInformation()); return true; } catch (QueuedTaskException) { return false; } }, "the delete");
                 Assert.Empty(so.GetTaskInformation());
                 Assert.Empty(Directory.GetFiles(QueuedTaskConfiguration.QueueFolder, "*.status"));
             }
