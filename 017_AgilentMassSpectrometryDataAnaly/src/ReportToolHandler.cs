@@ -85,7 +85,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions {
 		/// </summary>
 		private void ReportGenerate(IUIState uiState) {
 			// BatchState is stored as text, so the enum name is compared as a string.
-			if (BatchState.Changed.ToString() == uiState.BatchDataSet.BatchState) {
+			if (BatchState.Dirty.ToString() == uiState.BatchDataSet.BatchState) {
 				uiState.ShowMessage(Resources.Msg_AnalyzeBeforeGenerateReport,
 					null, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
