@@ -23,7 +23,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
     /// The main quant window: the batch table, the menus, toolbars and context menu of the tool handlers
     /// (built from Resources/Toolbars.xml), and the status bar with the current batch, sample and compound.
     /// </summary>
-    public class MainForm : Form, IMainFrame
+    public partial class MainForm : Form, IMainFrame
     {
         private const string CatError = "[ERROR] MainForm";
         private const string AppTitle = "Quantitative Analysis";
@@ -56,6 +56,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
             m_uiState = new UIState(m_presentationState, m_navigator, this, m_toolManager, m_worktablePane, new UIScriptIFImpls.StatusBar(m_statusStrip), this);
             m_uiState.BatchChanged += delegate { UpdateTitle(); };
             m_toolManager.UIState = m_uiState;
+            AddPlotPanes();
 
             Name = "MainForm";
             Text = AppTitle;
@@ -85,6 +86,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
             controls.Add(m_worktablePane.Name, m_worktablePane);
             controls.Add(WorktablePane.SampleBand, m_worktablePane.SampleGrid);
             controls.Add(WorktablePane.CompoundBand, m_worktablePane.CompoundGrid);
+            AddPlotPaneControls(controls);
             using (Stream xml = typeof(MainForm).Assembly.GetManifestResourceStream(typeof(MainForm).Namespace + ".Toolbars.xml"))
             {
                 m_toolManager.InitializeTools(resources, controls, xml);

@@ -19,7 +19,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
     /// presentation state (the command context), the current batch, sample and compound (DataNavigator),
     /// the window and its panes. The window creates it once its panes exist.
     /// </summary>
-    public class UIState : IUIState
+    public partial class UIState : IUIState
     {
         private const string CatError = "[ERROR] UIState";
         private const int MaxRecentBatches = 9;
@@ -285,16 +285,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         public IPane ActivePane { get { return m_worktablePane; } }
         public IWorktablePane WorktablePane { get { return m_worktablePane; } }
         public IStatusBar StatusBar { get { return m_statusBar; } }
-        // The panes of the chromatogram, calibration curve, sample data, metrics plot and method editing
-        // are not in this window yet.
-        public ISampleDataPane SampleDataPane { get { return null; } }
-        public IMetricsPlot MetricsPlot { get { return null; } }
+        // The panes of the chromatogram and method editing are not in this window yet.
+        public ISampleDataPane SampleDataPane { get { return m_sampleDataPane; } }
+        public IMetricsPlot MetricsPlot { get { return m_metricsPlot; } }
         public IChromSpecPane ChromSpecPane { get { return null; } }
-        public ICalCurvePane CalCurvePane { get { return null; } }
+        public ICalCurvePane CalCurvePane { get { return m_calCurvePane; } }
         public IMethodTablePane MethodTablePane { get { return null; } }
         public IMethodTasksPane MethodTasksPane { get { return null; } }
         public IMethodErrorListPane MethodErrorListPane { get { return null; } }
-        public ICompoundsAtAGlance CompoundsAtAGlanceView { get { return null; } }
+        public ICompoundsAtAGlance CompoundsAtAGlanceView { get { return GetCompoundsAtAGlance(); } }
 
         public IEditMethodState EditMethodState
         {

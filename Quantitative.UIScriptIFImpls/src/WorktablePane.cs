@@ -614,7 +614,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         }
 
         /// <summary>A column of a compound row: its own, its sample's name, or a result of its primary peak.</summary>
-        private object GetCompoundValue(DataRow compound, string column)
+        internal object GetCompoundValue(DataRow compound, string column)
         {
             QuantitationDataSet ds = Context.BatchDataSet;
             if (column == SampleNameColumn)

@@ -1,0 +1,223 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar.WinForms;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF;
+using Agilent.MassSpectrometry.GUI.Plot;
+
+namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
+{
+    /// <summary>
+    /// What the plot panes of the main window share: a plot control of one pane (or more), the series it
+    /// shows, auto-scale, copy of the pane's image, and the toolbars put on the pane. The panes follow the
+    /// data navigator and draw again (RefreshPlot) as it moves or a command ends.
+    /// </summary>
+    public abstract class PlotPaneBase : UserControl, IPlotControlPane
+    {
+        private readonly DataNavigator m_navigator;
+        private readonly PlotControl m_plot = new PlotControl();
+        private bool m_autoScale = true;
+
+        protected PlotPaneBase(DataNavigator navigator, string name)
+        {
+            m_navigator = navigator;
+            Name = name;
+            m_plot.Dock = DockStyle.Fill;
+            m_plot.Panes.SetDimension(1, 1);
+            Controls.Add(m_plot);
+            m_navigator.Navigated += delegate { RefreshPlot(); };
+            Context.CommandEnd += Context_CommandEnd;
+        }
+
+        protected DataNavigator Navigator { get { return m_navigator; } }
+        protected AppCommandContext Context { get { return m_navigator.PresentationState.Context; } }
+        public PlotControl PlotControl { get { return m_plot; } }
+        protected GUI.Plot.Pane PlotPane { get { return m_plot.Panes[0, 0]; } }
+
+        /// <summary>The series shown in the first pane; null for none.</summary>
+        public PlotSeries Series
+        {
+            get { return PlotPane.PlotData as PlotSeries; }
+        }
+
+        /// <summary>Shows the series in the first pane (null: nothing), scaled to them when auto-scale is on.</summary>
+        protected void SetSeries(PlotSeries series, string title, string xTitle, string yTitle)
+        {
+            GUI.Plot.Pane pane = PlotPane;
+            pane.PlotData = series;
+            pane.Title.Text = title;
+            pane.AxisX.Title.Text = xTitle;
+            pane.AxisY.Title.Text = yTitle;
+            if (m_autoScale)
+            {
+                AutoScaleX();
+                AutoScaleY();
+            }
+            m_plot.Invalidate();
+        }
+
+        /// <summary>Reads the data of the navigator's current items again and draws them.</summary>
+        public abstract void RefreshPlot();
+
+        private void Context_CommandEnd(object sender, CommandEventArgs e)
+        {
+            // Commands may end on a worker thread (progress dialogs); the pane draws on its own.
+            if (IsHandleCreated)
+                BeginInvoke(new MethodInvoker(RefreshPlot));
+            else
+                RefreshPlot();
+        }
+
+        #region IPlotControlPane
+
+        // Printing and graphics export of the panes are not in this window.
+        public IExportPlotParameters CreateExportParameters() { return null; }
+        public bool CanExport { get { return false; } }
+        public DialogResult ShowExportDialog(IExportPlotParameters parameters) { return DialogResult.Cancel; }
+        public void Export(IExportPlotParameters parameters) { }
+
+        public bool CanAutoScale { get { return null != Series; } }
+
+        public bool AutoScale
+        {
+            get { return m_autoScale; }
+            set
+            {
+                m_autoScale = value;
+                if (value && CanAutoScale)
+                {
+                    AutoScaleX();
+                    AutoScaleY();
+                }
+            }
+        }
+
+        public void AutoScaleX()
+        {
+            foreach (GUI.Plot.Pane pane in m_plot.Panes)
+            {
+                PlotSeries series = pane.PlotData as PlotSeries;
+                if (null != series)
+                    pane.AxisX.Range = series.GetRange(true);
+            }
+            m_plot.Invalidate();
+        }
+
+        public void AutoScaleY()
+        {
+            foreach (GUI.Plot.Pane pane in m_plot.Panes)
+            {
+                PlotSeries series = pane.PlotData as PlotSeries;
+                if (null != series)
+                    pane.AxisY.Range = series.GetRange(false);
+            }
+            m_plot.Invalidate();
+        }
+
+        #endregion
+
+        #region IPane
+
+        public void Activate()
+        {
+            m_plot.Focus();
+        }
+
+        public string[] GetToolbarIds()
+        {
+            List<string> ids = new List<string>();
+            foreach (Control control in Controls)
+            {
+                if (control is ToolStrip)
+                    ids.Add(control.Name);
+            }
+            return ids.ToArray();
+        }
+
+        public IToolbar GetToolbar(string id)
+        {
+            ToolStrip strip = Controls[id] as ToolStrip;
+            return null == strip ? null : new ToolStripToolbar(strip);
+        }
+
+        public bool CanCopy { get { return null != Series; } }
+
+        /// <summary>Puts the image of the pane on the clipboard.</summary>
+        public void Copy()
+        {
+            PlotUtils.PutPaneImageOnClipboard(new GUI.Plot.Pane[] { PlotPane }, new DataObject());
+        }
+
+        public bool CanDelete { get { return false; } }
+        public void Delete() { }
+        public bool CanPaste { get { return false; } }
+        public void Paste() { }
+        public bool CanPrint { get { return false; } }
+        public void PageSetup() { }
+        public void PrintPreview() { }
+        public void Print(bool displayDialog) { }
+
+        #endregion
+    }
+
+    /// <summary>The series of a plot pane: points (x, y) each with its drawing mode and colour; NaN breaks a line.</summary>
+    public sealed class PlotSeries : IPlotData, IPlotSeriesStyle
+    {
+        private readonly List<double[]> m_x = new List<double[]>();
+        private readonly List<double[]> m_y = new List<double[]>();
+        private readonly List<PlotModes> m_modes = new List<PlotModes>();
+        private readonly List<Color> m_colors = new List<Color>();
+
+        public int Add(double[] x, double[] y, PlotModes mode, Color color)
+        {
+            m_x.Add(x);
+            m_y.Add(y);
+            m_modes.Add(mode);
+            m_colors.Add(color);
+            return m_x.Count - 1;
+        }
+
+        public double[] GetX(int series) { return m_x[series]; }
+        public double[] GetY(int series) { return m_y[series]; }
+
+        public int GetSeriesCount() { return m_x.Count; }
+        public int GetPointCount(int series) { return m_x[series].Length; }
+
+        public void GetPoint(int series, int index, out double x, out double y)
+        {
+            x = m_x[series][index];
+            y = m_y[series][index];
+        }
+
+        public void GetSeriesStyle(int series, out PlotModes mode, out Color color, out DashStyle dashStyle, out int width)
+        {
+            mode = m_modes[series];
+            color = m_colors[series];
+            dashStyle = DashStyle.Solid;
+            width = PlotModes.Points == mode ? 5 : 1;
+        }
+
+        /// <summary>The range of the X (or Y) values, a twentieth wider on each side; (0, 1) without values.</summary>
+        public PlotRange GetRange(bool x)
+        {
+            double min = double.MaxValue, max = double.MinValue;
+            foreach (double[] values in x ? m_x : m_y)
+            {
+                foreach (double value in values)
+                {
+                    if (double.IsNaN(value) || double.IsInfinity(value))
+                        continue;
+                    min = Math.Min(min, value);
+                    max = Math.Max(max, value);
+                }
+            }
+            if (min > max)
+                return new PlotRange(0, 1);
+            double margin = min < max ? (max - min) / 20 : Math.Max(1, Math.Abs(min) / 20);
+            return new PlotRange(min - margin, max + margin);
+        }
+    }
+}
