@@ -1,0 +1,96 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.QueuedTask;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions;
+using Agilent.MassSpectrometry.DataAnalysis.Tests.Report;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
+{
+    /// <summary>The main window's Report menu (017's ReportToolHandler as Toolbars.xml names it).</summary>
+    [Collection("MSDataAccess")]
+    public sealed class ReportMenuTests : IDisposable
+    {
+        private readonly TempFolder m_temp = new TempFolder();
+        private readonly MainForm m_form = new MainForm(InstrumentType.NotSpecified);
+
+        public ReportMenuTests()
+        {
+            QueuedTaskConfiguration.QueueFolder = m_temp.Combine("QuantTaskQueue");
+            m_form.Show();
+        }
+
+        public void Dispose()
+        {
+            m_form.UIState.CloseBatch();
+            m_form.Close();
+            m_form.Dispose();
+            QueuedTaskConfiguration.QueueFolder = null;
+            m_temp.Dispose();
+        }
+
+        private static ToolStripItem[] All(ToolStripItemCollection items)
+        {
+            return items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripMenuItem ? All(((ToolStripMenuItem)i).DropDownItems) : new ToolStripItem[0])).ToArray();
+        }
+
+        private void Click(string id)
+        {
+            ToolStripItem item = m_form.Controls.OfType<ToolStrip>().SelectMany(s => All(s.Items)).First(i => i.Name == id);
+            m_form.ToolManager.SetToolState(item);
+            Assert.True(item.Enabled, id);
+            item.PerformClick();
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void GenerateOnTheSavedAnalyzedBatch_QueuesTheReportThatTheQueueProcessMakes()
+        {
+            string batchDir = ReportBatch.Write(m_temp);
+            m_form.UIState.OpenBatch(batchDir, ReportBatch.File);
+            Click("Analyze.AnalyzeBatch");
+            Click("File.SaveBatch");
+            string template = m_temp.Combine("Summary.xltx");
+            File.WriteAllText(template, "template");
+            ProcessStartInfo info = new ProcessStartInfo(new Uri(typeof(Quantitative.FileMessagingPrc.MainForm).Assembly.CodeBase).LocalPath, "-local");
+            info.UseShellExecute = false;
+            info.EnvironmentVariables["XDG_DATA_HOME"] = m_temp.FullName;
+            using (Process queue = Process.Start(info))
+            using (Timer timer = new Timer { Interval = 300 })
+            {
+                try
+                {
+                    // The simple report dialog: the template entered, no queue viewer (its Win32 FindWindow Mono lacks), OK.
+                    timer.Tick += delegate
+                    {
+                        SimpleReportDialog dialog = Application.OpenForms.OfType<SimpleReportDialog>().FirstOrDefault();
+                        if (null == dialog)
+                            return;
+                        dialog.Controls["m_textBoxTemplate"].Text = template;
+                        ((CheckBox)dialog.Controls["m_checkBoxStartQueueViewer"]).Checked = false;
+                        ((Button)dialog.Controls["m_buttonOk"]).PerformClick();
+                    };
+                    timer.Start();
+                    Click("Report.Generate");
+                    timer.Stop();
+                    string reports = Path.Combine(batchDir, "QuantReports", "R");
+                    for (int i = 0; i < 400 && !File.Exists(Path.Combine(reports, "Summary.xlsx")); i++)
+                        Thread.Sleep(100);
+                    Assert.True(File.Exists(Path.Combine(reports, "Summary.xlsx")));
+                    Assert.True(File.Exists(Path.Combine(reports, "Chrom_S1_C1.png")));
+                }
+                finally
+                {
+                    queue.Kill();
+                }
+            }
+        }
+    }
+}
