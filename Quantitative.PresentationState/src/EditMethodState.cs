@@ -22,11 +22,20 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         }
 
         /// <summary>Raised when the current compound, qualifier or level changes.</summary>
-        public event EventHandler Navigated;
+        public event EventHandler NavigationChange;
+
+        /// <summary>Raised when a cell of the method is to be shown, e.g. the cell of an error of the error list.</summary>
+        public event EventHandler<HighlightMethodInfoEventArgs> HighlightMethodInfo;
+
+        /// <summary>The method being edited.</summary>
+        public MethodDataSet MethodDataSet
+        {
+            get { return m_presentationState.Context.MethodDataSet; }
+        }
 
         private MethodDataSet Method
         {
-            get { return m_presentationState.Context.MethodDataSet; }
+            get { return MethodDataSet; }
         }
 
         public bool IsDirty { get { return Method.IsDirty; } }
@@ -52,8 +61,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         public bool CurrentObjectIsTargetCompound { get { return -1 != m_compoundId && -1 == m_qualifierId && -1 == m_levelId; } }
         public bool CurrentObjectIsTargetQualifier { get { return -1 != m_compoundId && -1 != m_qualifierId; } }
         public bool CurrentObjectIsCalibration { get { return -1 != m_compoundId && -1 != m_levelId; } }
-        public short CurrentTargetCompoundId { get { return m_compoundId; } }
-        public short CurrentTargetQualifierId { get { return m_qualifierId; } }
+        public short CurrentCompoundId { get { return m_compoundId; } }
+        public short CurrentQualifierId { get { return m_qualifierId; } }
         public short CurrentLevelId { get { return m_levelId; } }
 
         /// <summary>The method's row of the current compound, or null.</summary>
@@ -62,6 +71,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             get { return Method.TargetCompound.FindByBatchIDSampleIDCompoundID(MethodDataSet.BatchID, MethodDataSet.SampleID, m_compoundId); }
         }
 
+        public void NavigateSample() { Navigate(-1, -1, -1); }
         public void NavigateCompound(short compoundId) { Navigate(compoundId, -1, -1); }
         public void NavigateQualifier(short compoundId, short qualifierId) { Navigate(compoundId, qualifierId, -1); }
         public void NavigateCalibration(short compoundId, short levelId) { Navigate(compoundId, -1, levelId); }
@@ -71,14 +81,22 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             m_compoundId = compoundId;
             m_qualifierId = qualifierId;
             m_levelId = levelId;
-            EventHandler handler = Navigated;
+            EventHandler handler = NavigationChange;
             if (null != handler)
                 handler(this, EventArgs.Empty);
         }
 
+        /// <summary>Asks the method table to show the cell of <paramref name="columnName"/> in the row.</summary>
+        public void RequestHighlightMethodInfo(RowIdBase rowId, string tableName, string columnName)
+        {
+            EventHandler<HighlightMethodInfoEventArgs> handler = HighlightMethodInfo;
+            if (null != handler)
+                handler(this, new HighlightMethodInfoEventArgs(rowId, tableName, columnName));
+        }
+
         /// <summary>
         /// The faults of the method: errors for a compound with no name and for two compounds of one name,
-        /// warnings for a compound with no retention time. Each is (table, column, row ids, message, is error).
+        /// warnings for a compound with no retention time. Each names its row, table and column.
         /// </summary>
         public MethodValidationMessage[] ValidateMethod()
         {
@@ -88,43 +106,37 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             {
                 if (row.RowState == DataRowState.Deleted)
                     continue;
-                short[] id = new short[] { row.BatchID, row.SampleID, row.CompoundID };
+                RowIdBase id = new TargetCompoundRowId(row.BatchID, row.SampleID, row.CompoundID);
                 string name = row.IsNull("CompoundName") ? String.Empty : row.CompoundName.Trim();
                 if (0 == name.Length)
-                    messages.Add(new MethodValidationMessage(true, "TargetCompound", "CompoundName", id, "The compound has no name."));
+                    messages.Add(new MethodValidationMessage(ValidationMessageType.Error, "The compound has no name.", id, "TargetCompound", "CompoundName"));
                 else if (names.ContainsKey(name))
-                    messages.Add(new MethodValidationMessage(true, "TargetCompound", "CompoundName", id, String.Format(CultureInfo.CurrentCulture, "The name '{0}' is used by another compound.", name)));
+                    messages.Add(new MethodValidationMessage(ValidationMessageType.Error, String.Format(CultureInfo.CurrentCulture, "The name '{0}' is used by another compound.", name), id, "TargetCompound", "CompoundName"));
                 else
                     names.Add(name, true);
                 if (row.IsNull("RetentionTime"))
-                    messages.Add(new MethodValidationMessage(false, "TargetCompound", "RetentionTime", id, "The compound has no retention time."));
+                    messages.Add(new MethodValidationMessage(ValidationMessageType.Warning, "The compound has no retention time.", id, "TargetCompound", "RetentionTime"));
             }
             return messages.ToArray();
         }
     }
 
-    /// <summary>One fault of a method: an error or a warning on a column of a row.</summary>
-    public sealed class MethodValidationMessage
+    /// <summary>The cell of the method to show: its row, table and column.</summary>
+    public class HighlightMethodInfoEventArgs : EventArgs
     {
-        private readonly bool m_isError;
-        private readonly string m_table;
-        private readonly string m_column;
-        private readonly short[] m_rowId;
-        private readonly string m_message;
+        private readonly RowIdBase m_rowId;
+        private readonly string m_tableName;
+        private readonly string m_columnName;
 
-        public MethodValidationMessage(bool isError, string table, string column, short[] rowId, string message)
+        public HighlightMethodInfoEventArgs(RowIdBase rowId, string tableName, string columnName)
         {
-            m_isError = isError;
-            m_table = table;
-            m_column = column;
             m_rowId = rowId;
-            m_message = message;
+            m_tableName = tableName;
+            m_columnName = columnName;
         }
 
-        public bool IsError { get { return m_isError; } }
-        public string TableName { get { return m_table; } }
-        public string ColumnName { get { return m_column; } }
-        public short[] RowId { get { return m_rowId; } }
-        public string Message { get { return m_message; } }
+        public RowIdBase RowId { get { return m_rowId; } }
+        public string TableName { get { return m_tableName; } }
+        public string ColumnName { get { return m_columnName; } }
     }
 }

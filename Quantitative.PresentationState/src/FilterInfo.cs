@@ -29,6 +29,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             get { return m_timeSegment; }
         }
 
+        /// <summary>True when a compound of the time segment passes the filter.</summary>
+        public bool Accepts(int timeSegment)
+        {
+            return m_type != CompoundFilterType.TimeSegmentTarget || timeSegment == m_timeSegment;
+        }
+
         public override bool Equals(object obj)
         {
             TimeSegmentFilterInfo other = obj as TimeSegmentFilterInfo;

@@ -63,6 +63,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
             ClientSize = new Size(1000, 640);
             StartPosition = FormStartPosition.CenterScreen;
             InitTools();
+
+            // The method-editing panes (012), shown while a method is edited.
+            m_presentationState.SynchronizeInvoke = this;
+            MethodPanes methodPanes = new MethodPanes(this, m_presentationState, m_toolManager, m_worktablePane);
+            m_uiState.MethodTablePane = methodPanes.Table;
+            m_uiState.MethodTasksPane = methodPanes.Tasks;
+            m_uiState.MethodErrorListPane = methodPanes.Errors;
         }
 
         /// <summary>The state the tool handlers work on.</summary>
@@ -133,6 +140,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
 
         protected override void Dispose(bool disposing)
         {
+            // The panes go first: they still let go of the context's events.
+            base.Dispose(disposing);
             if (disposing)
             {
                 m_toolManager.Dispose();
@@ -140,7 +149,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
                 m_presentationState.Dispose();
                 m_context.Dispose();
             }
-            base.Dispose(disposing);
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

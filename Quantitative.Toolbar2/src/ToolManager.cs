@@ -41,7 +41,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
     /// item with items (or Kind="Popup") an <see cref="IPopupMenuToolState"/>, whose Dropdown
     /// handler is called as the menu, or the menu it is in, opens.
     /// </remarks>
-    public class ToolManager : IDisposable, IToolbarsManager
+    public class ToolManager : ToolbarsManagerBase, IDisposable, IToolbarsManager
     {
         /// <summary>The definition of one tool id.</summary>
         private sealed class ToolDefinition
@@ -62,6 +62,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
         private Dictionary<string, object> m_handlers = new Dictionary<string, object>();
         private List<ToolItem> m_tools = new List<ToolItem>();
         private List<ToolStrip> m_strips = new List<ToolStrip>();
+        private Dictionary<string, ExplorerBarDefinition> m_explorerBars = new Dictionary<string, ExplorerBarDefinition>();
 
         public ToolManager()
         {
@@ -109,6 +110,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
                 def.Kind = e.GetAttribute("Kind");
                 m_definitions[def.Id] = def;
             }
+
+            foreach (XmlElement e in root.SelectNodes("ExplorerBar"))
+                m_explorerBars[e.GetAttribute("Id")] = new ExplorerBarDefinition(e);
 
             // Strips are added last first, so that the first one of a control docks at its top.
             List<KeyValuePair<Control, ToolStrip>> placed = new List<KeyValuePair<Control, ToolStrip>>();
@@ -193,6 +197,48 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
                     tools.Add(tool);
             }
             return tools.ToArray();
+        }
+
+        /// <summary>The task pane of <paramref name="id"/> in the definition, or null.</summary>
+        public ExplorerBarDefinition GetExplorerBarDefinition(string id)
+        {
+            ExplorerBarDefinition definition;
+            m_explorerBars.TryGetValue(id, out definition);
+            return definition;
+        }
+
+        public override IToolState GetTool(string id)
+        {
+            foreach (ToolItem tool in m_tools)
+            {
+                if (tool.Id == id)
+                    return tool;
+            }
+            return null;
+        }
+
+        /// <summary>Runs the tool; a tool shown nowhere else (e.g. a task pane's) gets an item of its own.</summary>
+        public override void ExecuteTool(string id)
+        {
+            ToolItem tool = (ToolItem)GetTool(id);
+            if (tool == null)
+            {
+                ToolDefinition def;
+                if (!m_definitions.TryGetValue(id, out def))
+                    return;
+                tool = (ToolItem)CreateItem(def, false, false, null).Tag;
+            }
+            tool.SetState();
+            if (tool.Enabled)
+                tool.Execute();
+        }
+
+        protected override string GetToolCaption(string id)
+        {
+            ToolDefinition def;
+            if (!m_definitions.TryGetValue(id, out def))
+                return id;
+            return def.Caption ?? (String.IsNullOrEmpty(def.TextKey) ? def.Id : (m_resources.GetString(def.TextKey) ?? def.TextKey));
         }
 
         public void Dispose()
@@ -299,7 +345,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
 
         private ToolStripItem CreateItem(ToolDefinition def, bool toolbar, bool popup, object menuHandler)
         {
-            string text = def.Caption ?? (String.IsNullOrEmpty(def.TextKey) ? def.Id : (m_resources.GetString(def.TextKey) ?? def.TextKey));
+            string text = GetToolCaption(def.Id);
             Image image = String.IsNullOrEmpty(def.ImageKey) ? null : m_resources.GetObject(def.ImageKey) as Image;
 
             ToolStripItem item;
@@ -452,6 +498,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
 
             internal void Execute()
             {
+                if (!Manager.OnToolExecuting())
+                    return;
                 IToolHandler handler = Handler as IToolHandler;
                 if (handler != null)
                     handler.Execute(this, Manager.UIState);
@@ -476,6 +524,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
             {
                 if (m_dropdownHandler != null)
                     m_dropdownHandler.Dropdown(this, Manager.UIState);
+            }
+
+            public void ShowPopupMenu()
+            {
+                Dropdown();
+                Manager.PrepareItems(m_menu.DropDownItems);
+                m_menu.DropDown.Show(Cursor.Position);
             }
 
             /// <summary>The tools of the menu, without its separators.</summary>

@@ -1,5 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
+using System.Resources;
+using System.Xml;
+using Infragistics.Win.UltraWinExplorerBar;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar
 {
@@ -57,6 +62,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar
         void Clear();
         /// <summary>Registers (or drops) <paramref name="handler"/>, whose Dropdown is called before the menu opens.</summary>
         void BeforeToolDropdown(IToolBeforeDropdownHandler handler, bool register);
+        /// <summary>Shows the menu as a context menu at the mouse.</summary>
+        void ShowPopupMenu();
     }
 
     /// <summary>A tool shown as a text box.</summary>
@@ -110,5 +117,87 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar
     public interface IExplorerBarGroup
     {
         bool Expanded { set; }
+    }
+
+    /// <summary>
+    /// The tools of a window as its panes see them: a pane finds a tool by id, learns when a tool is
+    /// about to run (and may cancel it) and gets its task pane groups built from a definition.
+    /// </summary>
+    public abstract class ToolbarsManagerBase
+    {
+        /// <summary>Raised before a tool runs; a listener that sets Cancel stops it.</summary>
+        public event CancelEventHandler ToolExecuting;
+
+        /// <summary>The tool of <paramref name="id"/>, or null.</summary>
+        public abstract IToolState GetTool(string id);
+
+        /// <summary>Runs the tool of <paramref name="id"/> as if it were clicked.</summary>
+        public abstract void ExecuteTool(string id);
+
+        /// <summary>The caption of the tool of <paramref name="id"/>.</summary>
+        protected abstract string GetToolCaption(string id);
+
+        /// <summary>True unless a listener of ToolExecuting cancels the tool.</summary>
+        protected bool OnToolExecuting()
+        {
+            CancelEventHandler handler = ToolExecuting;
+            if (null == handler)
+                return true;
+            CancelEventArgs e = new CancelEventArgs();
+            handler(this, e);
+            return !e.Cancel;
+        }
+
+        /// <summary>Puts the groups of <paramref name="definition"/> on the bar; clicking an item runs its tool.</summary>
+        public void SetupExplorerBar(UltraExplorerBar explorerBar, ExplorerBarDefinition definition, ResourceManager resourceManager)
+        {
+            explorerBar.Groups.Clear();
+            foreach (ExplorerBarDefinition.Group groupDef in definition.Groups)
+            {
+                ExplorerBarGroup group = new ExplorerBarGroup();
+                group.Key = groupDef.Id;
+                group.Text = GetToolCaption(groupDef.Id);
+                foreach (string id in groupDef.Tools)
+                    group.Items.Add(id, GetToolCaption(id));
+                explorerBar.Groups.Add(group);
+            }
+            explorerBar.ItemClick += delegate(object sender, ItemEventArgs e) { ExecuteTool(e.Item.Key); };
+        }
+
+        private sealed class ExplorerBarGroup : UltraExplorerBarGroup, IExplorerBarGroup
+        {
+        }
+    }
+
+    /// <summary>
+    /// The groups of a task pane and the tools of each, read from an element of a tool definition:
+    /// &lt;ExplorerBar Id="MethodTasks"&gt; &lt;Group Id="Method.ManualSetupTasks"&gt; &lt;Item Id="Method.CompoundSetup" /&gt; ...
+    /// </summary>
+    public class ExplorerBarDefinition
+    {
+        public sealed class Group
+        {
+            public string Id;
+            public readonly List<string> Tools = new List<string>();
+        }
+
+        private readonly List<Group> m_groups = new List<Group>();
+
+        public ExplorerBarDefinition(XmlElement element)
+        {
+            foreach (XmlElement e in element.SelectNodes("Group"))
+            {
+                Group group = new Group();
+                group.Id = e.GetAttribute("Id");
+                foreach (XmlElement item in e.SelectNodes("Item"))
+                    group.Tools.Add(item.GetAttribute("Id"));
+                m_groups.Add(group);
+            }
+        }
+
+        public IList<Group> Groups
+        {
+            get { return m_groups; }
+        }
     }
 }

@@ -19,8 +19,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         public bool CurrentObjectIsTargetCompound { get { return m_state.CurrentObjectIsTargetCompound; } }
         public bool CurrentObjectIsTargetQualifier { get { return m_state.CurrentObjectIsTargetQualifier; } }
         public bool CurrentObjectIsCalibration { get { return m_state.CurrentObjectIsCalibration; } }
-        public short CurrentTargetCompoundId { get { return m_state.CurrentTargetCompoundId; } }
-        public short CurrentTargetQualifierId { get { return m_state.CurrentTargetQualifierId; } }
+        public short CurrentTargetCompoundId { get { return m_state.CurrentCompoundId; } }
+        public short CurrentTargetQualifierId { get { return m_state.CurrentQualifierId; } }
         public short CurrentLevelId { get { return m_state.CurrentLevelId; } }
 
         public IDataRow TargetCompoundRow
@@ -50,10 +50,22 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
                 m_message = message;
             }
 
-            public bool IsError { get { return m_message.IsError; } }
-            public bool IsWarning { get { return !m_message.IsError; } }
-            public bool IsInfo { get { return false; } }
-            public short[] GetRowId() { return m_message.RowId; }
+            public bool IsError { get { return ValidationMessageType.Error == m_message.MessageType; } }
+            public bool IsWarning { get { return ValidationMessageType.Warning == m_message.MessageType; } }
+            public bool IsInfo { get { return ValidationMessageType.Information == m_message.MessageType; } }
+
+            /// <summary>The row's key values: batch, sample, then compound and qualifier or level.</summary>
+            public short[] GetRowId()
+            {
+                RowIdBase id = m_message.RowId;
+                if (id is TargetQualifierRowId)
+                    return new short[] { id.BatchId, id.SampleId, ((TargetQualifierRowId)id).CompoundId, ((TargetQualifierRowId)id).QualifierId };
+                if (id is CalibrationRowId)
+                    return new short[] { id.BatchId, id.SampleId, ((CalibrationRowId)id).CompoundId, ((CalibrationRowId)id).LevelId };
+                if (id is TargetCompoundRowId)
+                    return new short[] { id.BatchId, id.SampleId, ((TargetCompoundRowId)id).CompoundId };
+                return null == id ? null : new short[] { id.BatchId, id.SampleId };
+            }
             public string TableName { get { return m_message.TableName; } }
             public string ColumnName { get { return m_message.ColumnName; } }
             public string Message { get { return m_message.Message; } }

@@ -116,7 +116,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
             m_grid.ClearSelection();
             if (String.IsNullOrEmpty(m_initialSelection))
                 return;
-            DataView chosen = new DataView(m_view.Table, "(" + m_view.RowFilter + ") AND (" + m_initialSelection + ")", null, DataViewRowState.CurrentRows);
+            string filter = String.IsNullOrEmpty(m_view.RowFilter) ? m_initialSelection : "(" + m_view.RowFilter + ") AND (" + m_initialSelection + ")";
+            DataView chosen = new DataView(m_view.Table, filter, null, DataViewRowState.CurrentRows);
             for (int i = 0; i < m_view.Count && i < m_grid.Rows.Count; i++)
             {
                 foreach (DataRowView row in chosen)

@@ -285,14 +285,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         public IPane ActivePane { get { return m_worktablePane; } }
         public IWorktablePane WorktablePane { get { return m_worktablePane; } }
         public IStatusBar StatusBar { get { return m_statusBar; } }
-        // The panes of the chromatogram and method editing are not in this window yet.
+        // The chromatogram pane is not in this window yet; the method-editing panes are the window's (set once it has made them).
         public ISampleDataPane SampleDataPane { get { return m_sampleDataPane; } }
         public IMetricsPlot MetricsPlot { get { return m_metricsPlot; } }
         public IChromSpecPane ChromSpecPane { get { return null; } }
         public ICalCurvePane CalCurvePane { get { return m_calCurvePane; } }
-        public IMethodTablePane MethodTablePane { get { return null; } }
-        public IMethodTasksPane MethodTasksPane { get { return null; } }
-        public IMethodErrorListPane MethodErrorListPane { get { return null; } }
+        public IMethodTasksPane MethodTasksPane { get; set; }
+        public IMethodErrorListPane MethodErrorListPane { get; set; }
+        public IMethodTablePane MethodTablePane { get; set; }
         public ICompoundsAtAGlance CompoundsAtAGlanceView { get { return GetCompoundsAtAGlance(); } }
 
         public IEditMethodState EditMethodState

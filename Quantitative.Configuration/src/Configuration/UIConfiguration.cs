@@ -116,5 +116,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
             get { return GetValue("QualAppPath", String.Empty); }
             set { SetValue("QualAppPath", value); }
         }
+
+        /// <summary>The style of the task panes (an explorer bar style name); null keeps the pane's own.</summary>
+        public static string NavigatorPaneStyle
+        {
+            get { return GetValue("NavigatorPaneStyle", null); }
+        }
+
+        /// <summary>The view style of the task panes (an explorer bar view style name); null keeps the pane's own.</summary>
+        public static string NavigatorPaneViewStyle
+        {
+            get { return GetValue("NavigatorPaneViewStyle", null); }
+        }
     }
 }
