@@ -105,6 +105,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		public override object Do()
 		{
 			Context.StartMethodEditing(false);
+			// the method's panes ask for the setup session while the method is edited
+			if (!MethodSetupSession.IsActive(Context))
+				MethodSetupSession.Start(Context, null);
 			return null;
 		}
 	}

@@ -114,6 +114,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Agts.CompoundSetup
 
         /// <summary>The MS and non-MS signals the sample holds.</summary>
         Signal[] GetAcquiredSignals();
+
+        /// <summary>The method compound's chromatogram, peaks and spectrum in the sample; null without a sample or compound.</summary>
+        CompoundData GetCompoundData(short compoundId);
+
+        /// <summary>The method qualifier's chromatogram and peaks in the sample; null without a sample or qualifier.</summary>
+        QualifierData GetQualifierData(short compoundId, short qualifierId);
     }
 
     internal sealed class CompoundSetup : ICompoundSetup
@@ -135,6 +141,37 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Agts.CompoundSetup
         public Signal[] GetAcquiredSignals()
         {
             return null == m_fileInformation ? new Signal[0] : Open().GetAcquiredSignals();
+        }
+
+        public CompoundData GetCompoundData(short compoundId)
+        {
+            QuantitationDataSet.TargetCompoundRow row = m_context.MethodDataSet.TargetCompound.FindByBatchIDSampleIDCompoundID(MethodDataSet.BatchID, MethodDataSet.SampleID, compoundId);
+            if (null == m_fileInformation || null == row)
+                return null;
+            IMSDataAccess access = Open();
+            CompoundData data = new CompoundData();
+            IChromatogram chromatogram = access.GetCompoundChromatogram(row);
+            data.Chromatogram = chromatogram;
+            PeakList peaks = new PeakList(IntegratorFactory.GetIntegrator(row).FindPeaks(chromatogram));
+            data.PeakList = peaks;
+            data.SelectedPeak = peaks.Nearest(row.IsRetentionTimeNull() ? Double.NaN : row.RetentionTime);
+            data.Spectrum = access.GetCompoundSpectrum(row, data.SelectedPeak);
+            return data;
+        }
+
+        public QualifierData GetQualifierData(short compoundId, short qualifierId)
+        {
+            QuantitationDataSet.TargetQualifierRow row = m_context.MethodDataSet.TargetQualifier.FindByBatchIDSampleIDCompoundIDQualifierID(MethodDataSet.BatchID, MethodDataSet.SampleID, compoundId, qualifierId);
+            if (null == m_fileInformation || null == row)
+                return null;
+            QuantitationDataSet.TargetCompoundRow compound = m_context.MethodDataSet.TargetCompound.FindByBatchIDSampleIDCompoundID(MethodDataSet.BatchID, MethodDataSet.SampleID, compoundId);
+            QualifierData data = new QualifierData();
+            IChromatogram chromatogram = Open().GetQualifierChromatogram(row);
+            data.Chromatogram = chromatogram;
+            PeakList peaks = new PeakList(IntegratorFactory.GetIntegrator(row).FindPeaks(chromatogram));
+            data.PeakList = peaks;
+            data.SelectedPeak = peaks.Nearest(null == compound || compound.IsRetentionTimeNull() ? Double.NaN : compound.RetentionTime);
+            return data;
         }
 
         internal IMSDataAccess Open()
@@ -164,6 +201,51 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Agts.CompoundSetup
         public IMSScanFileInformation MSScanFileInformation
         {
             get { return m_setup.Open().FileInformation.MSScanFileInformation; }
+        }
+    }
+}
+
+namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
+{
+    /// <summary>A qualifier of the method in the setup sample: its chromatogram, its peaks and the peak chosen.</summary>
+    public class QualifierData
+    {
+        public IFXData Chromatogram { get; set; }
+        public IPeakList PeakList { get; set; }
+        public IChromPeak SelectedPeak { get; set; }
+    }
+
+    /// <summary>A compound of the method in the setup sample; also the spectrum at its chosen peak.</summary>
+    public sealed class CompoundData : QualifierData
+    {
+        public ISpectrum Spectrum { get; set; }
+    }
+
+    /// <summary>The peaks an integrator found, in time order.</summary>
+    internal sealed class PeakList : IPeakList
+    {
+        private readonly List<ChromPeak> m_peaks;
+
+        internal PeakList(List<ChromPeak> peaks)
+        {
+            m_peaks = peaks;
+        }
+
+        public int Count { get { return m_peaks.Count; } }
+        public IPeak this[int index] { get { return m_peaks[index]; } }
+        public int IndexOf(IPeak peak) { return m_peaks.IndexOf(peak as ChromPeak); }
+        public System.Collections.IEnumerator GetEnumerator() { return m_peaks.GetEnumerator(); }
+
+        /// <summary>The peak whose apex is nearest the time (the highest when the time is NaN); null without peaks.</summary>
+        internal ChromPeak Nearest(double time)
+        {
+            ChromPeak best = null;
+            foreach (ChromPeak peak in m_peaks)
+            {
+                if (null == best || (Double.IsNaN(time) ? peak.Height > best.Height : Math.Abs(peak.CenterX - time) < Math.Abs(best.CenterX - time)))
+                    best = peak;
+            }
+            return best;
         }
     }
 }

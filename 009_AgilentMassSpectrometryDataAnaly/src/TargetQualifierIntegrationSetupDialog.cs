@@ -47,7 +47,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             EnablePeakFilters = false;
             EnableResetButton = false;
             EnableDefaultButton = false;
-            this.OriginalIntegrator = intg;
             this.OriginalIntegratorType = intg.GetType();
             this.IntegratorType = intg.GetType();
             this.OriginalPeakFilter = intg.PeakFilters.Clone();

@@ -33,6 +33,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
         private readonly DataNavigator m_navigator;
         private readonly ToolManager m_toolManager = new ToolManager();
         private readonly WorktablePane m_worktablePane;
+        private readonly ChromSpecPane m_chromSpecPane = new ChromSpecPane();
         private readonly StatusStrip m_statusStrip = new StatusStrip();
         private readonly ToolStripStatusLabel m_statusLabel = new ToolStripStatusLabel();
         private readonly UIState m_uiState;
@@ -51,16 +52,30 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
             m_statusLabel.TextAlign = ContentAlignment.MiddleLeft;
             m_statusStrip.Items.Add(m_statusLabel);
             Controls.Add(m_worktablePane);
+            // The chromatogram pane below the batch table follows the navigation; its deconvoluted
+            // components are those of the batch last opened or created.
+            Splitter splitter = new Splitter();
+            splitter.Dock = DockStyle.Bottom;
+            m_chromSpecPane.Dock = DockStyle.Bottom;
+            m_chromSpecPane.Height = 300;
+            m_chromSpecPane.SetDataNavigator(m_navigator);
+            Controls.Add(splitter);
+            Controls.Add(m_chromSpecPane);
+            BatchEventHandler setCurrentBatch = delegate(object sender, BatchEventArgs e) { Analysis.BatchAnalysisContext.CurrentBatch = new Analysis.Batch(m_context, e.BatchID); };
+            m_context.BatchFileCreated += setCurrentBatch;
+            m_context.BatchFileOpened += setCurrentBatch;
+            m_context.BatchFileClosed += delegate { Analysis.BatchAnalysisContext.CurrentBatch = null; };
             Controls.Add(m_statusStrip);
 
             m_uiState = new UIState(m_presentationState, m_navigator, this, m_toolManager, m_worktablePane, new UIScriptIFImpls.StatusBar(m_statusStrip), this);
+            m_uiState.ChromSpecPane = m_chromSpecPane;
             m_uiState.BatchChanged += delegate { UpdateTitle(); };
             m_toolManager.UIState = m_uiState;
             AddPlotPanes();
 
             Name = "MainForm";
             Text = AppTitle;
-            ClientSize = new Size(1000, 640);
+            ClientSize = new Size(1000, 760);
             StartPosition = FormStartPosition.CenterScreen;
             InitTools();
 
@@ -75,6 +90,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
         /// <summary>The state the tool handlers work on.</summary>
         public UIState UIState { get { return m_uiState; } }
         public WorktablePane WorktablePane { get { return m_worktablePane; } }
+        public ChromSpecPane ChromSpecPane { get { return m_chromSpecPane; } }
         public ToolManager ToolManager { get { return m_toolManager; } }
 
         /// <summary>The batch to open once the window is shown (the command line's BatchPath and BatchFile).</summary>
@@ -91,6 +107,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
             Dictionary<string, Control> controls = new Dictionary<string, Control>();
             controls.Add(Name, this);
             controls.Add(m_worktablePane.Name, m_worktablePane);
+            controls.Add(m_chromSpecPane.Name, m_chromSpecPane);
             controls.Add(WorktablePane.SampleBand, m_worktablePane.SampleGrid);
             controls.Add(WorktablePane.CompoundBand, m_worktablePane.CompoundGrid);
             AddPlotPaneControls(controls);
@@ -144,6 +161,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
             base.Dispose(disposing);
             if (disposing)
             {
+                // The pane lets go of the presentation state's events before the state goes.
+                m_chromSpecPane.Dispose();
                 m_toolManager.Dispose();
                 m_navigator.Dispose();
                 m_presentationState.Dispose();

@@ -1,11 +1,11 @@
 using System;
 using System.Diagnostics;
 
-namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
+namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 {
     /// <summary>
     /// The current batch, sample and compound of the main window over its presentation state. Every move
-    /// raises Navigated, on which the panes and tools follow.
+    /// raises NavigateChange, on which the panes and tools follow.
     /// </summary>
     public sealed class DataNavigator : IDisposable
     {
@@ -20,7 +20,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
             m_navigator = presentationState.Context.CreateDataItemNavigator();
         }
 
-        public event EventHandler Navigated;
+        public event EventHandler NavigateChange;
+
+        /// <summary>Raised when the keys of the current compound change.</summary>
+        public event EventHandler CompoundKeyChange;
 
         public PresentationState PresentationState
         {
@@ -37,6 +40,33 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         public short SampleId { get { return m_navigator.SampleId; } }
         public short CompoundId { get { return m_navigator.CompoundId; } }
         public short QualifierId { get { return m_navigator.QualifierId; } }
+        public bool HasIstd { get { return m_navigator.HasIstd; } }
+
+        /// <summary>The row of the current compound, or null.</summary>
+        public QuantitationDataSet.TargetCompoundRow CurrentCompoundRow
+        {
+            get { return m_presentationState.Context.BatchDataSet.TargetCompound.FindByBatchIDSampleIDCompoundID(BatchId, SampleId, CompoundId); }
+        }
+
+        public bool IsCompoundValid { get { return null != CurrentCompoundRow; } }
+
+        /// <summary>The ISTD compound of the current compound, or -1.</summary>
+        public short IstdId { get { return HasIstd ? CurrentCompoundRow.ISTDCompoundID : (short)-1; } }
+
+        /// <summary>The row of the ISTD of the current compound, or null.</summary>
+        public QuantitationDataSet.TargetCompoundRow CurrentIstdRow
+        {
+            get { return HasIstd ? m_presentationState.Context.BatchDataSet.TargetCompound.FindByBatchIDSampleIDCompoundID(BatchId, SampleId, IstdId) : null; }
+        }
+
+        /// <summary>The file information of the current sample's data.</summary>
+        public IBDAFileInformation SampleFileInformation { get { return m_navigator.FileInformation; } }
+
+        public IChromatogram GetCompoundChromatogram() { return m_navigator.GetTargetCompoundChromatogram(); }
+        public IChromatogram GetIstdChromatogram() { return m_navigator.GetIstdCompoundChromatogram(); }
+        public IChromatogram GetQualifierChromatogram(short compoundId, short qualifierId) { return m_navigator.GetTargetQualifierChromatogram(compoundId, qualifierId); }
+        public ISpectrum GetCompoundSpectrum() { return m_navigator.GetTargetCompoundSpectrum(); }
+        public ISpectrum GetIstdSpectrum() { return m_navigator.GetIstdCompoundSpectrum(); }
 
         /// <summary>Moves to a batch (-1: none) with no sample chosen.</summary>
         public void NavigateBatch(short batchId)
@@ -47,7 +77,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         /// <summary>Moves to a sample of a batch (sample -1: the batch only); the compound is kept when the sample has it.</summary>
         public void NavigateSample(short batchId, short sampleId)
         {
-            Trace.WriteLineIf(ts.TraceInfo, "NavigateSample " + batchId + ", " + sampleId, CatInfo);
+            Trace.WriteLineIf(UIScriptIFImpls.ts.TraceInfo, "NavigateSample " + batchId + ", " + sampleId, CatInfo);
             short compoundId = m_navigator.CompoundId;
             m_navigator.MoveSample(batchId, sampleId);
             if (-1 != sampleId && -1 != compoundId
@@ -59,14 +89,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         /// <summary>Moves to a compound of the current sample.</summary>
         public void NavigateCompound(short compoundId)
         {
-            Trace.WriteLineIf(ts.TraceInfo, "NavigateCompound " + compoundId, CatInfo);
+            Trace.WriteLineIf(UIScriptIFImpls.ts.TraceInfo, "NavigateCompound " + compoundId, CatInfo);
             m_navigator.MoveCompound(compoundId);
             OnNavigated();
         }
 
         private void OnNavigated()
         {
-            EventHandler handler = Navigated;
+            EventHandler handler = NavigateChange;
             if (null != handler)
                 handler(this, EventArgs.Empty);
         }

@@ -28,7 +28,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
             m_plot.Dock = DockStyle.Fill;
             m_plot.Panes.SetDimension(1, 1);
             Controls.Add(m_plot);
-            m_navigator.Navigated += delegate { RefreshPlot(); };
+            m_navigator.NavigateChange += delegate { RefreshPlot(); };
             Context.CommandEnd += Context_CommandEnd;
         }
 

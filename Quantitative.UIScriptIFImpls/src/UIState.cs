@@ -282,13 +282,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         public IDictionary<string, string> Constants { get { return m_constants; } }
 
         /// <summary>The pane that has the focus; the batch table when none has.</summary>
-        public IPane ActivePane { get { return m_worktablePane; } }
+        public IPane ActivePane
+        {
+            get { return ChromSpecPane is Control && ((Control)ChromSpecPane).ContainsFocus ? (IPane)ChromSpecPane : m_worktablePane; }
+        }
         public IWorktablePane WorktablePane { get { return m_worktablePane; } }
         public IStatusBar StatusBar { get { return m_statusBar; } }
-        // The chromatogram pane is not in this window yet; the method-editing panes are the window's (set once it has made them).
+        // The method-editing panes and the chromatogram pane are the window's (set once it has made them).
         public ISampleDataPane SampleDataPane { get { return m_sampleDataPane; } }
         public IMetricsPlot MetricsPlot { get { return m_metricsPlot; } }
-        public IChromSpecPane ChromSpecPane { get { return null; } }
+        public IChromSpecPane ChromSpecPane { get; set; }
         public ICalCurvePane CalCurvePane { get { return m_calCurvePane; } }
         public IMethodTasksPane MethodTasksPane { get; set; }
         public IMethodErrorListPane MethodErrorListPane { get; set; }

@@ -94,7 +94,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
             ShowDefaultColumns(m_compounds, DefaultCompoundColumns);
             m_samples.DataSource = m_sampleSource;
             m_compounds.DataSource = m_compoundSource;
-            m_navigator.Navigated += Navigator_Navigated;
+            m_navigator.NavigateChange += Navigator_Navigated;
             RefreshTable();
         }
 
@@ -1042,7 +1042,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
             {
                 // The grids' selection changes as they go: it no longer moves the navigator.
                 m_navigating = true;
-                m_navigator.Navigated -= Navigator_Navigated;
+                m_navigator.NavigateChange -= Navigator_Navigated;
             }
             base.Dispose(disposing);
         }

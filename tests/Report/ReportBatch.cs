@@ -46,7 +46,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.Report
                 {
                     QuantitationDataSet.PeakRow peak = batch.Peak.NewPeakRow();
                     peak.BatchID = id; peak.SampleID = compound.SampleID; peak.CompoundID = compound.CompoundID; peak.PeakID = 0;
-                    peak.RetentionTime = 2.0; peak.IntegrationStartTime = 1.9; peak.IntegrationEndTime = 2.1; peak.Area = 1000 + compound.SampleID;
+                    peak.RetentionTime = 2.0; peak.IntegrationStartTime = 1.9; peak.IntegrationEndTime = 2.1; peak.BaselineStart = 0; peak.BaselineEnd = 0; peak.Height = 100; peak.Area = 1000 + compound.SampleID;
                     batch.Peak.AddPeakRow(peak);
                     compound.PrimaryHitPeakID = 0;
                 }

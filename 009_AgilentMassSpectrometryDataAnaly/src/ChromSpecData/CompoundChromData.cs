@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration;
-using Agilent.MassSpectrometry.DataAnalysis.Quantitative.GUI.PresentationState;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Properties;
 using Agilent.MassSpectrometry.GUI.Plot;
 

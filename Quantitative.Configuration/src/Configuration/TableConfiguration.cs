@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Globalization;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
@@ -9,7 +10,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
     //   NumberFormat.<instrument>.<column>    a .NET number format of the column, e.g. "F2";
     //   Caption.<table>.<column>              the caption of a column; without one the column's name.
 
-    /// <summary>The columns the user hid in the grids.</summary>
+    /// <summary>The columns the user hid in the grids, and the colors of highlighted cells.</summary>
     public static class GridConfiguration
     {
         public static bool IsColumnHidden(string band, string column, Enum instrument)
@@ -17,6 +18,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
             string hidden = UIConfiguration.GetValue("HiddenColumns." + instrument + "." + band, String.Empty);
             return 0 <= Array.IndexOf(hidden.Split(','), column);
         }
+
+        // The colors of the method table's highlighted cells (the columns of the current task), as
+        // they are shown normally and while selected.
+        public static Color ActiveCellBackColor { get { return Color.LightYellow; } }
+        public static Color ActiveCellForeColor { get { return SystemColors.WindowText; } }
+        public static Color ActiveCellHighlightBackColor { get { return Color.DarkGoldenrod; } }
+        public static Color ActiveCellHighlightForeColor { get { return SystemColors.HighlightText; } }
     }
 
     /// <summary>The number formats of the grids' numeric columns.</summary>
@@ -31,6 +39,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
         {
             return UIConfiguration.GetValue("NumberFormat." + instrument + "." + column, null);
         }
+
+        /// <summary>The number format of a category of numbers (e.g. percentages), as NumberFormat.&lt;instrument&gt;.&lt;category&gt;.</summary>
+        public static string GetCategoryNumberFormat(Enum instrument, Enum category)
+        {
+            return UIConfiguration.GetValue("NumberFormat." + instrument + "." + category, null);
+        }
     }
 
     /// <summary>The column captions of the batch table.</summary>
@@ -39,15 +53,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
         public static string GetColumnCaption(string band, string column, Enum instrument)
         {
             return UIConfiguration.GetValue("Caption." + band + "." + column, column);
-        }
-    }
-
-    /// <summary>The column captions of the method table.</summary>
-    public static class MethodTableConfiguration
-    {
-        public static string GetColumnCaption(string table, string column, Enum instrument)
-        {
-            return UIConfiguration.GetValue("Caption." + table + "." + column, column);
         }
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Globalization;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
@@ -128,5 +130,42 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
         {
             get { return GetValue("NavigatorPaneViewStyle", null); }
         }
+    
+
+        #region Graphics
+
+        private static Color GetColor(string key, Color defaultValue)
+        {
+            string text = GetValue(key, null);
+            return String.IsNullOrEmpty(text) ? defaultValue : (Color)new ColorConverter().ConvertFromInvariantString(text);
+        }
+
+        /// <summary>The colour of the texts and axes of the plots.</summary>
+        public static Color GraphicsForeColor { get { return GetColor("GraphicsForeColor", GraphicsDefaultForeColor); } }
+
+        /// <summary>The colour of the traces of the plots.</summary>
+        public static Color GraphicsPlotColor { get { return GetColor("GraphicsPlotColor", Color.Blue); } }
+
+        public static Color GraphicsDefaultBackColor { get { return SystemColors.Window; } }
+        public static Color GraphicsDefaultForeColor { get { return SystemColors.WindowText; } }
+        public static bool GraphicsDefaultGridlinesVisible { get { return false; } }
+        public static Color GraphicsDefaultGridlinesColor { get { return Color.LightGray; } }
+        public static bool GraphicsDefaultShowTimeSegmentBorder { get { return true; } }
+        public static Color GraphicsDefaultTimeSegmentBorderColor { get { return Color.DarkGray; } }
+
+        /// <summary>A pen of the colour and dash style; a width of 0 draws one pixel wide.</summary>
+        public static Pen CreatePen(Color color, DashStyle dashStyle, float width)
+        {
+            Pen pen = new Pen(color, width);
+            pen.DashStyle = dashStyle;
+            return pen;
+        }
+
+        public static Pen CreatePen(Color color, DashStyle dashStyle)
+        {
+            return CreatePen(color, dashStyle, 0f);
+        }
+
+        #endregion
     }
 }

@@ -110,7 +110,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
             }
         }
 
-        internal static XmlDocument LoadSettings()
+        public static XmlDocument LoadSettings()
         {
             if (!File.Exists(SettingsFile))
             {
@@ -129,7 +129,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
             return settings;
         }
 
-        internal static void SaveSettings(XmlDocument settings)
+        public static void SaveSettings(XmlDocument settings)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(SettingsFile));
             settings.Save(SettingsFile);
