@@ -334,10 +334,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
                 if (!m_definitions.TryGetValue(e.GetAttribute("Id"), out def))
                     throw new XmlException(String.Format(CultureInfo.InvariantCulture, "Unknown tool '{0}'.", e.GetAttribute("Id")));
 
-                ToolStripItem item = CreateItem(def, toolbar, !toolbar && (e.HasChildNodes || def.Kind == "Popup"), null);
+                ToolStripItem item = CreateItem(def, toolbar, e.HasChildNodes || def.Kind == "Popup", null);
                 items.Add(item);
 
-                ToolStripMenuItem menu = item as ToolStripMenuItem;
+                ToolStripDropDownItem menu = item as ToolStripDropDownItem;
                 if (menu != null && e.HasChildNodes)
                     AddItems(menu.DropDownItems, e, false);
             }
@@ -366,6 +366,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
                 comboBox.ToolTipText = text;
                 item = comboBox;
                 tool = new ComboBoxTool(this, def, comboBox);
+            }
+            else if (toolbar && popup)
+            {
+                // A menu on a tool strip: a drop-down button.
+                ToolStripDropDownButton button = new ToolStripDropDownButton(text, image);
+                button.DisplayStyle = image != null ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.Text;
+                button.DropDownOpening += Menu_DropDownOpening;
+                item = button;
+                tool = new PopupTool(this, def, button);
             }
             else if (toolbar)
             {
@@ -408,9 +417,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
 
         private void Menu_DropDownOpening(object sender, EventArgs e)
         {
-            ToolStripMenuItem menu = (ToolStripMenuItem)sender;
-            // A menu of the menu bar fills itself; a menu inside another was filled as that one opened.
-            if (menu.Owner is MenuStrip)
+            ToolStripDropDownItem menu = (ToolStripDropDownItem)sender;
+            // A menu of the menu bar or of a tool strip fills itself; a menu inside another was filled as that one opened.
+            if (!(menu.Owner is ToolStripDropDown))
                 ((PopupTool)menu.Tag).Dropdown();
             PrepareItems(menu.DropDownItems);
         }
@@ -511,10 +520,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
         /// <summary>A menu item with items of its own.</summary>
         private sealed class PopupTool : ToolItem, IPopupMenuToolState
         {
-            private ToolStripMenuItem m_menu;
+            private ToolStripDropDownItem m_menu;
             private IToolBeforeDropdownHandler m_dropdownHandler;
 
-            internal PopupTool(ToolManager manager, ToolDefinition definition, ToolStripMenuItem menu)
+            internal PopupTool(ToolManager manager, ToolDefinition definition, ToolStripDropDownItem menu)
                 : base(manager, definition, menu)
             {
                 m_menu = menu;

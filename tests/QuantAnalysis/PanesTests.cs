@@ -129,17 +129,32 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         [Fact]
         public void CalCurve_FitToLevels_NoLevelChosenIsRefused()
         {
-            // The dialog closed with Enter and no level chosen gives no level, as the tool passes it on.
+            // The toolbar's Fit to Levels drop-down opens the dialog; closed with Enter and no level chosen, it gives no level.
             CalCurvePane pane = m_form.CalCurvePane;
-            using (FitToLevelsDialog dialog = new FitToLevelsDialog())
+            ToolStripDropDownItem tool = (ToolStripDropDownItem)Find(pane, "CalCurve.FitToLevels");
+            m_form.ToolManager.SetToolState(tool);
+            bool shown = false;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
             {
-                dialog.SetLevelNames(new[] { "L1", "L2" });
-                dialog.Show();
+                FitToLevelsDialog dialog = Application.OpenForms.OfType<FitToLevelsDialog>().FirstOrDefault();
+                if (dialog == null)
+                    return;
+                timer.Stop();
+                shown = true;
                 ListBox list = dialog.Controls.OfType<ListBox>().Single();
                 typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new KeyEventArgs(Keys.Return) });
-                Assert.Equal(DialogResult.OK, dialog.DialogResult);
-                pane.FitToLevels(dialog.GetSelectedLevelNames(), dialog.IsOriginSelected);
+            };
+            timer.Start();
+            tool.ShowDropDown();
+            for (int i = 0; i < 100 && !shown; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
             }
+            timer.Dispose();
+            Application.DoEvents();
+            Assert.True(shown);
             Assert.False(pane.HasAssistantCurve);
             Assert.Contains("no level chosen", pane.PlotControl.Panes[0, 0].Title.Text);
             pane.FitToLevels(new[] { "L2" }, true);
