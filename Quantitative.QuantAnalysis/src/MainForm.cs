@@ -224,19 +224,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
 
         public string[] GetToolbarIds()
         {
-            List<string> ids = new List<string>();
-            foreach (Control control in Controls)
-            {
-                if (control is ToolStrip && !(control is StatusStrip) && !String.IsNullOrEmpty(control.Name))
-                    ids.Add(control.Name);
-            }
-            return ids.ToArray();
+            return ToolStripToolbar.GetIds(this);
         }
 
         public IToolbar GetToolbar(string id)
         {
-            ToolStrip strip = Controls[id] as ToolStrip;
-            return null == strip ? null : new ToolStripToolbar(strip);
+            return ToolStripToolbar.Find(this, id);
         }
 
         /// <summary>

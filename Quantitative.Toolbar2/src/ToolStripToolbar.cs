@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar.WinForms
@@ -11,6 +12,25 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar.WinForms
         public ToolStripToolbar(ToolStrip strip)
         {
             m_strip = strip;
+        }
+
+        /// <summary>The names of the tool strips (status strips aside) that the control holds.</summary>
+        public static string[] GetIds(Control owner)
+        {
+            List<string> ids = new List<string>();
+            foreach (Control control in owner.Controls)
+            {
+                if (control is ToolStrip && !(control is StatusStrip) && !String.IsNullOrEmpty(control.Name))
+                    ids.Add(control.Name);
+            }
+            return ids.ToArray();
+        }
+
+        /// <summary>The control's tool strip of that name as a toolbar, or null.</summary>
+        public static IToolbar Find(Control owner, string id)
+        {
+            ToolStrip strip = owner.Controls[id] as ToolStrip;
+            return null == strip ? null : new ToolStripToolbar(strip);
         }
 
         public string Caption

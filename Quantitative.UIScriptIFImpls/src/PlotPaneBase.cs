@@ -128,19 +128,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
 
         public string[] GetToolbarIds()
         {
-            List<string> ids = new List<string>();
-            foreach (Control control in Controls)
-            {
-                if (control is ToolStrip)
-                    ids.Add(control.Name);
-            }
-            return ids.ToArray();
+            return ToolStripToolbar.GetIds(this);
         }
 
         public IToolbar GetToolbar(string id)
         {
-            ToolStrip strip = Controls[id] as ToolStrip;
-            return null == strip ? null : new ToolStripToolbar(strip);
+            return ToolStripToolbar.Find(this, id);
         }
 
         public bool CanCopy { get { return null != Series; } }
