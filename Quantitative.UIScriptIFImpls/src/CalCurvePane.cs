@@ -13,7 +13,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
     /// The calibration curve of the current compound: its calibration points (enabled red, disabled grey),
     /// the curve fitted to them as the compound's fit, origin and weight say (CalibrationCurveFit), the current
     /// sample's response at its concentration (green), and the assistant curve fitted to chosen levels (blue).
-    /// A change of the compound's fit, origin or weight quantitates the compound again in every sample.
+    /// A change of the compound's fit, origin or weight, or of a level's enabling, quantitates the compound
+    /// again in every sample. On request: the QC (magenta) and CC (orange) samples' points, the ISTD's level
+    /// responses (purple), each level's standard deviation bar (from its RSD), the confidence band about the
+    /// assistant curve (else the fit), and the fit assistant table of the points under the plot.
     /// </summary>
     public class CalCurvePane : PlotPaneBase, ICalCurvePane
     {
@@ -34,11 +37,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         private short m_assistantCompoundId = -1;
         private bool m_hasAssistant;
         private CalibrationCurveFit m_fit;
+        private readonly CurveFitAssistantTable m_assistantTable = new CurveFitAssistantTable();
 
         public CalCurvePane(DataNavigator navigator)
             : base(navigator, "CalCurvePane")
         {
             Context.CommandEnd += Context_CommandEnd;
+            m_assistantTable.Dock = DockStyle.Bottom;
+            m_assistantTable.Visible = false;
+            Resize += delegate { m_assistantTable.Height = Height * 2 / 5; };
+            m_assistantTable.VisibleChanged += delegate { RefreshPlot(); };
+            Controls.Add(m_assistantTable);
         }
 
         /// <summary>The window's state, through which the compound is quantitated again after a change of its fit.</summary>
@@ -56,6 +65,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         {
             m_fit = null;
             m_hasAssistant = false;
+            m_assistantTable.Rows.Clear();
             if (Navigator.CompoundId != m_assistantCompoundId)
                 m_assistantLevels = null;
             QuantitationDataSet.TargetCompoundRow compound = CurrentCompound;
@@ -73,23 +83,42 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
                 m_fit = new CalibrationCurveFit(compound, null != ds.FindRelatedISTDCompoundRow(compound));
                 m_fit.DoFit();
                 bool relative = m_fit.IsRelative;
+                // Relative concentrations are shown as absolute ones (times the ISTD's) when asked.
+                double factor = relative && !m_showRelative && !compound.IsISTDConcentrationNull() && 0 != compound.ISTDConcentration ? compound.ISTDConcentration : 1;
                 List<double> ex = new List<double>(), ey = new List<double>(), dx = new List<double>(), dy = new List<double>();
                 foreach (CalibrationPoint point in m_fit.Points)
                 {
-                    (point.IsEnabled ? ex : dx).Add(point.GetX(relative));
+                    (point.IsEnabled ? ex : dx).Add(point.GetX(relative) * factor);
                     (point.IsEnabled ? ey : dy).Add(point.GetY(relative));
+                    if (m_showStdDev && 0 < point.RSD)
+                    {
+                        double y = point.GetY(relative), sd = y * point.RSD / 100;
+                        AddLine(series, new double[] { point.GetX(relative) * factor, point.GetX(relative) * factor }, new double[] { y - sd, y + sd }, Color.DarkRed);
+                    }
+                    double calculated = m_fit.IsSolved ? m_fit.GetCurveFitXValue(point.GetY(relative)) * factor : double.NaN;
+                    m_assistantTable.Rows.Add(point.LevelName, point.GetX(relative) * factor, point.GetY(relative), calculated,
+                        100 * calculated / (point.GetX(relative) * factor), point.IsEnabled);
                 }
                 AddPoints(series, ex, ey, Color.Red);
                 AddPoints(series, dx, dy, Color.Gray);
                 double maxX = Math.Max(m_fit.MaxX, 0) * 1.1;
                 if (m_fit.IsSolved)
                 {
-                    AddCurve(series, m_fit, maxX, Color.Black);
+                    AddCurve(series, m_fit, maxX, factor, Color.Black);
                     title += "   " + m_fit.FitEquation + "   R^2 = " + m_fit.R2.ToString("0.0000", CultureInfo.CurrentCulture);
                 }
-                AddCurrentSample(series, compound, relative);
+                AddCurrentSample(series, compound, relative, factor);
+                if (m_showQc)
+                    AddSamplePoints(series, compound, relative, factor, SampleType.QualityControl, Color.Magenta);
+                if (m_showCc)
+                    AddSamplePoints(series, compound, relative, factor, SampleType.ContinuingCalibration, Color.DarkOrange);
+                if (m_showIstd)
+                    AddIstdResponses(series, compound, factor);
+                CurveFit band = null;
                 if (null != m_assistantLevels)
-                    title = AddAssistantCurve(series, compound, relative, maxX) ?? title;
+                    title = AddAssistantCurve(series, compound, relative, maxX, factor, ref band) ?? title;
+                if (m_confidenceBand && m_assistantTable.Visible && m_fit.IsSolved)
+                    AddConfidenceBand(series, band, relative, maxX, factor);
             }
             catch (ApplicationCommandException ex)
             {
@@ -110,17 +139,92 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
             series.Add(Scale(x.ToArray(), m_logX), Scale(y.ToArray(), m_logY), PlotModes.Points, color);
         }
 
-        private void AddCurve(PlotSeries series, CalibrationCurveFit fit, double maxX, Color color)
+        private void AddLine(PlotSeries series, double[] x, double[] y, Color color)
+        {
+            series.Add(Scale(x, m_logX), Scale(y, m_logY), PlotModes.Lines, color);
+        }
+
+        private static double[] CurveX(double maxX)
         {
             double[] x = new double[CurvePoints + 1];
             for (int i = 0; i <= CurvePoints; i++)
                 x[i] = maxX * i / CurvePoints;
-            double[] y = fit.GetCurveFitYValues(x);
-            series.Add(Scale(x, m_logX), Scale(y, m_logY), PlotModes.Lines, color);
+            return x;
+        }
+
+        private static double[] Times(double[] values, double factor)
+        {
+            return Array.ConvertAll(values, delegate(double value) { return value * factor; });
+        }
+
+        private void AddCurve(PlotSeries series, CalibrationCurveFit fit, double maxX, double factor, Color color)
+        {
+            double[] x = CurveX(maxX);
+            AddLine(series, Times(x, factor), fit.GetCurveFitYValues(x), color);
+        }
+
+        /// <summary>
+        /// The band of two residual standard deviations (about 95 %) about the assistant curve, or about the
+        /// compound's fit without one; the deviation is that of the enabled points from the curve.
+        /// </summary>
+        private void AddConfidenceBand(PlotSeries series, CurveFit assistant, bool relative, double maxX, double factor)
+        {
+            double sum = 0;
+            int n = 0;
+            foreach (CalibrationPoint point in m_fit.Points)
+            {
+                if (!point.IsEnabled)
+                    continue;
+                double[] y = null == assistant ? m_fit.GetCurveFitYValues(new double[] { point.GetX(relative) }) : assistant.Response(new double[] { point.GetX(relative) });
+                sum += Math.Pow(point.GetY(relative) - y[0], 2);
+                n++;
+            }
+            if (n < 3)
+                return;
+            double sd2 = 2 * Math.Sqrt(sum / (n - 2));
+            double[] x = CurveX(maxX);
+            double[] curve = null == assistant ? m_fit.GetCurveFitYValues(x) : assistant.Response(x);
+            AddLine(series, Times(x, factor), Array.ConvertAll(curve, delegate(double v) { return v + sd2; }), Color.LightBlue);
+            AddLine(series, Times(x, factor), Array.ConvertAll(curve, delegate(double v) { return v - sd2; }), Color.LightBlue);
+        }
+
+        /// <summary>The responses (relative to their ISTD's) of the batch's samples of the type at their calculated concentrations.</summary>
+        private void AddSamplePoints(PlotSeries series, QuantitationDataSet.TargetCompoundRow compound, bool relative, double factor, SampleType type, Color color)
+        {
+            foreach (QuantitationDataSet.BatchRow sample in Context.BatchDataSet.Batch.Select("BatchID = " + Navigator.BatchId + " AND SampleType = '" + type + "'"))
+            {
+                QuantitationDataSet.TargetCompoundRow row = Context.BatchDataSet.TargetCompound.FindByBatchIDSampleIDCompoundID(Navigator.BatchId, sample.SampleID, compound.CompoundID);
+                if (null != row)
+                    AddCurrentSample(series, row, relative, factor, color);
+            }
+        }
+
+        /// <summary>The ISTD's responses of the levels, at the compound's level concentrations.</summary>
+        private void AddIstdResponses(PlotSeries series, QuantitationDataSet.TargetCompoundRow compound, double factor)
+        {
+            QuantitationDataSet ds = Context.BatchDataSet;
+            QuantitationDataSet.TargetCompoundRow reference = GetReference(compound), istd = ds.FindRelatedISTDCompoundRow(reference);
+            if (null == istd)
+                return;
+            QuantitationDataSet.CalibrationRow[] levels = reference.GetCalibrationRows(), istdLevels = istd.GetCalibrationRows();
+            List<double> x = new List<double>(), y = new List<double>();
+            for (int i = 0; i < Math.Min(levels.Length, istdLevels.Length); i++)
+            {
+                if (levels[i].IsLevelConcentrationNull() || istdLevels[i].IsLevelResponseNull() || istdLevels[i].IsLevelConcentrationNull() || 0 == istdLevels[i].LevelConcentration)
+                    continue;
+                x.Add(1 == factor ? levels[i].LevelConcentration / istdLevels[i].LevelConcentration : levels[i].LevelConcentration);
+                y.Add(istdLevels[i].LevelResponse);
+            }
+            AddPoints(series, x, y, Color.Purple);
         }
 
         /// <summary>The current sample's response (relative to its ISTD's) at the concentration the curve gives it.</summary>
-        private void AddCurrentSample(PlotSeries series, QuantitationDataSet.TargetCompoundRow compound, bool relative)
+        private void AddCurrentSample(PlotSeries series, QuantitationDataSet.TargetCompoundRow compound, bool relative, double factor)
+        {
+            AddCurrentSample(series, compound, relative, factor, Color.Green);
+        }
+
+        private void AddCurrentSample(PlotSeries series, QuantitationDataSet.TargetCompoundRow compound, bool relative, double factor, Color color)
         {
             QuantitationDataSet.PeakRow peak = Context.BatchDataSet.FindPrimaryPeak(compound);
             if (null == peak || peak.IsNull("CalculatedConcentration") || peak.IsNull(relative ? "ResponseRatio" : "TargetResponse"))
@@ -128,15 +232,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
             double x = Convert.ToDouble(peak["CalculatedConcentration"], CultureInfo.InvariantCulture);
             double y = Convert.ToDouble(peak[relative ? "ResponseRatio" : "TargetResponse"], CultureInfo.InvariantCulture);
             if (relative && !compound.IsISTDConcentrationNull() && 0 != compound.ISTDConcentration)
-                x /= compound.ISTDConcentration;
-            AddPoints(series, new List<double> { x }, new List<double> { y }, Color.Green);
+                x = x / compound.ISTDConcentration * factor;
+            AddPoints(series, new List<double> { x }, new List<double> { y }, color);
         }
 
         /// <summary>
         /// The curve of the compound's fit over the chosen levels (and the origin) only; returns the title
         /// telling why there is none, or null.
         /// </summary>
-        private string AddAssistantCurve(PlotSeries series, QuantitationDataSet.TargetCompoundRow compound, bool relative, double maxX)
+        private string AddAssistantCurve(PlotSeries series, QuantitationDataSet.TargetCompoundRow compound, bool relative, double maxX, double factor, ref CurveFit band)
         {
             List<double> x = new List<double>(), y = new List<double>();
             if (m_assistantOrigin)
@@ -157,11 +261,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
                 (CurveFitWeighting)Enum.Parse(typeof(CurveFitWeighting), compound.CurveFitWeight), CurveFitOrigin.Floating);
             if (!fit.IsSolved)
                 return (compound.IsCompoundNameNull() ? String.Empty : compound.CompoundName) + "   Fit to levels: " + fit.CurveFitStatus;
-            double[] cx = new double[CurvePoints + 1];
-            for (int i = 0; i <= CurvePoints; i++)
-                cx[i] = maxX * i / CurvePoints;
-            series.Add(Scale(cx, m_logX), Scale(fit.Response(cx), m_logY), PlotModes.Lines, Color.Blue);
+            double[] cx = CurveX(maxX);
+            AddLine(series, Times(cx, factor), fit.Response(cx), Color.Blue);
             m_hasAssistant = true;
+            band = fit;
             return null;
         }
 
@@ -179,7 +282,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         private void Context_CommandEnd(object sender, CommandEventArgs e)
         {
             CmdSetTargetCompoundAttribute command = e.Command as CmdSetTargetCompoundAttribute;
-            if (null == command || null == UIState || !IsHandleCreated || Array.IndexOf(FitColumns, command.Name) < 0)
+            CmdSetCalibrationAttribute level = e.Command as CmdSetCalibrationAttribute;
+            if ((null == command || Array.IndexOf(FitColumns, command.Name) < 0) && (null == level || "LevelEnable" != level.Name) || null == UIState || !IsHandleCreated)
                 return;
             short batchId = Navigator.BatchId, compoundId = Navigator.CompoundId;
             BeginInvoke(new MethodInvoker(delegate
@@ -197,17 +301,35 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
 
         #region ICalCurvePane
 
-        // The curve fit assistant table is not in this pane.
-        public ICurveFitAssistantTable CurveFitAssistantTable { get { return null; } }
-        public bool AssistantConfidenceBandVisible { get { return m_confidenceBand; } set { m_confidenceBand = value; } }
-        public bool ShowIstdResponses { get { return m_showIstd; } set { m_showIstd = value; } }
-        public bool ShowQC { get { return m_showQc; } set { m_showQc = value; } }
-        public bool ShowCC { get { return m_showCc; } set { m_showCc = value; } }
-        public bool ShowRelativeConcentration { get { return m_showRelative; } set { m_showRelative = value; } }
-        public bool ShowStandardDeviationBars { get { return m_showStdDev; } set { m_showStdDev = value; } }
+        public ICurveFitAssistantTable CurveFitAssistantTable { get { return m_assistantTable; } }
+        public bool AssistantConfidenceBandVisible { get { return m_confidenceBand; } set { m_confidenceBand = value; RefreshPlot(); } }
+        public bool ShowIstdResponses { get { return m_showIstd; } set { m_showIstd = value; RefreshPlot(); } }
+        public bool ShowQC { get { return m_showQc; } set { m_showQc = value; RefreshPlot(); } }
+        public bool ShowCC { get { return m_showCc; } set { m_showCc = value; RefreshPlot(); } }
+        public bool ShowRelativeConcentration { get { return m_showRelative; } set { m_showRelative = value; RefreshPlot(); } }
+        public bool ShowStandardDeviationBars { get { return m_showStdDev; } set { m_showStdDev = value; RefreshPlot(); } }
 
-        public bool CanAcceptAssistantCurve { get { return false; } }
-        public void AcceptAssistantCurve() { }
+        public bool CanAcceptAssistantCurve { get { return m_hasAssistant && null != UIState; } }
+
+        /// <summary>Keeps the assistant curve: the chosen levels stay enabled, the others are disabled (one command group).</summary>
+        public void AcceptAssistantCurve()
+        {
+            QuantitationDataSet.TargetCompoundRow reference = GetReference(CurrentCompound);
+            UIState.BeginCommandGroup();
+            try
+            {
+                foreach (QuantitationDataSet.CalibrationRow level in reference.GetCalibrationRows())
+                {
+                    bool enable = 0 <= Array.IndexOf(m_assistantLevels, level.LevelName);
+                    if (enable != level.LevelEnable)
+                        UIState.ExecuteCommand(this, typeof(CmdSetCalibrationAttribute), level.BatchID, level.SampleID, level.CompoundID, level.LevelID, "LevelEnable", enable, false);
+                }
+            }
+            finally
+            {
+                UIState.EndCommandGroup();
+            }
+        }
 
         /// <summary>Whether the sample is a calibration sample of a level the current compound has.</summary>
         public bool CalibrationPointExists(short sampleId)

@@ -2,7 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.Drawing.Printing;
+using System.IO;
 using System.Windows.Forms;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar.WinForms;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF;
@@ -20,6 +25,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         private readonly DataNavigator m_navigator;
         private readonly PlotControl m_plot = new PlotControl();
         private bool m_autoScale = true;
+        private readonly PrintDocument m_printDocument = new PrintDocument();
 
         protected PlotPaneBase(DataNavigator navigator, string name)
         {
@@ -30,6 +36,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
             Controls.Add(m_plot);
             m_navigator.NavigateChange += delegate { RefreshPlot(); };
             Context.CommandEnd += Context_CommandEnd;
+            m_printDocument.PrintPage += PrintDocument_PrintPage;
         }
 
         protected DataNavigator Navigator { get { return m_navigator; } }
@@ -73,11 +80,41 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
 
         #region IPlotControlPane
 
-        // Printing and graphics export of the panes are not in this window.
-        public IExportPlotParameters CreateExportParameters() { return null; }
-        public bool CanExport { get { return false; } }
-        public DialogResult ShowExportDialog(IExportPlotParameters parameters) { return DialogResult.Cancel; }
-        public void Export(IExportPlotParameters parameters) { }
+        public IExportPlotParameters CreateExportParameters() { return new ExportPlotParameters(); }
+        public bool CanExport { get { return null != Series; } }
+
+        /// <summary>Asks for the image file (PNG, JPEG, BMP or EMF, by its type or extension).</summary>
+        public DialogResult ShowExportDialog(IExportPlotParameters parameters)
+        {
+            using (ExportFileDialog dialog = new ExportFileDialog())
+            {
+                dialog.Title = "Export Graphics";
+                dialog.Filter = "PNG (*.png)|*.png|JPEG (*.jpg)|*.jpg|Bitmap (*.bmp)|*.bmp|Metafile (*.emf)|*.emf";
+                dialog.InitialDir = Path.GetDirectoryName(parameters.FilePath);
+                dialog.FileName = Path.GetFileName(parameters.FilePath);
+                if (!dialog.ShowDialog(this))
+                    return DialogResult.Cancel;
+                parameters.FilePath = dialog.FileName;
+                string ext = Path.GetExtension(dialog.FileName).ToLowerInvariant();
+                parameters.ImageFormat = ".jpg" == ext || ".jpeg" == ext || 2 == dialog.FilterIndex ? ImageFormat.Jpeg
+                    : ".bmp" == ext || 3 == dialog.FilterIndex ? ImageFormat.Bmp : ".emf" == ext || 4 == dialog.FilterIndex ? ImageFormat.Emf : ImageFormat.Png;
+                return DialogResult.OK;
+            }
+        }
+
+        /// <summary>Writes the image of the pane, as the window shows it, to the chosen file.</summary>
+        public void Export(IExportPlotParameters parameters)
+        {
+            using (Bitmap image = CreateImage())
+                image.Save(parameters.FilePath, parameters.ImageFormat);
+        }
+
+        private Bitmap CreateImage()
+        {
+            Bitmap image = new Bitmap(Math.Max(1, m_plot.ClientSize.Width), Math.Max(1, m_plot.ClientSize.Height));
+            m_plot.DrawToBitmap(image, new Rectangle(Point.Empty, image.Size));
+            return image;
+        }
 
         public bool CanAutoScale { get { return null != Series; } }
 
@@ -148,12 +185,83 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         public void Delete() { }
         public bool CanPaste { get { return false; } }
         public void Paste() { }
-        public bool CanPrint { get { return false; } }
-        public void PageSetup() { }
-        public void PrintPreview() { }
-        public void Print(bool displayDialog) { }
+        public bool CanPrint { get { return null != Series; } }
+
+        public void PageSetup()
+        {
+            using (PageSetupDialog dialog = new PageSetupDialog())
+            {
+                dialog.Document = m_printDocument;
+                dialog.ShowDialog(this);
+            }
+        }
+
+        public void PrintPreview()
+        {
+            using (PrintPreviewDialog dialog = new PrintPreviewDialog())
+            {
+                dialog.Document = m_printDocument;
+                dialog.ShowDialog(this);
+            }
+        }
+
+        /// <summary>Prints the pane (asking for the printer first with displayDialog).</summary>
+        public void Print(bool displayDialog)
+        {
+            if (displayDialog)
+            {
+                using (PrintDialog dialog = new PrintDialog())
+                {
+                    dialog.Document = m_printDocument;
+                    if (DialogResult.OK != dialog.ShowDialog(this))
+                        return;
+                }
+            }
+            m_printDocument.Print();
+        }
+
+        /// <summary>Draws the pane's image fitted into the page's margins.</summary>
+        private void PrintDocument_PrintPage(object sender, PrintPageEventArgs e)
+        {
+            using (Bitmap image = CreateImage())
+            {
+                Rectangle margins = e.MarginBounds;
+                float zoom = Math.Min((float)margins.Width / image.Width, (float)margins.Height / image.Height);
+                e.Graphics.DrawImage(image, margins.Left, margins.Top, image.Width * zoom, image.Height * zoom);
+            }
+        }
 
         #endregion
+    }
+
+    /// <summary>What an export of a plot pane writes: the image file and its format, kept in the UI configuration's folder.</summary>
+    internal sealed class ExportPlotParameters : IExportPlotParameters
+    {
+        public ExportPlotParameters()
+        {
+            FilePath = "Plot.png";
+            FitType = PrintPlotFitType.FitToPage;
+            Zoom = 1;
+            ImageFormat = ImageFormat.Png;
+        }
+
+        public string FilePath { get; set; }
+        public bool AllPanes { get; set; }
+        public PrintPlotFitType FitType { get; set; }
+        public float Zoom { get; set; }
+        public SizeF PageSize { get; set; }
+        public ImageFormat ImageFormat { get; set; }
+
+        public void ReadFromConfiguration()
+        {
+            if (!String.IsNullOrEmpty(UIConfiguration.LastFileFolder))
+                FilePath = Path.Combine(UIConfiguration.LastFileFolder, Path.GetFileName(FilePath));
+        }
+
+        public void SaveToConfiguration()
+        {
+            UIConfiguration.LastFileFolder = Path.GetDirectoryName(Path.GetFullPath(FilePath));
+        }
     }
 
     /// <summary>The series of a plot pane: points (x, y) each with its drawing mode and colour; NaN breaks a line.</summary>

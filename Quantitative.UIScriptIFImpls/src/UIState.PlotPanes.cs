@@ -1,3 +1,5 @@
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF;
+
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
 {
     /// <summary>The plot panes of the window: calibration curve, sample data and metrics plot; and compounds at a glance.</summary>
@@ -15,6 +17,32 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
             m_sampleDataPane = sampleDataPane;
             m_metricsPlot = metricsPlot;
             calCurvePane.UIState = this;
+            sampleDataPane.UIState = this;
+        }
+
+        /// <summary>The plot pane that holds the focus; null for none.</summary>
+        private IPane FocusedPlotPane
+        {
+            get
+            {
+                foreach (PlotPaneBase pane in new PlotPaneBase[] { m_calCurvePane, m_sampleDataPane, m_metricsPlot })
+                {
+                    if (null != pane && pane.ContainsFocus)
+                        return pane;
+                }
+                return null;
+            }
+        }
+
+        /// <summary>The plot pane of the id (its name); null for none.</summary>
+        private IPane GetPlotPane(string paneId)
+        {
+            foreach (PlotPaneBase pane in new PlotPaneBase[] { m_calCurvePane, m_sampleDataPane, m_metricsPlot })
+            {
+                if (null != pane && pane.Name == paneId)
+                    return pane;
+            }
+            return null;
         }
 
         /// <summary>The compounds-at-a-glance window, made again once it was closed.</summary>

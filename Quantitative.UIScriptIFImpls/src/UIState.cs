@@ -284,7 +284,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         /// <summary>The pane that has the focus; the batch table when none has.</summary>
         public IPane ActivePane
         {
-            get { return ChromSpecPane is Control && ((Control)ChromSpecPane).ContainsFocus ? (IPane)ChromSpecPane : m_worktablePane; }
+            get { return FocusedPlotPane ?? (ChromSpecPane is Control && ((Control)ChromSpecPane).ContainsFocus ? (IPane)ChromSpecPane : m_worktablePane); }
         }
         public IWorktablePane WorktablePane { get { return m_worktablePane; } }
         public IStatusBar StatusBar { get { return m_statusBar; } }
@@ -315,7 +315,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
 
         public IPane GetPane(string paneId)
         {
-            return paneId == m_worktablePane.Name ? m_worktablePane : null;
+            return paneId == m_worktablePane.Name ? m_worktablePane : GetPlotPane(paneId);
         }
 
         public void ShowExceptionMessage(Exception ex)

@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -15,7 +17,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
     /// <summary>
     /// The plot panes of the main window through their tools, on an analyzed batch of two MRM samples (S1 the
     /// calibration sample of level L1, S2 an unknown) and two compounds (Alpha 300 -> 150, Beta 250 -> 100), each
-    /// with the levels L1 (10, from S1) and L2 (30, response 600).
+    /// with the levels L1 (10, from S1) and L2 (30, response 600); each sample also has a fluorescence signal FLD1 A.
     /// </summary>
     [Collection("MSDataAccess")]
     public sealed class PanesTests : IDisposable
@@ -37,6 +39,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
                     writer.AddScan(t, MSScanType.MRM, 300.0, 150.0, 1000 * id * SampleWriter.Gauss(t, 2.0, 0.1) + 10);
                     writer.AddScan(t, MSScanType.MRM, 250.0, 100.0, 800 * SampleWriter.Gauss(t, 1.5, 0.1) + 10);
                 }
+                writer.AddSignal("FLD", DeviceType.FluorescenceDetector, "A", SampleWriter.Times(), t => 100 * SampleWriter.Gauss(t, 3.0, 0.1));
                 writer.Write(batchDir, "S" + id + ".d");
                 State.ExecuteCommand(m_form, typeof(CmdAddSample), State.CurrentBatchId, id, new NameValue[] {
                     new NameValue("DataFileName", "S" + id + ".d"), new NameValue("SampleName", "S" + id), new NameValue("CalibrationReferenceSampleID", (short)1),
@@ -93,6 +96,38 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Assert.True(item.Enabled, id);
             item.PerformClick();
             Application.DoEvents();
+        }
+
+        /// <summary>Runs open, which shows a modal dialog, and hands the dialog (the first visible form it matches) to act.</summary>
+        private void WithDialog(Func<Form, bool> match, Action<Form> act, Action open)
+        {
+            bool shown = false;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != m_form && f.Visible && match(f));
+                    if (dialog == null)
+                        return;
+                    timer.Stop();
+                    shown = true;
+                    act(dialog);
+                };
+                timer.Start();
+                open();
+                for (int i = 0; i < 100 && !shown; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+            }
+            Application.DoEvents();
+            Assert.True(shown);
+        }
+
+        private QuantitationDataSet.CalibrationRow Level(string name)
+        {
+            return (QuantitationDataSet.CalibrationRow)State.PresentationState.Context.BatchDataSet.Calibration.Select("SampleID = 1 AND CompoundID = 1 AND LevelName = '" + name + "'").Single();
         }
 
         /// <summary>The unknown S2's concentration of the current compound, as the flat table shows it.</summary>
@@ -209,6 +244,134 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Assert.Equal(2.0, plot.Series.GetY(0)[1] / plot.Series.GetY(0)[0], 2);
             Click(plot, "MetricsPlot.Clear");
             Assert.Null(plot.Series);
+        }
+
+        [Fact]
+        public void CalCurve_QcPoints_AndStandardDeviationBars()
+        {
+            CalCurvePane pane = m_form.CalCurvePane;
+            State.PresentationState.Context.BatchDataSet.Batch.FindByBatchIDSampleID(State.CurrentBatchId, 2).SampleType = SampleType.QualityControl.ToString();
+            State.ExecuteCommand(m_form, typeof(CmdSetCalibrationAttribute), State.CurrentBatchId, (short)1, (short)1, Level("L1").LevelID, "LevelRSD", 10.0, false);
+            double l1 = Level("L1").LevelResponse, qc = UnknownConcentration();
+            int count = pane.Series.GetSeriesCount();
+            Click(pane, "CalCurve.QC");
+            Assert.Equal(count + 1, pane.Series.GetSeriesCount());
+            Assert.Equal(qc, pane.Series.GetX(count)[0], 3);
+            Click(pane, "CalCurve.StandardDeviationBars");
+            int bar = Enumerable.Range(0, pane.Series.GetSeriesCount()).Single(i => 2 == pane.Series.GetPointCount(i) && pane.Series.GetX(i)[0] == pane.Series.GetX(i)[1]);
+            Assert.Equal(l1 * 0.9, pane.Series.GetY(bar)[0], 3);
+            Assert.Equal(l1 * 1.1, pane.Series.GetY(bar)[1], 3);
+        }
+
+        [Fact]
+        public void CalCurve_AssistantTable_AndAcceptingTheFitToLevels()
+        {
+            CalCurvePane pane = m_form.CalCurvePane;
+            Click(pane, "CalCurve.Assistant");
+            DataGridView table = (DataGridView)pane.CurveFitAssistantTable;
+            Assert.True(table.Visible);
+            Assert.Equal(30.0, (double)table.Rows.Cast<DataGridViewRow>().Single(r => "L2" == (string)r.Cells["Level"].Value).Cells["Calculated"].Value, 6);
+            pane.FitToLevels(new[] { "L2" }, true);
+            Click(pane, "CalCurve.AssistantAccept");
+            Assert.False(Level("L1").LevelEnable);
+            Assert.True(Level("L2").LevelEnable);
+            Assert.False((bool)table.Rows.Cast<DataGridViewRow>().Single(r => "L1" == (string)r.Cells["Level"].Value).Cells["Enabled"].Value);
+        }
+
+        [Fact]
+        public void File_ExportGraphics_AndPrintPreview_OfTheActivePlotPane()
+        {
+            m_form.CalCurvePane.Activate();
+            Application.DoEvents();
+            ToolStripMenuItem file = (ToolStripMenuItem)m_form.Controls.OfType<MenuStrip>().Single().Items["File"];
+            ToolStripItem export = ((ToolStripMenuItem)file.DropDownItems["File.Export"]).DropDownItems["File.Export.Graphics"];
+            m_form.ToolManager.SetToolState(export);
+            Assert.True(export.Enabled);
+            string png = m_temp.Combine("curve.png");
+            WithDialog(f => "Export Graphics" == f.Text, f =>
+            {
+                f.Controls.OfType<TextBox>().Single().Text = png;
+                f.Controls.OfType<Button>().Single(b => "OK" == b.Text).PerformClick();
+            }, export.PerformClick);
+            using (Bitmap image = new Bitmap(png))
+                Assert.True(Enumerable.Range(0, image.Width).Select(x => image.GetPixel(x, image.Height / 2)).Distinct().Count() > 2);
+
+            ToolStripItem preview = file.DropDownItems["File.PrintPreview"];
+            m_form.CalCurvePane.Activate();
+            m_form.ToolManager.SetToolState(preview);
+            Assert.True(preview.Enabled);
+            WithDialog(f => f is PrintPreviewDialog, f => f.Close(), preview.PerformClick);
+        }
+
+        [Fact]
+        public void SampleData_SignalTypesDialog_ShowsTheChosenSignal()
+        {
+            SampleDataPane pane = m_form.SampleDataPane;
+            ToolStripComboBox combo = (ToolStripComboBox)Find(pane, "SampleData.ComboBox.Signal");
+            m_form.ToolManager.SetToolState(combo);
+            Assert.Equal("MS", combo.Text);
+            WithDialog(f => "SignalTypesDialog" == f.Name, f =>
+            {
+                f.Controls.OfType<ListView>().Single().Items["FLD1 A"].Checked = true;
+                ((Button)f.AcceptButton).PerformClick();
+            }, () => typeof(ToolStripComboBox).GetMethod("OnDropDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo, new object[] { EventArgs.Empty }));
+            PlotSeries series = pane.Series;
+            Assert.Equal(3, series.GetSeriesCount());
+            Assert.Equal(3.0, series.GetX(2)[Array.IndexOf(series.GetY(2), series.GetY(2).Max())], 2);
+            m_form.ToolManager.SetToolState(combo);
+            Assert.Equal("MS,FLD1 A", combo.Text);
+        }
+
+        [Fact]
+        public void View_Toolbars_HidesAPlotPanesToolbar()
+        {
+            ToolStripMenuItem toolbars = (ToolStripMenuItem)FindMenu("View.Toolbars");
+            m_form.ToolManager.SetToolState(toolbars);
+            ((ToolStripMenuItem)toolbars.OwnerItem).ShowDropDown();
+            Application.DoEvents();
+            ToolStripItem item = toolbars.DropDownItems["View.Toolbars.CalCurvePane.CalCurve"];
+            m_form.ToolManager.SetToolState(item);
+            Assert.True(item.Enabled);
+            item.PerformClick();
+            ((ToolStripMenuItem)toolbars.OwnerItem).HideDropDown();
+            Application.DoEvents();
+            Assert.False(m_form.CalCurvePane.GetToolbar("CalCurve").Visible);
+        }
+
+        [Fact]
+        public void SampleData_NewCompoundAndQualifier_FromTheExtractedSpectrum()
+        {
+            SampleDataPane pane = m_form.SampleDataPane;
+            m_form.ToolManager.ExecuteTool("Method.Edit");
+            State.EditMethodState.NavigateCompound(1);
+            pane.SelectedTime = 2.0;
+            Click(pane, "SampleData.ExtractSpectrum");
+            Click(pane, "SampleData.NewCompound");
+            QuantitationDataSet.TargetCompoundDataTable compounds = State.PresentationState.Context.MethodDataSet.TargetCompound;
+            Assert.Equal(150.0, compounds.Single(c => "RT 2.000" == c.CompoundName).MZ, 1);
+            Click(pane, "SampleData.NewQualifier");
+            QuantitationDataSet.TargetQualifierRow qualifier = compounds.FindByBatchIDSampleIDCompoundID(-1, -1, 1).GetTargetQualifierRows().Single();
+            Assert.Equal(100.0, qualifier.MZ, 1);
+            Assert.InRange(qualifier.RelativeResponse, 0.5, 2);
+        }
+
+        [Fact]
+        public void SampleData_FindCompounds_AndSearchTheLibrary()
+        {
+            string library = m_temp.Combine("lib.mslibrary.xml");
+            File.WriteAllText(library, "<LibraryDataSet><Library><LibraryID>1</LibraryID></Library><Compound><LibraryID>1</LibraryID><CompoundID>1</CompoundID>"
+                + "<CompoundName>Gamma</CompoundName></Compound><Spectrum><LibraryID>1</LibraryID><CompoundID>1</CompoundID><SpectrumID>1</SpectrumID><MzValues>"
+                + SpectrumUtils.DoubleArrayToBase64(new[] { 150.0 }) + "</MzValues><AbundanceValues>" + SpectrumUtils.DoubleArrayToBase64(new[] { 100.0 }) + "</AbundanceValues></Spectrum></LibraryDataSet>");
+            SampleDataPane pane = m_form.SampleDataPane;
+            Click(pane, "SampleData.FindCompounds");
+            Assert.Equal(3, pane.PlotControl.Panes.RowCount);
+            Assert.StartsWith("Component at 2.0", pane.PlotControl.Panes[2, 0].Title.Text);
+            WithDialog(f => "Library" == f.Text, f =>
+            {
+                f.Controls.OfType<TextBox>().Single().Text = library;
+                f.Controls.OfType<Button>().Single(b => "OK" == b.Text).PerformClick();
+            }, () => Click(pane, "SampleData.SearchLibrary"));
+            Assert.EndsWith("Library: Gamma", pane.PlotControl.Panes[2, 0].Title.Text);
         }
     }
 }
