@@ -290,6 +290,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		{
 			Context.MethodDataSet.ImportFromSample(this.batchId, this.sampleId);
 			Context.MethodDataSet.NormalizeMethod();
+			// the method is set up from the sample it comes from (its setup session's sample)
+			QuantitationDataSet.BatchRow sample = Context.BatchDataSet.Batch.FindByBatchIDSampleID(this.batchId, this.sampleId);
+			if (null != sample && !sample.IsDataPathNameNull() && !sample.IsDataFileNameNull())
+				Context.MethodDataSet.SetSampleNameAndPath(Path.Combine(sample.DataPathName, sample.DataFileName));
 			return null;
 		}
 

@@ -21,7 +21,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         {
             m_context = context;
             m_samplePath = samplePath;
-            m_compoundSetup = new CompoundSetup(context, samplePath);
+            m_compoundSetup = new CompoundSetup(this);
         }
 
         /// <summary>
@@ -58,10 +58,20 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             return session;
         }
 
-        /// <summary>The acquired sample (.d folder) the method is set up from; null or empty when none.</summary>
+        /// <summary>
+        /// The acquired sample (.d folder) the method is set up from: the one the session started on, else the
+        /// method's own sample (MethodDataSet.SampleRow: the sample of a method from acquired data, the batch
+        /// sample a method was imported from, or the one a method file names); null or empty when none.
+        /// </summary>
         public string AcquisitionSamplePath
         {
-            get { return m_samplePath; }
+            get
+            {
+                if (!String.IsNullOrEmpty(m_samplePath) || !m_context.EditingMethod)
+                    return m_samplePath;
+                QuantitationDataSet.BatchRow sample = m_context.MethodDataSet.SampleRow;
+                return sample.IsDataPathNameNull() || sample.IsDataFileNameNull() ? null : System.IO.Path.Combine(sample.DataPathName, sample.DataFileName);
+            }
         }
 
         /// <summary>The sample's acquisition method, read when first asked for; null without a sample.</summary>
@@ -69,12 +79,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         {
             get
             {
-                if (null == m_acquisitionMethod && !String.IsNullOrEmpty(m_samplePath))
+                string samplePath = AcquisitionSamplePath;
+                if (null == m_acquisitionMethod && !String.IsNullOrEmpty(samplePath))
                 {
                     AcquisitionMethod method = new AcquisitionMethod();
                     using (AcquisitionMethodReader reader = new AcquisitionMethodReader(method))
                     {
-                        reader.ReadFromSample(m_samplePath);
+                        reader.ReadFromSample(samplePath);
                     }
                     m_acquisitionMethod = method;
                 }
@@ -85,6 +96,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         public ICompoundSetup CompoundSetup
         {
             get { return m_compoundSetup; }
+        }
+
+        internal AppCommandContext Context
+        {
+            get { return m_context; }
         }
 
         public void Dispose()
@@ -125,28 +141,38 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Agts.CompoundSetup
     internal sealed class CompoundSetup : ICompoundSetup
     {
         private readonly AppCommandContext m_context;
-        private readonly SetupFileInformation m_fileInformation;
+        private readonly MethodSetupSession m_session;
+        private SetupFileInformation m_fileInformation;
 
-        internal CompoundSetup(AppCommandContext context, string samplePath)
+        internal CompoundSetup(MethodSetupSession session)
         {
-            m_context = context;
-            m_fileInformation = String.IsNullOrEmpty(samplePath) ? null : new SetupFileInformation(this, samplePath);
+            m_context = session.Context;
+            m_session = session;
         }
 
+        /// <summary>The session's sample as it is now (the method's own sample may change while it is edited).</summary>
         public SetupFileInformation FileInformation
         {
-            get { return m_fileInformation; }
+            get
+            {
+                string samplePath = m_session.AcquisitionSamplePath;
+                if (String.IsNullOrEmpty(samplePath))
+                    return null;
+                if (null == m_fileInformation || samplePath != m_fileInformation.DataFileName)
+                    m_fileInformation = new SetupFileInformation(this, samplePath);
+                return m_fileInformation;
+            }
         }
 
         public Signal[] GetAcquiredSignals()
         {
-            return null == m_fileInformation ? new Signal[0] : Open().GetAcquiredSignals();
+            return null == FileInformation ? new Signal[0] : Open().GetAcquiredSignals();
         }
 
         public CompoundData GetCompoundData(short compoundId)
         {
             QuantitationDataSet.TargetCompoundRow row = m_context.MethodDataSet.TargetCompound.FindByBatchIDSampleIDCompoundID(MethodDataSet.BatchID, MethodDataSet.SampleID, compoundId);
-            if (null == m_fileInformation || null == row)
+            if (null == FileInformation || null == row)
                 return null;
             IMSDataAccess access = Open();
             CompoundData data = new CompoundData();
@@ -162,10 +188,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Agts.CompoundSetup
         public QualifierData GetQualifierData(short compoundId, short qualifierId)
         {
             QuantitationDataSet.TargetQualifierRow row = m_context.MethodDataSet.TargetQualifier.FindByBatchIDSampleIDCompoundIDQualifierID(MethodDataSet.BatchID, MethodDataSet.SampleID, compoundId, qualifierId);
-            if (null == m_fileInformation || null == row)
+            if (null == FileInformation || null == row)
                 return null;
             QuantitationDataSet.TargetCompoundRow compound = m_context.MethodDataSet.TargetCompound.FindByBatchIDSampleIDCompoundID(MethodDataSet.BatchID, MethodDataSet.SampleID, compoundId);
-            QualifierData data = new QualifierData();
+            // compound data without a spectrum: the method's manual-integration panes read a qualifier's as one
+            QualifierData data = new CompoundData();
             IChromatogram chromatogram = Open().GetQualifierChromatogram(row);
             data.Chromatogram = chromatogram;
             PeakList peaks = new PeakList(IntegratorFactory.GetIntegrator(row).FindPeaks(chromatogram));
@@ -176,7 +203,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Agts.CompoundSetup
 
         internal IMSDataAccess Open()
         {
-            return MSDataAccess.OpenSampleData(m_context.MethodDataSet, MethodDataSet.BatchID, MethodDataSet.SampleID, m_fileInformation.DataFileName);
+            return MSDataAccess.OpenSampleData(m_context.MethodDataSet, MethodDataSet.BatchID, MethodDataSet.SampleID, FileInformation.DataFileName);
         }
     }
 

@@ -1535,7 +1535,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         internal static double GetFixedYScaleForChromatogram(QuantitationDataSet.TargetCompoundRow compound, bool useLowestCalLevel)
         {
             BatchDataSet ds = compound.Table.DataSet as BatchDataSet;
-            if (null == ds)
+            // A sample without a calibration reference has no levels to fit to.
+            if (null == ds || compound.BatchRowParent.IsCalibrationReferenceSampleIDNull())
             {
                 return double.NaN;
             }

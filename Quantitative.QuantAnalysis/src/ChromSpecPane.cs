@@ -1,13 +1,14 @@
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Controls2;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar.WinForms;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
 {
     /// <summary>
     /// The chromatogram and spectrum pane of the main window: the ChromSpec control under the names the
-    /// tool handlers use. It has no toolbars of its own and does not print or export.
+    /// tool handlers use: its tool strip (and the plot's context menu) come from the window's tools. It does not print or export.
     /// </summary>
     public class ChromSpecPane : ChromSpec, IChromSpecPane
     {
@@ -31,8 +32,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
         }
 
         public void Activate() { Focus(); }
-        public string[] GetToolbarIds() { return new string[0]; }
-        public IToolbar GetToolbar(string id) { return null; }
+        public string[] GetToolbarIds() { return ToolStripToolbar.GetIds(this); }
+        public IToolbar GetToolbar(string id) { return ToolStripToolbar.Find(this, id); }
 
         public bool CanDelete { get { return false; } }
         public void Delete() { }

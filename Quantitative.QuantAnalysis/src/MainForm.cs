@@ -78,6 +78,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
             ClientSize = new Size(1000, 760);
             StartPosition = FormStartPosition.CenterScreen;
             InitTools();
+            m_chromSpecPane.ToolbarsManager = m_toolManager;
 
             // The method-editing panes (012), shown while a method is edited.
             m_presentationState.SynchronizeInvoke = this;

@@ -26,6 +26,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
     ///   &lt;/MenuStrip&gt;
     ///   &lt;ToolStrip Control="MainForm" Id="Main" Caption="Main"&gt; &lt;Item Id="File.Open" /&gt; &lt;/ToolStrip&gt;
     ///   &lt;ContextMenu Control="Compounds"&gt; &lt;Item Id="Edit.Copy" /&gt; &lt;/ContextMenu&gt;
+    ///   &lt;ContextMenu Id="ContextMenu.Plot"&gt; ... &lt;/ContextMenu&gt;   (no Control: a Popup tool that GetTool gives)
     /// &lt;/Tools&gt;
     /// </code>
     /// Control names the window or pane (a key of the controls given to InitializeTools) the strip
@@ -121,6 +122,21 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
                 XmlElement e = node as XmlElement;
                 if (e == null || (e.Name != "MenuStrip" && e.Name != "ToolStrip" && e.Name != "ContextMenu"))
                     continue;
+
+                // A context menu without a control is the popup tool of its Id, which its pane shows itself;
+                // its item stays in a strip that is never shown (Mono's message loop hangs on the menu of an item without one).
+                if (e.Name == "ContextMenu" && !e.HasAttribute("Control"))
+                {
+                    ToolDefinition def;
+                    if (!m_definitions.TryGetValue(e.GetAttribute("Id"), out def))
+                        throw new XmlException(String.Format(CultureInfo.InvariantCulture, "Unknown tool '{0}'.", e.GetAttribute("Id")));
+                    ContextMenuStrip holder = new ContextMenuStrip();
+                    ToolStripDropDownItem popup = (ToolStripDropDownItem)CreateItem(def, false, true, null);
+                    holder.Items.Add(popup);
+                    AddItems(popup.DropDownItems, e, false);
+                    m_strips.Add(holder);
+                    continue;
+                }
 
                 Control control;
                 if (!controls.TryGetValue(e.GetAttribute("Control"), out control))

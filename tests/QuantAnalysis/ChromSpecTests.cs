@@ -5,7 +5,9 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Controls2;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls;
 using Agilent.MassSpectrometry.DataAnalysis.Tests.DataAccess;
 using Agilent.MassSpectrometry.GUI.Plot;
@@ -35,8 +37,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             State.ExecuteCommand(m_form, typeof(CmdImportSamplesFromWorklist), new string[] { sample }, State.CurrentBatchId);
             AppCommandContext context = State.PresentationState.Context;
             context.StartMethodEditing(true);
-            AddCompound(1, "Alpha", 300.0, 150.0, 2.0);
+            AddCompound(1, "Alpha", 300.0, 150.0, 2.0, new NameValue("Integrator", "RTE"));
             AddCompound(2, "Beta", 250.0, 100.0, 1.5);
+            State.ExecuteCommand(m_form, typeof(CmdAddMethodTargetQualifier), (short)1, new NameValue[] { new NameValue("MZ", 120.0), new NameValue("SelectedMZ", 300.0) });
             context.BatchDataSet.ApplyMethodToAllSamples(context, State.CurrentBatchId);
             context.EndMethodEditing(true);
             State.NavigateSample(State.CurrentSampleId);
@@ -55,11 +58,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         private QuantChromSpecControl Plot { get { return m_form.ChromSpecPane.Controls.OfType<QuantChromSpecControl>().Single(); } }
         private Pane ChromPane { get { return Plot.Panes[0, 0]; } }
 
-        private void AddCompound(short id, string name, double precursor, double product, double rt)
+        private void AddCompound(short id, string name, double precursor, double product, double rt, params NameValue[] more)
         {
             State.ExecuteCommand(m_form, typeof(CmdAddMethodTargetCompound), id, new NameValue[] {
                 new NameValue("CompoundName", name), new NameValue("ScanType", ScanType.MultipleReactionMonitoring.ToString()),
-                new NameValue("MZ", product), new NameValue("SelectedMZ", precursor), new NameValue("RetentionTime", rt) });
+                new NameValue("MZ", product), new NameValue("SelectedMZ", precursor), new NameValue("RetentionTime", rt) }.Concat(more).ToArray());
         }
 
         private void Click(string id)
@@ -104,14 +107,75 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         }
 
         [Fact]
+        public void TimeUnitsInSeconds_PutsThePeakAt120()
+        {
+            ToolStripComboBox units = m_form.ChromSpecPane.Controls.OfType<ToolStrip>().Single().Items.OfType<ToolStripComboBox>().Single(c => c.Name == "ChromSpec.ComboBox.TimeUnits");
+            m_form.ToolManager.SetToolState(units);
+            units.SelectedIndex = 1;
+            Application.DoEvents();
+            Assert.Equal(DataUnit.Second, m_form.ChromSpecPane.ChromatogramXUnit);
+            Assert.InRange(PeakTime(), 117, 123);
+        }
+
+        [Fact]
+        public void FitToLowestLevel_OfASampleWithoutCalibration_FitsTheWholePeak()
+        {
+            m_form.ToolManager.ExecuteTool("ChromSpec.FitToLowestLevel");
+            Application.DoEvents();
+            Assert.True(m_form.ChromSpecPane.FitToLowestLevel);
+            Assert.InRange(ChromPane.AxisY.MaxValue, 1000, 2000);
+        }
+
+        [Fact]
         public void ManualBaselineDrag_ChangesTheAreaInTheTable()
         {
-            DataGridViewCell area = m_form.WorktablePane.CompoundGrid.Rows[0].Cells["Peak.Area"];
-            double before = double.Parse((string)area.FormattedValue);
+            double before = Area();
+            DragBaseline();
+            Assert.InRange(Area(), before * 0.3, before * 0.9);
+        }
+
+        [Fact]
+        public void ClearManualIntegration_GivesBackTheIntegratorsArea()
+        {
+            double before = Area();
+            DragBaseline();
+            Click("ChromSpec.ClearManualIntegration");
+            Assert.Equal(before, Area());
+        }
+
+        [Fact]
+        public void ZeroPeak_ZeroesTheAreaInTheTable()
+        {
+            Click("ChromSpec.ManualIntegration");
+            Click("ChromSpec.ZeroPeak");
+            Assert.Equal(0.0, Area());
+        }
+
+        [Fact]
+        public void UndoOfAManualIntegration_GivesBackTheAreaAndThePanesBaseline()
+        {
+            double before = Area();
+            DragBaseline();
+            State.Undo();
+            Application.DoEvents();
+            Assert.Equal(before, Area());
+            int start = 0, end = 0;
+            double startX = 0, startY = 0, endX = 0, endY = 0;
+            Color line = Color.Empty, fill = Color.Empty;
+            Assert.True(((IPeakFillData)ChromPane.PlotData).FillPeak(0, 0, ref start, ref end, ref startX, ref startY, ref endX, ref endY, ref line, ref fill));
+            Assert.NotInRange(startX, 1.89, 1.91);
+        }
+
+        private double Area()
+        {
+            return double.Parse((string)m_form.WorktablePane.CompoundGrid.Rows[0].Cells["Peak.Area"].FormattedValue);
+        }
+
+        /// <summary>In manual integration the user drags a new baseline across Alpha's peak, from 1.9 to 2.1 min at its foot.</summary>
+        private void DragBaseline()
+        {
             Click("ChromSpec.ManualIntegration");
             Assert.True(m_form.ChromSpecPane.ManualIntegrateMode);
-
-            // The user drags a new baseline across the peak, from 1.9 to 2.1 min at its foot.
             Pane pane = ChromPane;
             Point start = pane.PanePointToControlPoint(pane.DataToPoint(1.9, 10.0));
             Point end = pane.PanePointToControlPoint(pane.DataToPoint(2.1, 10.0));
@@ -119,13 +183,130 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Mouse("OnMouseMove", end);
             Mouse("OnMouseUp", end);
             Application.DoEvents();
-            double after = double.Parse((string)area.FormattedValue);
-            Assert.InRange(after, before * 0.3, before * 0.9);
         }
 
-        private void Mouse(string what, Point point)
+        [Fact]
+        public void MethodEditing_ShowsTheCompoundsChromatogramOfTheSample()
         {
-            typeof(Control).GetMethod(what, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Plot, new object[] { new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0) });
+            m_form.ToolManager.ExecuteTool("Method.Edit");
+            Application.DoEvents();
+            Assert.True(State.EditingMethod);
+            State.EditMethodState.NavigateCompound(2);
+            Application.DoEvents();
+            Assert.InRange(PeakTime(), 1.45, 1.55);
+            State.EditMethodState.NavigateCompound(1);
+            Click("ChromSpec.ManualIntegration");
+            Assert.InRange(PeakTime(), 1.95, 2.05);
+        }
+
+        /// <summary>Clicks the tool; <paramref name="answer"/> works the dialog of type T it opens, which must close.</summary>
+        private void Dialog<T>(string tool, Action<T> answer) where T : Form
+        {
+            bool shown = false;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (dialog == null)
+                    return;
+                timer.Stop();
+                shown = true;
+                answer(dialog);
+            };
+            timer.Start();
+            Click(tool);
+            timer.Dispose();
+            Assert.True(shown, tool);
+        }
+
+        private static T Find<T>(Control parent, Func<T, bool> which) where T : Control
+        {
+            return parent.Controls.OfType<T>().Where(which).Concat(parent.Controls.Cast<Control>().Select(c => Find(c, which))).FirstOrDefault(c => c != null);
+        }
+
+        private static void Ok(Form dialog)
+        {
+            Find<Button>(dialog, b => b.Text == "OK").PerformClick();
+        }
+
+        [Fact]
+        public void IntegrationParametersOfTheCompound_ApplyChangesTheArea()
+        {
+            double before = Area();
+            Dialog<IntegrationSetupDialog>("ChromSpec.IntegrationParameters", dialog =>
+            {
+                dialog.RTEIntegrator.StartThreshold = dialog.RTEIntegrator.StopThreshold = 30;
+                Ok(dialog);
+            });
+            Assert.InRange(Area(), before * 0.2, before * 0.9);
+        }
+
+        [Fact]
+        public void IntegrationParametersOfTheQualifier_ApplyChangesItsArea_RestoreGivesItBack()
+        {
+            QuantitationDataSet.PeakQualifierRow result = State.PresentationState.Context.BatchDataSet.PeakQualifier.Single();
+            double before = result.Area;
+            // The user clicks the qualifier's pane beside the compound's.
+            Pane pane = Plot.Panes[0, 1];
+            Point center = pane.PanePointToControlPoint(pane.DataToPoint(2.0, 50.0));
+            Mouse("OnMouseDown", center);
+            Mouse("OnMouseUp", center);
+            Assert.True(pane.Selected);
+            Dialog<TargetQualifierIntegrationSetupDialog>("ChromSpec.IntegrationParameters", dialog =>
+            {
+                dialog.UseSameAsParent = false;
+                dialog.RTEIntegrator.StartThreshold = dialog.RTEIntegrator.StopThreshold = 30;
+                Ok(dialog);
+            });
+            result = State.PresentationState.Context.BatchDataSet.PeakQualifier.Single();
+            Assert.InRange(result.Area, before * 0.2, before * 0.9);
+            Click("ChromSpec.RestoreIntegrationParameters");
+            Assert.Equal(before, State.PresentationState.Context.BatchDataSet.PeakQualifier.Single().Area);
+        }
+
+        [Fact]
+        public void PropertiesDialog_HidesTheBaselines()
+        {
+            Assert.True(m_form.ChromSpecPane.ShowBaselines);
+            Dialog<PropertySheet>("ChromSpec.Properties", dialog =>
+            {
+                Find<CheckBox>(dialog, c => c.Name == "m_checkBoxBaselines").Checked = false;
+                Ok(dialog);
+            });
+            Assert.False(m_form.ChromSpecPane.ShowBaselines);
+        }
+
+        [Fact]
+        public void PeakLabelsDialog_TakesTheLabelOffThePeak()
+        {
+            string label = null;
+            Color color = Color.Empty;
+            Assert.True(((IPeakData)ChromPane.PlotData).DisplayLabel(0, 0, ref label, ref color));
+            Dialog<PeakLabelsDialog>("ChromSpec.PeakLabels", dialog =>
+            {
+                CheckedListBox list = Find<CheckedListBox>(dialog, c => true);
+                for (int i = 0; i < list.Items.Count; i++)
+                    list.SetItemChecked(i, false);
+                Ok(dialog);
+            });
+            Assert.False(((IPeakData)ChromPane.PlotData).DisplayLabel(0, 0, ref label, ref color));
+        }
+
+        [Fact]
+        public void RightClickOnThePlot_ShowsItsMenu()
+        {
+            Mouse("OnMouseUp", ChromPane.PanePointToControlPoint(ChromPane.DataToPoint(2.0, 10.0)), MouseButtons.Right);
+            Application.DoEvents();
+            IPopupMenuToolState menu = (IPopupMenuToolState)m_form.ToolManager.GetTool("ContextMenu.ChromSpecPlot");
+            Assert.Contains("ChromSpec.FitToLowestLevel", Enumerable.Range(0, menu.Count).Select(i => menu[i].Id));
+            ToolStripDropDownItem item = (ToolStripDropDownItem)menu.GetType().BaseType.GetField("Item", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu);
+            Assert.True(item.DropDown.Visible);
+            item.DropDown.Close();
+        }
+
+        private void Mouse(string what, Point point, MouseButtons button = MouseButtons.Left)
+        {
+            typeof(Control).GetMethod(what, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Plot, new object[] { new MouseEventArgs(button, 1, point.X, point.Y, 0) });
         }
 
         [Fact]
