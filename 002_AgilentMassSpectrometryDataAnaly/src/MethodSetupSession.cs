@@ -83,9 +83,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 if (null == m_acquisitionMethod && !String.IsNullOrEmpty(samplePath))
                 {
                     AcquisitionMethod method = new AcquisitionMethod();
-                    using (AcquisitionMethodReader reader = new AcquisitionMethodReader(method))
+                    // a sample without an acquisition method gives one that is not present
+                    method.SetAcquisitionPath(samplePath);
+                    if (method.IsAcquisitionMethodPresent)
                     {
-                        reader.ReadFromSample(samplePath);
+                        using (AcquisitionMethodReader reader = new AcquisitionMethodReader(method))
+                        {
+                            reader.ReadFromSample(samplePath);
+                        }
                     }
                     m_acquisitionMethod = method;
                 }

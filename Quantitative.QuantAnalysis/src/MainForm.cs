@@ -77,12 +77,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
             Text = AppTitle;
             ClientSize = new Size(1000, 760);
             StartPosition = FormStartPosition.CenterScreen;
-            InitTools();
-            m_chromSpecPane.ToolbarsManager = m_toolManager;
 
-            // The method-editing panes (012), shown while a method is edited.
+            // The method-editing panes (012), shown while a method is edited; the method table's toolbars are Toolbars.xml's.
             m_presentationState.SynchronizeInvoke = this;
             MethodPanes methodPanes = new MethodPanes(this, m_presentationState, m_toolManager, m_worktablePane);
+            InitTools(methodPanes.TableHost);
+            m_chromSpecPane.ToolbarsManager = m_toolManager;
+            methodPanes.SetupTools();
             m_uiState.MethodTablePane = methodPanes.Table;
             m_uiState.MethodTasksPane = methodPanes.Tasks;
             m_uiState.MethodErrorListPane = methodPanes.Errors;
@@ -101,7 +102,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
             m_startBatchFile = batchFile;
         }
 
-        private void InitTools()
+        private void InitTools(Control methodTable)
         {
             // Texts of the tools are keys of Tools.resx; a missing one shows the tool id.
             ResourceManager resources = new ResourceManager(typeof(MainForm).Namespace + ".Tools", typeof(MainForm).Assembly);
@@ -112,6 +113,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
             controls.Add(WorktablePane.SampleBand, m_worktablePane.SampleGrid);
             controls.Add(WorktablePane.CompoundBand, m_worktablePane.CompoundGrid);
             AddPlotPaneControls(controls);
+            controls.Add(methodTable.Name, methodTable);
             using (Stream xml = typeof(MainForm).Assembly.GetManifestResourceStream(typeof(MainForm).Namespace + ".Toolbars.xml"))
             {
                 m_toolManager.InitializeTools(resources, controls, xml);

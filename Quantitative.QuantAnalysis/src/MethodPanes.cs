@@ -1,8 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Text;
 using System.Windows.Forms;
+using System.Xml;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Grid;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar.WinForms;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF;
 using Infragistics.Win.UltraWinGrid;
@@ -13,37 +19,38 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
     /// The method-editing panes of the main window (012's method table, method tasks and method error
     /// list) as the tool handlers see them. While a method is edited the method table takes the place
     /// of the batch table, the tasks on its left and the error list below it; each editing session gets
-    /// a method table of its own, bound to the session's method.
+    /// a method table of its own, bound to the session's method, under the toolbars (Control="MethodTable"
+    /// in Toolbars.xml) that stay for all sessions.
     /// </summary>
     internal sealed class MethodPanes
     {
-        private readonly Form m_form;
         private readonly PresentationState m_state;
         private readonly ToolManager m_toolManager;
         private readonly Control m_worktable;
         private readonly MethodTablePane m_table;
         private readonly MethodTasksPane m_tasks;
         private readonly MethodErrorListPane m_errors;
+        private readonly Panel m_host = new Panel();
 
         internal MethodPanes(Form form, PresentationState state, ToolManager toolManager, Control worktable)
         {
-            m_form = form;
             m_state = state;
             m_toolManager = toolManager;
             m_worktable = worktable;
-            m_table = new MethodTablePane();
+            m_host.Name = "MethodTable";
+            m_host.Dock = DockStyle.Fill;
+            m_host.Visible = false;
+            m_table = new MethodTablePane(m_host);
             m_tasks = new MethodTasksPane();
             m_tasks.Control.Dock = DockStyle.Left;
             m_tasks.Control.Width = 220;
             m_tasks.Control.Visible = false;
-            ExplorerBarDefinition definition = toolManager.GetExplorerBarDefinition("MethodTasks");
-            if (null != definition)
-                m_tasks.Control.SetupTasks(toolManager, definition, null);
             m_errors = new MethodErrorListPane(state);
             m_errors.Control.Dock = DockStyle.Bottom;
             m_errors.Control.Height = 150;
             m_errors.Control.Visible = false;
             m_errors.Control.SetPresentationState(state);
+            form.Controls.Add(m_host);
             form.Controls.Add(m_errors.Control);
             form.Controls.Add(m_tasks.Control);
             m_errors.Control.BringToFront();
@@ -57,6 +64,22 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
         internal IMethodTasksPane Tasks { get { return m_tasks; } }
         internal IMethodErrorListPane Errors { get { return m_errors; } }
 
+        /// <summary>What holds the method table and its toolbars.</summary>
+        internal Control TableHost { get { return m_host; } }
+
+        /// <summary>Once the tools are built: fills the tasks pane; the serial dilution toolbar waits for the concentration setup, the context menu for the grid.</summary>
+        internal void SetupTools()
+        {
+            ExplorerBarDefinition definition = m_toolManager.GetExplorerBarDefinition("MethodTasks");
+            if (null != definition)
+                m_tasks.Control.SetupTasks(m_toolManager, definition, null);
+            IToolbar dilution = m_table.GetToolbar("MethodTable.SerialDilution");
+            if (null != dilution)
+                dilution.Visible = false;
+            // The grid shows ContextMenu.MethodTable itself, where it was clicked.
+            m_host.ContextMenuStrip = null;
+        }
+
         private void StartEditing()
         {
             EndEditing();
@@ -65,8 +88,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
             control.SetPresentationState(m_state);
             control.SetToolbarsManager(m_toolManager);
             m_table.Control = control;
-            m_form.Controls.Add(control);
+            m_host.Controls.Add(control);
             control.BringToFront();
+            m_host.Visible = true;
+            m_host.BringToFront();
             m_worktable.Visible = false;
             m_tasks.Control.Visible = true;
         }
@@ -77,8 +102,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
             if (null == control)
                 return;
             m_table.Control = null;
-            m_form.Controls.Remove(control);
+            m_host.Controls.Remove(control);
             control.Dispose();
+            m_host.Visible = false;
             m_tasks.Control.Visible = false;
             m_errors.Control.Visible = false;
             m_errors.Control.SetMessages(new MethodValidationMessage[0]);
@@ -97,8 +123,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
             }
 
             public void Activate() { if (null != Control) Control.Focus(); }
-            public string[] GetToolbarIds() { return new string[0]; }
-            public IToolbar GetToolbar(string id) { return null; }
+            public virtual string[] GetToolbarIds() { return new string[0]; }
+            public virtual IToolbar GetToolbar(string id) { return null; }
             public bool CanCopy { get { return false; } }
             public void Copy() { }
             public virtual bool CanDelete { get { return false; } }
@@ -140,7 +166,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
         /// <summary>The method table of the editing session; with no session it is hidden and empty.</summary>
         internal sealed class MethodTablePane : Pane<QuantMethodCtrl>, IMethodTablePane
         {
+            private readonly Control m_host;
+            internal MethodTablePane(Control host) { m_host = host; }
+
             private GridControlBase Grid { get { return Control.GridControl; } }
+
+            public override string[] GetToolbarIds() { return ToolStripToolbar.GetIds(m_host); }
+            public override IToolbar GetToolbar(string id) { return ToolStripToolbar.Find(m_host, id); }
 
             public override bool CanDelete { get { return null != Control && Control.CanDelete; } }
             public override void Delete() { Control.Delete(); }
@@ -209,9 +241,86 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
             public bool CanExpandAll { get { return null != Control; } }
             public void ExpandAll() { Control.ExpandAll(); }
             public void CollapseAll() { Control.CollapseAll(); }
-            public void ExportToExcel(string file) { throw new NotSupportedException("The method table is not exported."); }
-            public void ExportToText(string file, string delimiter) { throw new NotSupportedException("The method table is not exported."); }
-            public void ExportToXml(string file) { throw new NotSupportedException("The method table is not exported."); }
+            public void ExportToExcel(string file) { throw new NotSupportedException("The method table is not exported to Excel."); }
+
+            public void ExportToText(string file, string delimiter)
+            {
+                DataTable table = GetExportTable();
+                using (StreamWriter writer = new StreamWriter(file, false, Encoding.UTF8))
+                {
+                    List<string> fields = new List<string>();
+                    foreach (DataColumn column in table.Columns)
+                        fields.Add(Quote(column.Caption, delimiter));
+                    writer.WriteLine(String.Join(delimiter, fields.ToArray()));
+                    foreach (DataRow row in table.Rows)
+                    {
+                        fields.Clear();
+                        foreach (DataColumn column in table.Columns)
+                            fields.Add(Quote(row.IsNull(column) ? String.Empty : (string)row[column], delimiter));
+                        writer.WriteLine(String.Join(delimiter, fields.ToArray()));
+                    }
+                }
+            }
+
+            private static string Quote(string field, string delimiter)
+            {
+                return field.Contains(delimiter) || field.Contains("\"") || field.Contains("\n")
+                    ? "\"" + field.Replace("\"", "\"\"") + "\"" : field;
+            }
+
+            public void ExportToXml(string file)
+            {
+                DataTable table = GetExportTable();
+                foreach (DataColumn column in table.Columns)
+                    column.ColumnName = XmlConvert.EncodeLocalName(column.ColumnName);
+                table.WriteXml(file);
+            }
+
+            /// <summary>
+            /// The method table as shown: the rows of the active row's band (the compounds' when there is
+            /// none or it is the batch row) that are neither hidden nor filtered out, in their order, with the band's visible
+            /// columns (captions, values in the invariant culture).
+            /// </summary>
+            private DataTable GetExportTable()
+            {
+                UltraGridRow active = Grid.ActiveRow;
+                UltraGridBand band = null == active || SchemaConsts.BatchTableName == active.Band.Key ? Grid.DisplayLayout.Bands[SchemaConsts.RelationFkBatchTargetCompound] : active.Band;
+                List<UltraGridColumn> columns = band.GetVisibleColumns();
+                DataTable table = new DataTable(XmlConvert.EncodeLocalName(band.Key));
+                foreach (UltraGridColumn column in columns)
+                    table.Columns.Add(column.Key).Caption = column.Header.Caption;
+                AddExportRows(table, band, columns, Grid.Rows);
+                return table;
+            }
+
+            private static void AddExportRows(DataTable table, UltraGridBand band, List<UltraGridColumn> columns, RowsCollection rows)
+            {
+                foreach (UltraGridRow row in rows)
+                {
+                    if (row.Hidden || row.IsFilteredOut)
+                        continue;
+                    UltraGridGroupByRow group = row as UltraGridGroupByRow;
+                    if (null != group)
+                    {
+                        AddExportRows(table, band, columns, group.Rows);
+                        continue;
+                    }
+                    if (row.Band == band)
+                    {
+                        DataRow data = table.NewRow();
+                        foreach (UltraGridColumn column in columns)
+                        {
+                            object value = row.Cells[column.Key].Value;
+                            if (null != value && !(value is DBNull))
+                                data[column.Key] = Convert.ToString(value, CultureInfo.InvariantCulture);
+                        }
+                        table.Rows.Add(data);
+                        continue;
+                    }
+                    foreach (UltraGridChildBand child in row.ChildBands)
+                        AddExportRows(table, band, columns, child.Rows);
+                }
+            }
             public string ActiveBandName { get { return null == Grid.ActiveRow ? null : Grid.ActiveRow.Band.Key; } }
             public string ActiveColumnName { get { return null == Grid.ActiveCell ? null : Grid.ActiveCell.Column.Key; } }
 

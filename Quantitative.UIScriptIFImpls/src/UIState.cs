@@ -284,7 +284,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         /// <summary>The pane that has the focus; the batch table when none has.</summary>
         public IPane ActivePane
         {
-            get { return FocusedPlotPane ?? (ChromSpecPane is Control && ((Control)ChromSpecPane).ContainsFocus ? (IPane)ChromSpecPane : m_worktablePane); }
+            get { return FocusedPlotPane ?? (ChromSpecPane is Control && ((Control)ChromSpecPane).ContainsFocus ? (IPane)ChromSpecPane : EditingMethod ? (IPane)MethodTablePane : m_worktablePane); }
         }
         public IWorktablePane WorktablePane { get { return m_worktablePane; } }
         public IStatusBar StatusBar { get { return m_statusBar; } }
@@ -355,8 +355,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
             return new SelectRowsDialog(Context, m_batchId, CurrentSampleId);
         }
 
-        public IShiftRetentionTimeDialog CreateShiftRetentionTimeDialog() { return null; }
-        public IAverageQualifierRatiosDialog CreateAverageQualifierRatiosDialog() { return null; }
+        public IShiftRetentionTimeDialog CreateShiftRetentionTimeDialog() { return new ShiftRetentionTimeDialog(Context, m_batchId, CurrentSampleId); }
+        public IAverageQualifierRatiosDialog CreateAverageQualifierRatiosDialog() { return new AverageQualifierRatiosDialog(Context, m_batchId, CurrentSampleId); }
 
         public void SaveGraphicsSettingsTo(string file)
         {

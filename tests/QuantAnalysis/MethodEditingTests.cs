@@ -6,6 +6,8 @@ using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls;
 using Agilent.MassSpectrometry.DataAnalysis.Tests.DataAccess;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF;
 using Infragistics.Win.UltraWinGrid;
 using Xunit;
 
@@ -43,8 +45,21 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Application.DoEvents();
         }
 
-        /// <summary>Answers the next message box with <paramref name="answer"/>; gives its buttons' texts.</summary>
-        private string Answer(DialogResult answer, Action action)
+        /// <summary>Answers the next dialog with <paramref name="answer"/>, first clicking its buttons of <paramref name="clicks"/>; gives its controls' texts.</summary>
+        private string Answer(DialogResult answer, Action action, params string[] clicks)
+        {
+            return Answer(action, box =>
+            {
+                foreach (DataGridView rows in box.Controls.OfType<DataGridView>())
+                    rows.SelectAll();
+                foreach (string click in clicks)
+                    Descendants(box).OfType<Button>().First(b => b.Text == click).PerformClick();
+                box.DialogResult = answer;
+            });
+        }
+
+        /// <summary>Lets <paramref name="answer"/> fill in and close the next dialog that <paramref name="action"/> shows.</summary>
+        private string Answer(Action action, Action<Form> answer)
         {
             string text = null;
             Timer timer = new Timer { Interval = 100 };
@@ -55,7 +70,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
                     return;
                 timer.Stop();
                 text = string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text));
-                box.DialogResult = answer;
+                answer(box);
             };
             timer.Start();
             action();
@@ -63,9 +78,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             return text;
         }
 
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
         private MethodGridCtrl Grid
         {
-            get { return m_form.Controls.OfType<QuantMethodCtrl>().Single().GridControl as MethodGridCtrl; }
+            get { return m_form.Controls["MethodTable"].Controls.OfType<QuantMethodCtrl>().Single().GridControl as MethodGridCtrl; }
         }
 
         private UltraGridRow[] CompoundRows
@@ -90,6 +110,148 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Assert.Equal(2, CompoundRows.Length);
             Run("Method.Validate");
             Assert.True(State.MethodErrorListPane.Visible);
+        }
+
+        [Fact]
+        public void CalibrationLevelTools_OutlierSetup_ContextMenu()
+        {
+            Run("Method.New.Manual");
+            AppCommandContext context = State.PresentationState.Context;
+            Grid.ActiveRow = CompoundRows[0];
+            Run("Method.NewCalibrationLevel");
+            Assert.Single(context.MethodDataSet.Calibration);
+
+            // The concentration setup shows the serial dilution toolbar of the method table (5 levels by default).
+            Run("Method.ConcentrationSetup");
+            Assert.True(State.MethodTablePane.GetToolbar("MethodTable.SerialDilution").Visible);
+            CompoundRows[0].Cells["DilutionHighestConcentration"].Value = 100.0;
+            CompoundRows[0].Cells["DilutionPattern"].Value = "2";
+            Run("Method.CreateSerialDilutionLevels");
+            Assert.Equal(new[] { 6.25, 12.5, 25.0, 50.0, 100.0 }, Enumerable.Select(context.MethodDataSet.Calibration, r => r.LevelConcentration).OrderBy(c => c));
+
+            Run("Method.NewCompound");
+            Grid.ActiveRow = CompoundRows[0];
+
+            Assert.NotNull(Answer(DialogResult.OK, () => Run("Method.CopyCalibrationLevelsTo")));
+            Assert.Equal(10, context.MethodDataSet.Calibration.Rows.Count);
+
+            // What Method > Import Levels from File runs once its dialog gives the file.
+            string levels = m_temp.Combine("levels.csv");
+            CompoundRows[1].Cells["CompoundName"].Value = "Beta";
+            File.WriteAllText(levels, "Compound,Level,Concentration\nBeta,L9,7.5\n");
+            State.ExecuteCommand(m_form, typeof(CmdCreateLevelsFromFile), levels);
+            Assert.Contains(context.MethodDataSet.Calibration, r => r.LevelName == "L9" && r.LevelConcentration == 7.5);
+
+            Run("Method.Outlier.RetentionTime");
+            Assert.Equal(MethodEditTaskMode.Outlier, State.MethodTablePane.TaskMode);
+            Assert.True(0 < ((IPopupMenuToolState)m_form.ToolManager.GetTool("ContextMenu.MethodTable")).Count);
+        }
+
+        [Fact]
+        public void FillDown_DeleteRows_NewQualifier()
+        {
+            Run("Method.New.Manual");
+            Run("Method.NewCompound");
+            Run("Method.NewCompound");
+            CompoundRows[0].Cells["RetentionTime"].Value = 4.0;
+            Grid.ActiveCell = CompoundRows[0].Cells["RetentionTime"];
+            Run("Method.FillDown");
+            Assert.All(State.PresentationState.Context.MethodDataSet.TargetCompound, c => Assert.Equal(4.0, c.RetentionTime));
+
+            CompoundRows[2].Selected = true;
+            Run("Method.Delete");
+            Assert.Equal(2, CompoundRows.Length);
+
+            Grid.ActiveRow = CompoundRows[1];
+            Run("Method.NewQualifier");
+            Assert.Single(State.PresentationState.Context.MethodDataSet.TargetQualifier);
+        }
+
+        [Fact]
+        public void ExportTheMethodTable_AsTextAndXml()
+        {
+            Run("Method.New.Manual");
+            Run("Method.NewCompound");
+            CompoundRows[0].Cells["CompoundName"].Value = "Alpha, A";
+            CompoundRows[1].Cells["CompoundName"].Value = "Beta";
+            CompoundRows[1].Cells["RetentionTime"].Value = 1.5;
+            // What File > Export > Table runs on the active pane once its dialog gives the file.
+            Grid.Focus();
+            IGrid table = Assert.IsAssignableFrom<IGrid>(State.ActivePane);
+            string text = m_temp.Combine("m.csv"), xml = m_temp.Combine("m.xml");
+            table.ExportToText(text, ",");
+            string[] lines = File.ReadAllLines(text);
+            Assert.Equal(3, lines.Length);
+            Assert.StartsWith("\"Alpha, A\",", lines[1]);
+            Assert.Contains(",1.5,", lines[2]);
+
+            table.ExportToXml(xml);
+            System.Data.DataSet read = new System.Data.DataSet();
+            read.ReadXml(xml);
+            Assert.Equal(new[] { "Alpha, A", "Beta" }, read.Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => r["CompoundName"]));
+        }
+
+        [Fact]
+        public void CompoundIntegrationDialog_ApplyToAll_Default_Apply()
+        {
+            Run("Method.New.Manual");
+            Run("Method.NewCompound");
+            Run("Method.IntegrationParametersSetup");
+            QuantitationDataSet.TargetCompoundDataTable compounds = State.PresentationState.Context.MethodDataSet.TargetCompound;
+            compounds[0].Integrator = "RTE";
+            // A click on the integrator cell's button opens the dialog of that compound.
+            Grid.ActiveCell = CompoundRows[0].Cells["Integrator"];
+            Assert.NotNull(Answer(DialogResult.Cancel, () => { Grid.PerformAction(UltraGridAction.EnterEditMode); Application.DoEvents(); }, "Apply to All", "Default", "Apply"));
+            Assert.Equal("RTE", compounds[1].Integrator);
+            Assert.False(compounds[1].IsNull("IntegrationParameters"));
+            Assert.Equal("Agile2", compounds[0].Integrator);
+        }
+
+        [Fact]
+        public void NewAndAppendMethodFromAcquiredScanData_WithAndWithoutLibrarySearch()
+        {
+            string sample = SampleWriter.FullScan().Write(m_temp.Combine("Batch"), "S.d");
+            Action<Form> giveSample = box =>
+            {
+                Descendants(box).OfType<TextBox>().First().Text = sample;
+                Descendants(box).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            };
+            Answer(() => Run("Method.New.FromAcquiredScanData"), giveSample);
+            Assert.True(State.EditingMethod);
+            Assert.Equal(2.0, CompoundRows.Single().Cells["RetentionTime"].Value);
+            Answer(() => Run("Method.Append.FromAcquiredScanData"), giveSample);
+            Assert.Equal(2, CompoundRows.Length);
+
+            // With the library search the compound found takes the name of the library's matching spectrum.
+            Func<double[], string> base64 = values => Convert.ToBase64String(values.SelectMany(BitConverter.GetBytes).ToArray());
+            string library = m_temp.Combine("lib.mslibrary.xml");
+            File.WriteAllText(library, "<LibraryDataSet><Library><LibraryID>1</LibraryID></Library><Compound><LibraryID>1</LibraryID><CompoundID>1</CompoundID>"
+                + "<CompoundName>Testin</CompoundName></Compound><Spectrum><LibraryID>1</LibraryID><CompoundID>1</CompoundID><SpectrumID>1</SpectrumID><MzValues>"
+                + base64(new[] { 200.0, 201.0 }) + "</MzValues><AbundanceValues>" + base64(new[] { 999.0, 480.0 }) + "</AbundanceValues></Spectrum></LibraryDataSet>");
+            Answer(() => Run("Method.Append.FromAcquiredScanDataWithLibrarySearch"), box =>
+            {
+                TextBox[] paths = Descendants(box).OfType<TextBox>().ToArray();
+                paths[0].Text = sample;
+                paths[1].Text = library;
+                Descendants(box).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            });
+            Assert.Equal("Testin", CompoundRows[2].Cells["CompoundName"].Value);
+        }
+
+        [Fact]
+        public void ShiftRetentionTime_ByTheDialogsShifts()
+        {
+            Run("Method.New.Manual");
+            CompoundRows[0].Cells["RetentionTime"].Value = 2.0;
+            Answer(() => Run("Update.ShiftRetentionTime"), box =>
+            {
+                NumericUpDown[] shifts = Descendants(box).OfType<NumericUpDown>().ToArray();
+                shifts[0].Value = 0.5m;
+                shifts[1].Value = 10m;
+                Descendants(box).OfType<DataGridView>().Single().SelectAll();
+                box.DialogResult = DialogResult.OK;
+            });
+            Assert.Equal(2.0 + 0.5 + 0.2, (double)CompoundRows[0].Cells["RetentionTime"].Value, 3);
         }
 
         [Fact]
@@ -118,7 +280,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         }
 
         [Fact]
-        public void UpdateRetentionTimes_AfterAnAnalysis_TakesTheCalibrationPeaksTime()
+        public void UpdateRetentionTimesAndQualifierRatios_AfterAnAnalysis_TakeTheCalibrationPeaks()
         {
             // A calibration sample with Alpha (300 -> 150) at 2.0 min; the method expects it at 1.9.
             string sample = SampleWriter.Mrm().Write(m_temp.Combine("Batch"), "C1.d");
@@ -130,6 +292,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             CompoundRows[0].Cells["SelectedMZ"].Value = 300.0;
             CompoundRows[0].Cells["MZ"].Value = 150.0;
             CompoundRows[0].Cells["RetentionTime"].Value = 1.9;
+            // Its qualifier 300 -> 120 is half as high as the quantifier, not 90 %.
+            Grid.ActiveRow = CompoundRows[0];
+            Run("Method.NewQualifier");
+            UltraGridRow qualifier = CompoundRows[0].ChildBands["FK_TargetCompound_TargetQualifier"].Rows[0];
+            qualifier.Cells["SelectedMZ"].Value = 300.0;
+            qualifier.Cells["MZ"].Value = 120.0;
+            qualifier.Cells["RelativeResponse"].Value = 90.0;
             AppCommandContext context = State.PresentationState.Context;
             context.BatchDataSet.ApplyMethodToAllSamples(context, State.CurrentBatchId);
             context.EndMethodEditing(true);
@@ -140,6 +309,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             State.EditMethodState.NavigateCompound(1);
             Assert.NotNull(Answer(DialogResult.OK, () => Run("Update.RetentionTimes")));
             Assert.InRange(context.MethodDataSet.TargetCompound[0].RetentionTime, 1.99, 2.01);
+            Assert.NotNull(Answer(DialogResult.OK, () => Run("Update.QualifierRatios")));
+            Assert.InRange(context.MethodDataSet.TargetQualifier[0].RelativeResponse, 49, 51);
+            context.MethodDataSet.TargetQualifier[0].RelativeResponse = 90;
+            // The average over the calibration samples (the dialog's choice) of one sample.
+            Assert.NotNull(Answer(DialogResult.OK, () => Run("Update.AverageQualifierRatios")));
+            Assert.InRange(context.MethodDataSet.TargetQualifier[0].RelativeResponse, 49, 51);
         }
     }
 }

@@ -842,17 +842,18 @@ namespace Infragistics.Win.UltraWinGrid
                 e.Cancel = true;
                 return;
             }
+            // A cell's button is clicked whether or not its text may be edited.
+            if (cell.Column.Style == ColumnStyle.EditButton)
+            {
+                e.Cancel = true;
+                BeginInvoke(new MethodInvoker(() => OnClickCellButton(new CellEventArgs(cell))));
+                return;
+            }
             CancelEventArgs before = new CancelEventArgs();
             OnBeforeEnterEditMode(before);
             if (before.Cancel)
             {
                 e.Cancel = true;
-                return;
-            }
-            if (cell.Column.Style == ColumnStyle.EditButton)
-            {
-                e.Cancel = true;
-                BeginInvoke(new MethodInvoker(() => OnClickCellButton(new CellEventArgs(cell))));
                 return;
             }
             if (cell.Column.ValueList is ValueList)
