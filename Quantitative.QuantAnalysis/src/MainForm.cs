@@ -39,11 +39,18 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
         private readonly UIState m_uiState;
         private string m_startBatchPath;
         private string m_startBatchFile;
+        // The compliance the commands are checked and audited against, when it is installed.
+        private readonly Compliance.ICompliance m_compliance;
 
         public MainForm(InstrumentType instrumentType)
         {
             m_context = new AppCommandContext();
             m_context.NumberFormat = new NumericFormat(instrumentType);
+            if (Compliance.ComplianceFactory.IsInstalled)
+            {
+                m_compliance = Compliance.ComplianceFactory.CreateInstance(m_context);
+                m_context.ComplianceLight = m_compliance;
+            }
             m_presentationState = new PresentationState(m_context, instrumentType);
             m_navigator = new DataNavigator(m_presentationState);
             m_worktablePane = new WorktablePane(m_navigator);
@@ -131,6 +138,32 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
+            // With compliance installed the user logs on first when its configuration requires it; a
+            // configuration that cannot be used, or a cancelled logon, closes the window.
+            if (null != m_compliance)
+            {
+                try
+                {
+                    m_compliance.InitConfiguration();
+                }
+                catch (System.Security.SecurityException ex)
+                {
+                    System.Diagnostics.Trace.WriteLineIf(ts.TraceError, ex, CatError);
+                    m_uiState.ShowExceptionMessage(ex);
+                    Close();
+                    return;
+                }
+                if (m_compliance.LogonRequired)
+                using (Dialogs.LogonUserDialog logon = new Dialogs.LogonUserDialog())
+                {
+                    logon.Compliance = m_compliance;
+                    if (DialogResult.OK != logon.ShowDialog(this))
+                    {
+                        Close();
+                        return;
+                    }
+                }
+            }
             if (null != m_startBatchFile)
             {
                 try
@@ -170,6 +203,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
                 m_navigator.Dispose();
                 m_presentationState.Dispose();
                 m_context.Dispose();
+                if (null != m_compliance)
+                    m_compliance.Dispose();
             }
         }
 

@@ -128,7 +128,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         public void NewBatch(string folder, string fileName)
         {
             CloseBatch();
-            SetBatch(Context.BatchDataSet.NewBatchTable(folder, fileName, false));
+            // A batch made while compliance is installed keeps an audit trail.
+            SetBatch(Context.BatchDataSet.NewBatchTable(folder, fileName, m_scriptInterface.Compliance.IsInstalled));
         }
 
         public void OpenBatch(string folder, string fileName)
@@ -358,9 +359,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         public IShiftRetentionTimeDialog CreateShiftRetentionTimeDialog() { return new ShiftRetentionTimeDialog(Context, m_batchId, CurrentSampleId); }
         public IAverageQualifierRatiosDialog CreateAverageQualifierRatiosDialog() { return new AverageQualifierRatiosDialog(Context, m_batchId, CurrentSampleId); }
 
+        /// <summary>Writes the graphics settings of the panes for the report graphics (see UIConfiguration.SaveGraphicsSettings).</summary>
         public void SaveGraphicsSettingsTo(string file)
         {
-            throw new NotSupportedException("The window has no graphics panes yet.");
+            UIConfiguration.SaveGraphicsSettings(file);
         }
 
         #endregion

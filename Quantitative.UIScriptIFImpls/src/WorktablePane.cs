@@ -949,9 +949,24 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
             return columns;
         }
 
+        /// <summary>The table as a workbook (ClosedXML): a header row of the captions, then the values as they are stored.</summary>
         public void ExportToExcel(string file)
         {
-            throw new NotSupportedException("No spreadsheet writer is installed; export the table as CSV, text or XML.");
+            DataTable table = GetExportTable();
+            using (ClosedXML.Excel.XLWorkbook workbook = new ClosedXML.Excel.XLWorkbook())
+            {
+                ClosedXML.Excel.IXLWorksheet sheet = workbook.Worksheets.Add(table.TableName);
+                for (int c = 0; c < table.Columns.Count; c++)
+                {
+                    sheet.Cell(1, c + 1).Value = table.Columns[c].Caption;
+                    for (int r = 0; r < table.Rows.Count; r++)
+                    {
+                        if (!table.Rows[r].IsNull(c))
+                            sheet.Cell(r + 2, c + 1).Value = ClosedXML.Excel.XLCellValue.FromObject(table.Rows[r][c], CultureInfo.InvariantCulture);
+                    }
+                }
+                workbook.SaveAs(file);
+            }
         }
 
         public void ExportToText(string file, string delimiter)

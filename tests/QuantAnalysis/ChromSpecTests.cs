@@ -156,7 +156,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         {
             double before = Area();
             DragBaseline();
-            State.Undo();
+            Click("Edit.Undo");
             Application.DoEvents();
             Assert.Equal(before, Area());
             int start = 0, end = 0;

@@ -1,9 +1,13 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Compliance.Xml;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls;
 using Agilent.MassSpectrometry.DataAnalysis.Tests.DataAccess;
@@ -19,7 +23,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
     public sealed class MainWindowTests : IDisposable
     {
         private readonly TempFolder m_temp = new TempFolder();
-        private readonly MainForm m_form = new MainForm(InstrumentType.NotSpecified);
+        private MainForm m_form = new MainForm(InstrumentType.NotSpecified);
         private readonly string m_batchDir;
 
         public MainWindowTests()
@@ -88,6 +92,94 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Assert.True(item.Enabled, id);
             item.PerformClick();
             Application.DoEvents();
+        }
+
+        /// <summary>Clicks a tool whose windows the user answers: each window that opens meanwhile is given to answer.</summary>
+        private void Click(string id, Action<Form> answer)
+        {
+            Answering(() => Click(id), answer);
+        }
+
+        private static void Answering(Action action, Action<Form> answer)
+        {
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                var seen = Application.OpenForms.Cast<Form>().ToList();
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Except(seen).ToList())
+                    {
+                        seen.Add(form);
+                        answer(form);
+                    }
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        /// <summary>The text of a message box (Mono's keeps it in a field of its own); null for another window.</summary>
+        private static string MessageText(Form form)
+        {
+            System.Reflection.FieldInfo text = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            return null == text ? null : (string)text.GetValue(form);
+        }
+
+        [Fact]
+        public void ExportTableToExcel_WritesTheVisibleTable()
+        {
+            NewBatchWithSamples();
+            string xlsx = m_temp.Combine("table.xlsx");
+            // The export dialog answered with the file; the type is the one last chosen (Excel is the first).
+            UIConfiguration.ExportFileFilterIndex = 1;
+            m_form.WorktablePane.SampleGrid.Focus();
+            Click("File.Export.Table", form =>
+            {
+                if (form.Controls.OfType<TextBox>().Any())
+                {
+                    form.Controls.OfType<TextBox>().First().Text = xlsx;
+                    form.AcceptButton.PerformClick();
+                }
+            });
+            using (ClosedXML.Excel.XLWorkbook book = new ClosedXML.Excel.XLWorkbook(xlsx))
+            {
+                ClosedXML.Excel.IXLWorksheet sheet = book.Worksheet(1);
+                Assert.Equal(3, sheet.LastRowUsed().RowNumber());
+                Assert.Contains("SampleName", sheet.Row(1).CellsUsed().Select(c => c.GetString()));
+                Assert.Contains("S1.d", sheet.Row(2).CellsUsed().Select(c => c.GetString()));
+            }
+        }
+
+        /// <summary>A file dialog (Mono's form of it) answered with the file's path.</summary>
+        private static void AnswerFileDialog(Form form, string file)
+        {
+            Func<Control, System.Collections.Generic.IEnumerable<Control>> all = null;
+            all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
+            ComboBox name = all(form).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+            if (null == name || null == form.AcceptButton)
+                return;
+            name.Text = file;
+            form.AcceptButton.PerformClick();
+        }
+
+        [Fact]
+        public void ReportExportGraphicsSettings_WritesTheSettingsOfTheConfiguration()
+        {
+            AppConfiguration.Initialize(WriteConfiguration("<add key=\"ChromSpec.BackColor\" value=\"Black\" /><add key=\"ScriptFolder\" value=\"x\" />"));
+            try
+            {
+                string file = m_temp.Combine("report.graphicssettings.xml");
+                UIConfiguration.LastReportGraphicsSettingsFolder = m_temp.FullName;
+                Click("Report.ExportGraphicsSettings", form => AnswerFileDialog(form, file));
+                var settings = System.Xml.Linq.XDocument.Load(file).Root.Element("appSettings").Elements("add").ToDictionary(e => (string)e.Attribute("key"), e => (string)e.Attribute("value"));
+                Assert.Equal("Black", settings["ChromSpec.BackColor"]);
+                Assert.Equal("Blue", settings["GraphicsPlotColor"]);
+                Assert.False(settings.ContainsKey("ScriptFolder"));
+            }
+            finally
+            {
+                AppConfiguration.Cleanup(false);
+            }
         }
 
         [Fact]
@@ -184,16 +276,31 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Assert.True(State.WorktablePane.FlatTableMode);
         }
 
+        /// <summary>A script that writes the batch's sample count into the marker file it returns.</summary>
+        private string WriteCountScript(string script)
+        {
+            string marker = m_temp.Combine("samples.txt");
+            File.WriteAllText(script, "System.IO.File.WriteAllText(@\"" + marker + "\", CmdContext.BatchDataSet.Batch.Rows.Count.ToString());");
+            return marker;
+        }
+
+        private static void AssertScriptCounted(string marker)
+        {
+            for (int i = 0; i < 600 && !File.Exists(marker); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Assert.Equal("2", File.ReadAllText(marker));
+        }
+
         [Fact]
         public void ScriptOfTheScriptFolder_IsAnActionAndRuns()
         {
             // The configuration names the script folder, as the program's own .config does.
-            string exe = m_temp.Combine("QuantAnalysis.exe");
-            File.Copy(typeof(MainForm).Assembly.Location, exe);
-            File.WriteAllText(exe + ".config", "<configuration><appSettings><add key=\"ScriptFolder\" value=\"" + m_temp.Combine("Scripts") + "\" /></appSettings></configuration>");
+            string exe = WriteConfiguration("<add key=\"ScriptFolder\" value=\"" + m_temp.Combine("Scripts") + "\" />");
             Directory.CreateDirectory(m_temp.Combine("Scripts"));
-            string marker = m_temp.Combine("samples.txt");
-            File.WriteAllText(m_temp.Combine("Scripts", "Count.cs"), "System.IO.File.WriteAllText(@\"" + marker + "\", CmdContext.BatchDataSet.Batch.Rows.Count.ToString());");
+            string marker = WriteCountScript(m_temp.Combine("Scripts", "Count.cs"));
             AppConfiguration.Initialize(exe);
             try
             {
@@ -204,12 +311,36 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
                 Application.DoEvents();
                 tools.HideDropDown();
                 Click("Tools.Actions." + m_temp.Combine("Scripts", "Count.cs"));
-                for (int i = 0; i < 600 && !File.Exists(marker); i++)
+                AssertScriptCounted(marker);
+            }
+            finally
+            {
+                AppConfiguration.Cleanup(false);
+            }
+        }
+
+        /// <summary>The program's configuration as the exe's own .config holds it (appSettings).</summary>
+        private string WriteConfiguration(string appSettings)
+        {
+            string exe = m_temp.Combine("QuantAnalysis.exe");
+            File.Copy(typeof(MainForm).Assembly.Location, exe, true);
+            File.WriteAllText(exe + ".config", "<configuration><appSettings>" + appSettings + "</appSettings></configuration>");
+            return exe;
+        }
+
+        [Fact]
+        public void ToolsOptions_EditsTheSettings()
+        {
+            AppConfiguration.Initialize(WriteConfiguration("<add key=\"ScriptFolder\" value=\"x\" />"));
+            try
+            {
+                Click("Tools.Options", form =>
                 {
-                    Application.DoEvents();
-                    Thread.Sleep(50);
-                }
-                Assert.Equal("2", File.ReadAllText(marker));
+                    DataTable table = (DataTable)form.Controls.OfType<DataGridView>().Single().DataSource;
+                    table.Select("Setting = 'ScriptFolder'")[0]["Value"] = "y";
+                    form.AcceptButton.PerformClick();
+                });
+                Assert.Equal("y", ScriptConfiguration.ScriptFolder);
             }
             finally
             {
@@ -218,10 +349,64 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         }
 
         [Fact]
-        public void SaveAsIntoAMissingFolder_IsAnIOErrorTheFileToolsShow()
+        public void ToolsCustomAction_RunsTheChosenScript()
         {
             NewBatchWithSamples();
-            Assert.ThrowsAny<IOException>(() => State.SaveBatchAs(m_temp.Combine("missing", "deeper"), "T.batch.bin"));
+            string marker = WriteCountScript(m_temp.Combine("Count.cs"));
+            UIConfiguration.LastFileFolder = m_temp.FullName;
+            Click("Tools.CustomAction", form => AnswerFileDialog(form, m_temp.Combine("Count.cs")));
+            AssertScriptCounted(marker);
+        }
+
+        [Fact]
+        public void WithComplianceInstalled_ToolsAuditTrailShowsTheAuditedCommands()
+        {
+            Environment.SetEnvironmentVariable(ComplianceFactory.HomeVariable, m_temp.FullName);
+            try
+            {
+                File.Copy(TestData.Path("Compliance", "users.txt"), ComplianceFactory.UsersFilePath);
+                var config = ComplianceConfigurationFile.CreateDefault();
+                config.LogonRequired = true;
+                ComplianceConfigurationFile.Save(ComplianceConfigurationFile.DefaultFilePath, config);
+                m_form.Close();
+                m_form.Dispose();
+                m_form = new MainForm(InstrumentType.NotSpecified);
+                // The window asks for the logon as it opens.
+                Answering(() => { m_form.Show(); Application.DoEvents(); }, form =>
+                {
+                    if (!(form is Quantitative.Dialogs.LogonUserDialog))
+                        return;
+                    form.Controls.OfType<TextBox>().First().Text = "analyst";
+                    form.Controls.OfType<TextBox>().Last().Text = "analyst";
+                    form.AcceptButton.PerformClick();
+                });
+                NewBatchWithSamples();
+                m_form.WorktablePane.SampleGrid.Focus();
+                Click("Edit.Delete", form => form.Close());
+                string shown = null;
+                Click("Tools.AuditTrail", form => { shown = MessageText(form); form.Close(); });
+                Assert.Contains("analyst\tCmdRemoveSample", shown);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable(ComplianceFactory.HomeVariable, null);
+            }
+        }
+
+        [Fact]
+        public void SaveAsIntoAMissingFolder_ShowsTheIOErrorsMessage()
+        {
+            NewBatchWithSamples();
+            string message = null;
+            Click("File.SaveBatchAs", form =>
+            {
+                message = MessageText(form);
+                if (null == message)
+                    AnswerFileDialog(form, m_temp.Combine("missing", "deeper", "T.batch.bin"));
+                else
+                    form.Close();
+            });
+            Assert.Contains("missing", message);
             Assert.True(State.HasBatch);
         }
     }

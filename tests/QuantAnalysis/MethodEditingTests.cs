@@ -103,7 +103,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
 
             CompoundRows[0].Cells["RetentionTime"].Value = 2.5;
             Assert.Equal(2.5, State.PresentationState.Context.MethodDataSet.TargetCompound[0].RetentionTime);
-            State.Undo();
+            Run("Edit.Undo");
             Assert.True(State.PresentationState.Context.MethodDataSet.TargetCompound[0].IsRetentionTimeNull());
 
             Run("Method.NewCompound");

@@ -4,6 +4,7 @@ using System.Configuration;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Globalization;
+using System.Xml;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
 {
@@ -152,6 +153,41 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Configuration
         public static Color GraphicsDefaultGridlinesColor { get { return Color.LightGray; } }
         public static bool GraphicsDefaultShowTimeSegmentBorder { get { return true; } }
         public static Color GraphicsDefaultTimeSegmentBorderColor { get { return Color.DarkGray; } }
+
+        /// <summary>The keys of the graphics settings start so: the plots' colours, the chromatogram and sample data panes' settings.</summary>
+        private static readonly string[] GraphicsKeyPrefixes = { "Graphics", "ChromSpec.", "SampleData." };
+
+        /// <summary>
+        /// Writes the graphics settings to a file in the configuration's own form (an appSettings section of
+        /// add elements), for the report graphics: the plots' colours, and each graphics setting the user has changed.
+        /// </summary>
+        public static void SaveGraphicsSettings(string file)
+        {
+            SortedDictionary<string, string> values = new SortedDictionary<string, string>(StringComparer.Ordinal);
+            System.Configuration.Configuration config = AppConfiguration.Configuration;
+            IEnumerable<string> keys = null != config ? config.AppSettings.Settings.AllKeys : (IEnumerable<string>)s_values.Keys;
+            foreach (string key in keys)
+            {
+                if (Array.Exists(GraphicsKeyPrefixes, prefix => key.StartsWith(prefix, StringComparison.Ordinal)))
+                    values[key] = GetValue(key, null);
+            }
+            values["GraphicsForeColor"] = new ColorConverter().ConvertToInvariantString(GraphicsForeColor);
+            values["GraphicsPlotColor"] = new ColorConverter().ConvertToInvariantString(GraphicsPlotColor);
+            using (XmlWriter writer = XmlWriter.Create(file, new XmlWriterSettings { Indent = true }))
+            {
+                writer.WriteStartElement("configuration");
+                writer.WriteStartElement("appSettings");
+                foreach (KeyValuePair<string, string> pair in values)
+                {
+                    writer.WriteStartElement("add");
+                    writer.WriteAttributeString("key", pair.Key);
+                    writer.WriteAttributeString("value", pair.Value);
+                    writer.WriteEndElement();
+                }
+                writer.WriteEndElement();
+                writer.WriteEndElement();
+            }
+        }
 
         /// <summary>A pen of the colour and dash style; a width of 0 draws one pixel wide.</summary>
         public static Pen CreatePen(Color color, DashStyle dashStyle, float width)
