@@ -241,7 +241,26 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
             public bool CanExpandAll { get { return null != Control; } }
             public void ExpandAll() { Control.ExpandAll(); }
             public void CollapseAll() { Control.CollapseAll(); }
-            public void ExportToExcel(string file) { throw new NotSupportedException("The method table is not exported to Excel."); }
+
+            /// <summary>The exported rows as a workbook (ClosedXML): a header row of the captions, then the values (numbers stay numbers).</summary>
+            public void ExportToExcel(string file)
+            {
+                DataTable table = GetExportTable();
+                using (ClosedXML.Excel.XLWorkbook workbook = new ClosedXML.Excel.XLWorkbook())
+                {
+                    ClosedXML.Excel.IXLWorksheet sheet = workbook.Worksheets.Add(table.TableName);
+                    for (int c = 0; c < table.Columns.Count; c++)
+                    {
+                        sheet.Cell(1, c + 1).Value = table.Columns[c].Caption;
+                        for (int r = 0; r < table.Rows.Count; r++)
+                        {
+                            if (!table.Rows[r].IsNull(c))
+                                sheet.Cell(r + 2, c + 1).Value = ClosedXML.Excel.XLCellValue.FromObject(table.Rows[r][c], CultureInfo.InvariantCulture);
+                        }
+                    }
+                    workbook.SaveAs(file);
+                }
+            }
 
             public void ExportToText(string file, string delimiter)
             {
@@ -256,7 +275,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
                     {
                         fields.Clear();
                         foreach (DataColumn column in table.Columns)
-                            fields.Add(Quote(row.IsNull(column) ? String.Empty : (string)row[column], delimiter));
+                            fields.Add(Quote(row.IsNull(column) ? String.Empty : Convert.ToString(row[column], CultureInfo.InvariantCulture), delimiter));
                         writer.WriteLine(String.Join(delimiter, fields.ToArray()));
                     }
                 }
@@ -279,7 +298,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
             /// <summary>
             /// The method table as shown: the rows of the active row's band (the compounds' when there is
             /// none or it is the batch row) that are neither hidden nor filtered out, in their order, with the band's visible
-            /// columns (captions, values in the invariant culture).
+            /// columns (captions; numbers, flags and times as they are, other values as text in the invariant culture).
             /// </summary>
             private DataTable GetExportTable()
             {
@@ -288,7 +307,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
                 List<UltraGridColumn> columns = band.GetVisibleColumns();
                 DataTable table = new DataTable(XmlConvert.EncodeLocalName(band.Key));
                 foreach (UltraGridColumn column in columns)
-                    table.Columns.Add(column.Key).Caption = column.Header.Caption;
+                    table.Columns.Add(column.Key, column.DataType.IsPrimitive || typeof(DateTime) == column.DataType ? column.DataType : typeof(string)).Caption = column.Header.Caption;
                 AddExportRows(table, band, columns, Grid.Rows);
                 return table;
             }
@@ -312,7 +331,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
                         {
                             object value = row.Cells[column.Key].Value;
                             if (null != value && !(value is DBNull))
-                                data[column.Key] = Convert.ToString(value, CultureInfo.InvariantCulture);
+                                data[column.Key] = typeof(string) == table.Columns[column.Key].DataType ? Convert.ToString(value, CultureInfo.InvariantCulture) : value;
                         }
                         table.Rows.Add(data);
                         continue;

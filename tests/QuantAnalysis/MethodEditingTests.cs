@@ -168,7 +168,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         }
 
         [Fact]
-        public void ExportTheMethodTable_AsTextAndXml()
+        public void ExportTheMethodTable_AsTextXmlAndExcel()
         {
             Run("Method.New.Manual");
             Run("Method.NewCompound");
@@ -189,10 +189,19 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             System.Data.DataSet read = new System.Data.DataSet();
             read.ReadXml(xml);
             Assert.Equal(new[] { "Alpha, A", "Beta" }, read.Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => r["CompoundName"]));
+
+            string xlsx = m_temp.Combine("m.xlsx");
+            table.ExportToExcel(xlsx);
+            using (ClosedXML.Excel.XLWorkbook book = new ClosedXML.Excel.XLWorkbook(xlsx))
+            {
+                ClosedXML.Excel.IXLRow beta = book.Worksheet(1).Row(3);
+                Assert.Equal("Beta", beta.Cell(1).GetString());
+                Assert.Contains(beta.CellsUsed(), c => c.DataType == ClosedXML.Excel.XLDataType.Number && c.GetDouble() == 1.5);
+            }
         }
 
         [Fact]
-        public void CompoundIntegrationDialog_ApplyToAll_Default_Apply()
+        public void CompoundAndQualifierIntegrationDialogs_ApplyToAll_Default_Apply()
         {
             Run("Method.New.Manual");
             Run("Method.NewCompound");
@@ -205,6 +214,29 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Assert.Equal("RTE", compounds[1].Integrator);
             Assert.False(compounds[1].IsNull("IntegrationParameters"));
             Assert.Equal("Agile2", compounds[0].Integrator);
+
+            // The qualifier's dialog: its own RTE parameters to all qualifiers, then Default follows the compound again.
+            compounds[0].Integrator = compounds[1].Integrator = "RTE";
+            foreach (UltraGridRow compound in CompoundRows)
+            {
+                Grid.ActiveRow = compound;
+                Run("Method.NewQualifier");
+            }
+            QuantitationDataSet.TargetQualifierDataTable qualifiers = State.PresentationState.Context.MethodDataSet.TargetQualifier;
+            Grid.ActiveCell = CompoundRows[0].ChildBands["FK_TargetCompound_TargetQualifier"].Rows[0].Cells["IntegrationParameters"];
+            int own = 0;
+            Assert.NotNull(Answer(() => { Grid.PerformAction(UltraGridAction.EnterEditMode); Application.DoEvents(); }, box =>
+            {
+                Descendants(box).OfType<CheckBox>().First(c => c.Text == "Use same as compound").Checked = false;
+                Descendants(box).OfType<Button>().First(b => b.Text == "Apply to All").PerformClick();
+                own = qualifiers.Count(q => !q.IsIntegrationParametersNull());
+                foreach (string click in new[] { "Default", "Apply" })
+                    Descendants(box).OfType<Button>().First(b => b.Text == click).PerformClick();
+                box.DialogResult = DialogResult.Cancel;
+            }));
+            Assert.Equal(2, own);
+            Assert.True(qualifiers[0].IsIntegrationParametersNull());
+            Assert.False(qualifiers[1].IsIntegrationParametersNull());
         }
 
         [Fact]
@@ -236,6 +268,27 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
                 Descendants(box).OfType<Button>().First(b => b.Text == "OK").PerformClick();
             });
             Assert.Equal("Testin", CompoundRows[2].Cells["CompoundName"].Value);
+        }
+
+        [Fact]
+        public void NewAndAppendMethodFromAcquiredMrmData_TakeTheAcquisitionMethodsCompounds()
+        {
+            string sample = SampleWriter.Mrm().Write(m_temp.Combine("Batch"), "M.d");
+            Directory.CreateDirectory(Path.Combine(sample, "AcqData", "A.m"));
+            File.WriteAllText(Path.Combine(sample, "AcqData", "A.m", "qqqacqmethod.xml"), "<acqMethod><msParameters><timeSegments><timeSegment><index>1</index>"
+                + "<startTime>0</startTime><isDataSaved>true</isDataSaved><scanSegments><scanSegment><scanType>MRM</scanType><scanElements><scanElement><index>1</index>"
+                + "<compoundName>Alpha</compoundName><ms1LowMz>300</ms1LowMz><ms2LowMz>150</ms2LowMz></scanElement></scanElements></scanSegment></scanSegments>"
+                + "</timeSegment></timeSegments></msParameters></acqMethod>");
+            // The folder dialog opens at the folder of the last sample chosen (here the sample's AcqData): OK picks the sample.
+            Action<Form> pick = box => Descendants(box).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            Quantitative.Configuration.UIConfiguration.LastSampleFolder = Path.Combine(sample, "AcqData");
+            Answer(() => Run("Method.New.FromAcquiredMRMData"), pick);
+            Assert.True(State.EditingMethod);
+            Assert.Equal("Alpha", CompoundRows.Single().Cells["CompoundName"].Value);
+            Assert.InRange((double)CompoundRows.Single().Cells["RetentionTime"].Value, 1.99, 2.01);
+            Quantitative.Configuration.UIConfiguration.LastSampleFolder = Path.Combine(sample, "AcqData");
+            Answer(() => Run("Method.Append.FromAcquiredMRMData"), pick);
+            Assert.Equal(2, CompoundRows.Length);
         }
 
         [Fact]
@@ -284,7 +337,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         {
             // A calibration sample with Alpha (300 -> 150) at 2.0 min; the method expects it at 1.9.
             string sample = SampleWriter.Mrm().Write(m_temp.Combine("Batch"), "C1.d");
-            File.WriteAllText(Path.Combine(sample, "AcqData", "Sequence.xml"), "<Sequence><Sample><SampleName>C1</SampleName><SampleType>Calibration</SampleType>"
+            File.WriteAllText(Path.Combine(sample, "AcqData", "Sequence.xml"), "<Sequence><Sample><SampleName>C1</SampleName><SampleType>Calibration</SampleType><LevelName>L1</LevelName>"
                 + "<InstrumentType>QQQ</InstrumentType><Dilution>1</Dilution><Completed>true</Completed></Sample></Sequence>");
             State.ExecuteCommand(m_form, typeof(CmdImportSamplesFromWorklist), new string[] { sample }, State.CurrentBatchId);
             Run("Method.New.Manual");
@@ -307,7 +360,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
 
             Run("Method.Edit");
             State.EditMethodState.NavigateCompound(1);
+            // Method > Create Levels from Calibration Samples: the sample's level.
+            Run("Method.CreateLevelsFromCalibrationSamples");
+            Assert.Equal("L1", context.MethodDataSet.Calibration.Single().LevelName);
             Assert.NotNull(Answer(DialogResult.OK, () => Run("Update.RetentionTimes")));
+            Assert.InRange(context.MethodDataSet.TargetCompound[0].RetentionTime, 1.99, 2.01);
+            CompoundRows[0].Cells["RetentionTime"].Value = 1.9;
+            Assert.NotNull(Answer(DialogResult.OK, () => Run("Update.AverageRetentionTimes")));
             Assert.InRange(context.MethodDataSet.TargetCompound[0].RetentionTime, 1.99, 2.01);
             Assert.NotNull(Answer(DialogResult.OK, () => Run("Update.QualifierRatios")));
             Assert.InRange(context.MethodDataSet.TargetQualifier[0].RelativeResponse, 49, 51);
