@@ -126,6 +126,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 				if (peak == best)
 				{
 					compound.PrimaryHitPeakID = peakId;
+					SetMassAccuracy(row, compound, da.GetCompoundSpectrum(compound, peak));
 					foreach (QuantitationDataSet.TargetQualifierRow qualifier in compound.GetTargetQualifierRows())
 					{
 						IntegrateQualifier(ds, da, qualifier, row);
@@ -195,6 +196,31 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			row.Area = peak.Area;
 			row.Height = peak.Height;
 			row.ManuallyIntegrated = manual;
+		}
+
+		/// <summary>
+		/// The peak's mass accuracy (ppm): the most intense ion of its spectrum within the compound's
+		/// m/z extraction window, against the compound's m/z.
+		/// </summary>
+		private static void SetMassAccuracy(QuantitationDataSet.PeakRow row, QuantitationDataSet.TargetCompoundRow compound, ISpectrum spectrum)
+		{
+			if (null == spectrum || compound.IsMZNull() || 0 >= compound.MZ)
+				return;
+			double left = compound.IsMZExtractionWindowFilterLeftNull() ? MethodSetupConfig.MzExtractionWindowLeft : compound.MZExtractionWindowFilterLeft;
+			double right = compound.IsMZExtractionWindowFilterRightNull() ? MethodSetupConfig.MzExtractionWindowRight : compound.MZExtractionWindowFilterRight;
+			string units = compound.IsMZExtractionWindowUnitsNull() ? MethodSetupConfig.MzExtractionWindowUnits : compound.MZExtractionWindowUnits;
+			double scale = "ppm".Equals(units, StringComparison.OrdinalIgnoreCase) ? compound.MZ / 1e6
+				: "percent".Equals(units, StringComparison.OrdinalIgnoreCase) ? compound.MZ / 100 : 1;
+			int ion = -1;
+			for (int i = 0; i < spectrum.Count; i++)
+			{
+				double mz = spectrum.XArray[i];
+				if (mz >= compound.MZ - left * scale && mz <= compound.MZ + right * scale && 0 < spectrum.YArray[i]
+					&& (-1 == ion || spectrum.YArray[i] > spectrum.YArray[ion]))
+					ion = i;
+			}
+			if (-1 != ion)
+				row.MassAccuracy = (spectrum.XArray[ion] - compound.MZ) / compound.MZ * 1e6;
 		}
 
 		private static double Response(QuantitationDataSet.TargetCompoundRow compound, ChromPeak peak)

@@ -343,7 +343,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Run("Method.New.Manual");
             CompoundRows[0].Cells["CompoundName"].Value = "Alpha";
             CompoundRows[0].Cells["SelectedMZ"].Value = 300.0;
-            CompoundRows[0].Cells["MZ"].Value = 150.0;
+            // 10 ppm above the acquired 150
+            CompoundRows[0].Cells["MZ"].Value = 150.0015;
             CompoundRows[0].Cells["RetentionTime"].Value = 1.9;
             // Its qualifier 300 -> 120 is half as high as the quantifier, not 90 %.
             Grid.ActiveRow = CompoundRows[0];
@@ -374,6 +375,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             // The average over the calibration samples (the dialog's choice) of one sample.
             Assert.NotNull(Answer(DialogResult.OK, () => Run("Update.AverageQualifierRatios")));
             Assert.InRange(context.MethodDataSet.TargetQualifier[0].RelativeResponse, 49, 51);
+            Assert.NotNull(Answer(DialogResult.OK, () => Run("Update.MassAssignments")));
+            Assert.InRange(context.MethodDataSet.TargetCompound[0].MZ, 149.99995, 150.00005);
         }
     }
 }
