@@ -84,7 +84,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
                 m_fit.DoFit();
                 bool relative = m_fit.IsRelative;
                 // Relative concentrations are shown as absolute ones (times the ISTD's) when asked.
-                double factor = relative && !m_showRelative && !compound.IsISTDConcentrationNull() && 0 != compound.ISTDConcentration ? compound.ISTDConcentration : 1;
+                double istdConcentration = IstdConcentration(compound);
+                double factor = relative && !m_showRelative && 0 != istdConcentration ? istdConcentration : 1;
                 List<double> ex = new List<double>(), ey = new List<double>(), dx = new List<double>(), dy = new List<double>();
                 foreach (CalibrationPoint point in m_fit.Points)
                 {
@@ -132,6 +133,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         private QuantitationDataSet.TargetCompoundRow GetReference(QuantitationDataSet.TargetCompoundRow compound)
         {
             return null == compound || compound.BatchRowParent.IsCalibrationReferenceSampleIDNull() ? null : Context.BatchDataSet.GetCalReferenceCompoundRow(compound);
+        }
+
+        /// <summary>The concentration of the compound's ISTD (its ISTD row holds it); 0 for none.</summary>
+        private double IstdConcentration(QuantitationDataSet.TargetCompoundRow compound)
+        {
+            QuantitationDataSet.TargetCompoundRow istd = Context.BatchDataSet.FindRelatedISTDCompoundRow(compound);
+            return null == istd || istd.IsISTDConcentrationNull() ? 0 : istd.ISTDConcentration;
         }
 
         private void AddPoints(PlotSeries series, List<double> x, List<double> y, Color color)
@@ -231,8 +239,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
                 return;
             double x = Convert.ToDouble(peak["CalculatedConcentration"], CultureInfo.InvariantCulture);
             double y = Convert.ToDouble(peak[relative ? "ResponseRatio" : "TargetResponse"], CultureInfo.InvariantCulture);
-            if (relative && !compound.IsISTDConcentrationNull() && 0 != compound.ISTDConcentration)
-                x = x / compound.ISTDConcentration * factor;
+            double istdConcentration = IstdConcentration(compound);
+            if (relative && 0 != istdConcentration)
+                x = x / istdConcentration * factor;
             AddPoints(series, new List<double> { x }, new List<double> { y }, color);
         }
 

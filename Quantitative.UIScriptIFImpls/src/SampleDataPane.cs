@@ -219,19 +219,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         public void FindCompounds()
         {
             QuantitationDataSet.BatchRow sample = Context.BatchDataSet.Batch.FindByBatchIDSampleID(Navigator.BatchId, Navigator.SampleId);
+            // The cache's data access is the navigator's too (the sample shown), so it stays open.
             IMSDataAccess dataAccess = MSDataAccess.OpenSampleData(Context.BatchDataSet, sample.BatchID, sample.SampleID, DataItemNavigator.GetFullSampleDataPath(Context.BatchDataSet, sample));
-            try
+            IChromatogram tic = dataAccess.GetTIC();
+            foreach (int apex in CmdAppendMethodFromScanData.FindApexes(tic))
             {
-                IChromatogram tic = dataAccess.GetTIC();
-                foreach (int apex in CmdAppendMethodFromScanData.FindApexes(tic))
-                {
-                    Component component = Component.FromApex(dataAccess, tic, apex);
-                    AddSpectrumRow(component.Spectrum, "Component at {0:0.000} min", component.RetentionTime);
-                }
-            }
-            finally
-            {
-                dataAccess.CloseSampleData();
+                Component component = Component.FromApex(dataAccess, tic, apex);
+                AddSpectrumRow(component.Spectrum, "Component at {0:0.000} min", component.RetentionTime);
             }
         }
 

@@ -45,10 +45,20 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
                     new NameValue("DataFileName", "S" + id + ".d"), new NameValue("SampleName", "S" + id), new NameValue("CalibrationReferenceSampleID", (short)1),
                     new NameValue("SampleType", (1 == id ? SampleType.Calibration : SampleType.Sample).ToString()), new NameValue("LevelName", 1 == id ? "L1" : null) });
             }
+            ApplyMethod(false);
+        }
+
+        /// <summary>
+        /// Makes the method, applies it and analyzes the batch; with istd, Beta (concentration 5) is Alpha's ISTD and
+        /// both have a third level L3 (Alpha's 50, response 900; Beta's response 300).
+        /// </summary>
+        private void ApplyMethod(bool istd)
+        {
             AppCommandContext context = State.PresentationState.Context;
             context.StartMethodEditing(true);
-            AddCompound(1, "Alpha", 300, 150, 2.0);
-            AddCompound(2, "Beta", 250, 100, 1.5);
+            AddCompound(1, "Alpha", 300, 150, 2.0, istd ? new[] { 10, 30, 50.0 } : new[] { 10, 30.0 }, 900, istd ? new[] { new NameValue("ISTDCompoundID", (short)2) } : new NameValue[0]);
+            AddCompound(2, "Beta", 250, 100, 1.5, istd ? new[] { 5, 5, 5.0 } : new[] { 10, 30.0 }, 300,
+                istd ? new[] { new NameValue("ISTDFlag", true), new NameValue("ISTDConcentration", 5.0) } : new NameValue[0]);
             context.BatchDataSet.ApplyMethodToAllSamples(context, State.CurrentBatchId);
             context.EndMethodEditing(true);
             State.ExecuteCommand(m_form, typeof(CmdAnalyze), State.CurrentBatchId);
@@ -57,15 +67,19 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Application.DoEvents();
         }
 
-        private void AddCompound(short id, string name, double precursor, double product, double rt)
+        private void AddCompound(short id, string name, double precursor, double product, double rt, double[] levels, double l3Response, NameValue[] istd)
         {
             State.ExecuteCommand(m_form, typeof(CmdAddMethodTargetCompound), id, new NameValue[] {
                 new NameValue("CompoundName", name), new NameValue("ScanType", ScanType.MultipleReactionMonitoring.ToString()),
                 new NameValue("MZ", product), new NameValue("SelectedMZ", precursor), new NameValue("RetentionTime", rt),
-                new NameValue("CurveFit", "Linear"), new NameValue("CurveFitOrigin", "Floating"), new NameValue("CurveFitWeight", "None") });
-            State.ExecuteCommand(m_form, typeof(CmdAddMethodCalibration), id, (short)1, new NameValue[] { new NameValue("LevelName", "L1"), new NameValue("LevelConcentration", 10.0) });
-            State.ExecuteCommand(m_form, typeof(CmdAddMethodCalibration), id, (short)2, new NameValue[] {
-                new NameValue("LevelName", "L2"), new NameValue("LevelConcentration", 30.0), new NameValue("LevelResponse", 600.0) });
+                new NameValue("CurveFit", "Linear"), new NameValue("CurveFitOrigin", "Floating"), new NameValue("CurveFitWeight", "None") }.Concat(istd).ToArray());
+            double[] responses = { double.NaN, 600, l3Response };
+            for (short level = 1; level <= levels.Length; level++)
+            {
+                NameValue[] values = { new NameValue("LevelName", "L" + level), new NameValue("LevelConcentration", levels[level - 1]) };
+                State.ExecuteCommand(m_form, typeof(CmdAddMethodCalibration), id, level,
+                    1 == level ? values : values.Concat(new[] { new NameValue("LevelResponse", responses[level - 1]) }).ToArray());
+            }
         }
 
         public void Dispose()
@@ -261,6 +275,27 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             int bar = Enumerable.Range(0, pane.Series.GetSeriesCount()).Single(i => 2 == pane.Series.GetPointCount(i) && pane.Series.GetX(i)[0] == pane.Series.GetX(i)[1]);
             Assert.Equal(l1 * 0.9, pane.Series.GetY(bar)[0], 3);
             Assert.Equal(l1 * 1.1, pane.Series.GetY(bar)[1], 3);
+        }
+
+        [Fact]
+        public void CalCurve_IstdResponses_RelativeConcentration_AndConfidenceBand()
+        {
+            ApplyMethod(true);
+            CalCurvePane pane = m_form.CalCurvePane;
+            Assert.True(pane.Fit.IsRelative);
+            Assert.Equal(new[] { 2, 6, 10.0 }, pane.Series.GetX(0));
+            Click(pane, "CalCurve.RelativeConcentration");
+            Assert.Equal(new[] { 10, 30, 50.0 }, pane.Series.GetX(0));
+            int count = pane.Series.GetSeriesCount();
+            Click(pane, "CalCurve.ISTD");
+            Assert.Equal(new[] { 600, 300.0 }, pane.Series.GetY(count).Skip(1));
+            Click(pane, "CalCurve.Assistant");
+            count = pane.Series.GetSeriesCount();
+            Click(pane, "CalCurve.AssistantConfidenceBand");
+            Assert.Equal(count + 2, pane.Series.GetSeriesCount());
+            double width = pane.Series.GetY(count)[0] - pane.Series.GetY(count + 1)[0];
+            Assert.True(width > 0);
+            Assert.Equal(width, pane.Series.GetY(count).Last() - pane.Series.GetY(count + 1).Last(), 6);
         }
 
         [Fact]
