@@ -1,21 +1,31 @@
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Controls2;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar.WinForms;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIF;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
 {
     /// <summary>
     /// The chromatogram and spectrum pane of the main window: the ChromSpec control under the names the
-    /// tool handlers use: its tool strip (and the plot's context menu) come from the window's tools. It does not print or export.
+    /// tool handlers use: its tool strip (and the plot's context menu) come from the window's tools. It prints and exports
+    /// the image of its plot, as the plot panes do.
     /// </summary>
     public class ChromSpecPane : ChromSpec, IChromSpecPane
     {
+        private readonly PrintDocument m_printDocument = new PrintDocument();
+
         public ChromSpecPane()
         {
             Name = "ChromSpecPane";
+            m_printDocument.PrintPage += PrintDocument_PrintPage;
         }
+
+        private Control Plot { get { return Controls.OfType<QuantChromSpecControl>().Single(); } }
 
         public bool ManualIntegrateMode { get { return ManualIntegrationMode; } }
         public void EnterManualIntegrationMode() { EnterManualIntegration(); }
@@ -39,14 +49,55 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
         public void Delete() { }
         public bool CanPaste { get { return false; } }
         public void Paste() { }
-        public bool CanPrint { get { return false; } }
-        public void PageSetup() { }
-        public void PrintPreview() { }
-        public void Print(bool displayDialog) { }
+        public bool CanPrint { get { return true; } }
 
-        public bool CanExport { get { return false; } }
-        public IExportPlotParameters CreateExportParameters() { return null; }
-        public DialogResult ShowExportDialog(IExportPlotParameters parameters) { return DialogResult.Cancel; }
-        public void Export(IExportPlotParameters parameters) { }
+        public void PageSetup()
+        {
+            using (PageSetupDialog dialog = new PageSetupDialog())
+            {
+                dialog.Document = m_printDocument;
+                dialog.ShowDialog(this);
+            }
+        }
+
+        public void PrintPreview()
+        {
+            using (PrintPreviewDialog dialog = new PrintPreviewDialog())
+            {
+                dialog.Document = m_printDocument;
+                dialog.ShowDialog(this);
+            }
+        }
+
+        public void Print(bool displayDialog)
+        {
+            using (PrintDialog dialog = new PrintDialog())
+            {
+                dialog.Document = m_printDocument;
+                if (displayDialog && DialogResult.OK != dialog.ShowDialog(this))
+                    return;
+            }
+            m_printDocument.Print();
+        }
+
+        /// <summary>Draws the plot's image fitted into the page's margins.</summary>
+        private void PrintDocument_PrintPage(object sender, PrintPageEventArgs e)
+        {
+            using (Bitmap image = PlotPaneBase.CreateImage(Plot))
+            {
+                float zoom = System.Math.Min((float)e.MarginBounds.Width / image.Width, (float)e.MarginBounds.Height / image.Height);
+                e.Graphics.DrawImage(image, e.MarginBounds.Left, e.MarginBounds.Top, image.Width * zoom, image.Height * zoom);
+            }
+        }
+
+        public bool CanExport { get { return true; } }
+        public IExportPlotParameters CreateExportParameters() { return new ExportPlotParameters(); }
+        public DialogResult ShowExportDialog(IExportPlotParameters parameters) { return PlotPaneBase.ShowExportDialog(this, parameters); }
+
+        public void Export(IExportPlotParameters parameters)
+        {
+            using (Bitmap image = PlotPaneBase.CreateImage(Plot))
+                image.Save(parameters.FilePath, parameters.ImageFormat);
+        }
     }
 }

@@ -83,8 +83,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         public IExportPlotParameters CreateExportParameters() { return new ExportPlotParameters(); }
         public bool CanExport { get { return null != Series; } }
 
+        public DialogResult ShowExportDialog(IExportPlotParameters parameters) { return ShowExportDialog(this, parameters); }
+
         /// <summary>Asks for the image file (PNG, JPEG, BMP or EMF, by its type or extension).</summary>
-        public DialogResult ShowExportDialog(IExportPlotParameters parameters)
+        public static DialogResult ShowExportDialog(IWin32Window owner, IExportPlotParameters parameters)
         {
             using (ExportFileDialog dialog = new ExportFileDialog())
             {
@@ -92,7 +94,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
                 dialog.Filter = "PNG (*.png)|*.png|JPEG (*.jpg)|*.jpg|Bitmap (*.bmp)|*.bmp|Metafile (*.emf)|*.emf";
                 dialog.InitialDir = Path.GetDirectoryName(parameters.FilePath);
                 dialog.FileName = Path.GetFileName(parameters.FilePath);
-                if (!dialog.ShowDialog(this))
+                if (!dialog.ShowDialog(owner))
                     return DialogResult.Cancel;
                 parameters.FilePath = dialog.FileName;
                 string ext = Path.GetExtension(dialog.FileName).ToLowerInvariant();
@@ -105,14 +107,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         /// <summary>Writes the image of the pane, as the window shows it, to the chosen file.</summary>
         public void Export(IExportPlotParameters parameters)
         {
-            using (Bitmap image = CreateImage())
+            using (Bitmap image = CreateImage(m_plot))
                 image.Save(parameters.FilePath, parameters.ImageFormat);
         }
 
-        private Bitmap CreateImage()
+        /// <summary>The image of a plot as the window shows it.</summary>
+        public static Bitmap CreateImage(Control plot)
         {
-            Bitmap image = new Bitmap(Math.Max(1, m_plot.ClientSize.Width), Math.Max(1, m_plot.ClientSize.Height));
-            m_plot.DrawToBitmap(image, new Rectangle(Point.Empty, image.Size));
+            Bitmap image = new Bitmap(Math.Max(1, plot.ClientSize.Width), Math.Max(1, plot.ClientSize.Height));
+            plot.DrawToBitmap(image, new Rectangle(Point.Empty, image.Size));
             return image;
         }
 
@@ -223,7 +226,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         /// <summary>Draws the pane's image fitted into the page's margins.</summary>
         private void PrintDocument_PrintPage(object sender, PrintPageEventArgs e)
         {
-            using (Bitmap image = CreateImage())
+            using (Bitmap image = CreateImage(m_plot))
             {
                 Rectangle margins = e.MarginBounds;
                 float zoom = Math.Min((float)margins.Width / image.Width, (float)margins.Height / image.Height);
@@ -235,7 +238,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
     }
 
     /// <summary>What an export of a plot pane writes: the image file and its format, kept in the UI configuration's folder.</summary>
-    internal sealed class ExportPlotParameters : IExportPlotParameters
+    public sealed class ExportPlotParameters : IExportPlotParameters
     {
         public ExportPlotParameters()
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -17,7 +18,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
 {
     /// <summary>
     /// The main window's chromatogram pane (009's ChromSpec through 017's ChromSpec tools) on an analysed batch of
-    /// one MRM sample with Alpha (300 -> 150, peak at 2.0 min) and Beta (250 -> 100, peak at 1.5 min).
+    /// two MRM samples, S1 (calibration) and S2, with Alpha (300 -> 150, peak at 2.0 min) and Beta (250 -> 100, peak at 1.5 min).
     /// </summary>
     [Collection("MSDataAccess")]
     public sealed class ChromSpecTests : IDisposable
@@ -28,16 +29,25 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         public ChromSpecTests()
         {
             string dir = m_temp.Combine("Batch");
-            string sample = SampleWriter.Mrm().Write(dir, "S1.d");
-            File.WriteAllText(Path.Combine(sample, "AcqData", "Sequence.xml"), "<Sequence><Sample><SampleName>S1</SampleName><SampleType>Sample</SampleType>"
-                + "<InstrumentType>QQQ</InstrumentType><Dilution>1</Dilution><Completed>true</Completed></Sample></Sequence>");
+            string[] samples = new[] { "Calibration", "Sample" }.Select((type, i) =>
+            {
+                string sample = SampleWriter.Mrm().Write(dir, "S" + (i + 1) + ".d");
+                File.WriteAllText(Path.Combine(sample, "AcqData", "Sequence.xml"), "<Sequence><Sample><SampleName>S" + (i + 1) + "</SampleName><SampleType>" + type
+                    + "</SampleType><LevelName>L1</LevelName><InstrumentType>QQQ</InstrumentType><Dilution>1</Dilution><Completed>true</Completed></Sample></Sequence>");
+                return sample;
+            }).ToArray();
             m_form.Show();
             Application.DoEvents();
             State.NewBatch(dir, "T.batch.bin");
-            State.ExecuteCommand(m_form, typeof(CmdImportSamplesFromWorklist), new string[] { sample }, State.CurrentBatchId);
+            State.ExecuteCommand(m_form, typeof(CmdImportSamplesFromWorklist), samples, State.CurrentBatchId);
+            // S1 is the calibration reference, its own level L1 beside L2 (response 100) and L3 (response 600).
+            State.ExecuteCommand(m_form, typeof(CmdSetSampleAttribute), State.CurrentBatchId, State.CurrentSampleId, "CalibrationReferenceSampleID", State.CurrentSampleId);
             AppCommandContext context = State.PresentationState.Context;
             context.StartMethodEditing(true);
             AddCompound(1, "Alpha", 300.0, 150.0, 2.0, new NameValue("Integrator", "RTE"));
+            for (short level = 1; level <= 3; level++)
+                State.ExecuteCommand(m_form, typeof(CmdAddMethodCalibration), (short)1, level, new NameValue[] {
+                    new NameValue("LevelName", "L" + level), new NameValue("LevelConcentration", 10.0 * level), new NameValue("LevelResponse", new object[] { null, 100.0, 600.0 }[level - 1]) });
             AddCompound(2, "Beta", 250.0, 100.0, 1.5);
             State.ExecuteCommand(m_form, typeof(CmdAddMethodTargetQualifier), (short)1, new NameValue[] { new NameValue("MZ", 120.0), new NameValue("SelectedMZ", 300.0) });
             context.BatchDataSet.ApplyMethodToAllSamples(context, State.CurrentBatchId);
@@ -67,9 +77,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
 
         private void Click(string id)
         {
+            Func<ToolStripItem, IEnumerable<ToolStripItem>> all = null;
+            all = i => new[] { i }.Concat(i is ToolStripMenuItem ? ((ToolStripMenuItem)i).DropDownItems.Cast<ToolStripItem>().SelectMany(all) : new ToolStripItem[0]);
             ToolStripItem item = new Control[] { m_form, m_form.ChromSpecPane }.SelectMany(c => c.Controls.OfType<ToolStrip>())
-                .SelectMany(strip => strip.Items.Cast<ToolStripItem>().Concat(strip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>())))
-                .First(i => i.Name == id);
+                .SelectMany(strip => strip.Items.Cast<ToolStripItem>().SelectMany(all)).First(i => i.Name == id);
             m_form.ToolManager.SetToolState(item);
             Assert.True(item.Enabled, id);
             item.PerformClick();
@@ -118,8 +129,19 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         }
 
         [Fact]
+        public void FitToLowestAndHighestLevel_FitTheAxisToTheLevelsHeights()
+        {
+            // The levels' responses (areas) 100 and 600 are heights of about 400 and 2400 in S1, whose peak of 1000 has an area of 250.
+            Run("ChromSpec.FitToLowestLevel");
+            Assert.InRange(ChromPane.AxisY.MaxValue, 400, 480);
+            Run("ChromSpec.FitToHighestLevel");
+            Assert.InRange(ChromPane.AxisY.MaxValue, 2400, 2900);
+        }
+
+        [Fact]
         public void FitToLowestLevel_OfASampleWithoutCalibration_FitsTheWholePeak()
         {
+            State.ExecuteCommand(m_form, typeof(CmdSetSampleAttribute), State.CurrentBatchId, State.CurrentSampleId, "CalibrationReferenceSampleID", null);
             m_form.ToolManager.ExecuteTool("ChromSpec.FitToLowestLevel");
             Application.DoEvents();
             Assert.True(m_form.ChromSpecPane.FitToLowestLevel);
@@ -206,7 +228,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += delegate
             {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f != m_form);
                 if (dialog == null)
                     return;
                 timer.Stop();
@@ -230,7 +252,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         }
 
         [Fact]
-        public void IntegrationParametersOfTheCompound_ApplyChangesTheArea()
+        public void IntegrationParametersOfTheCompound_ApplyChangesTheArea_RestoreGivesItBack()
         {
             double before = Area();
             Dialog<IntegrationSetupDialog>("ChromSpec.IntegrationParameters", dialog =>
@@ -239,13 +261,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
                 Ok(dialog);
             });
             Assert.InRange(Area(), before * 0.2, before * 0.9);
+            // The other sample's row, not modified, gives its parameters back.
+            Click("ChromSpec.RestoreIntegrationParameters");
+            Assert.Equal(before, Area());
         }
 
         [Fact]
         public void IntegrationParametersOfTheQualifier_ApplyChangesItsArea_RestoreGivesItBack()
         {
-            QuantitationDataSet.PeakQualifierRow result = State.PresentationState.Context.BatchDataSet.PeakQualifier.Single();
-            double before = result.Area;
+            double before = QualifierArea();
             // The user clicks the qualifier's pane beside the compound's.
             Pane pane = Plot.Panes[0, 1];
             Point center = pane.PanePointToControlPoint(pane.DataToPoint(2.0, 50.0));
@@ -258,10 +282,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
                 dialog.RTEIntegrator.StartThreshold = dialog.RTEIntegrator.StopThreshold = 30;
                 Ok(dialog);
             });
-            result = State.PresentationState.Context.BatchDataSet.PeakQualifier.Single();
-            Assert.InRange(result.Area, before * 0.2, before * 0.9);
+            Assert.InRange(QualifierArea(), before * 0.2, before * 0.9);
             Click("ChromSpec.RestoreIntegrationParameters");
-            Assert.Equal(before, State.PresentationState.Context.BatchDataSet.PeakQualifier.Single().Area);
+            Assert.Equal(before, QualifierArea());
+        }
+
+        private double QualifierArea()
+        {
+            return State.PresentationState.Context.BatchDataSet.PeakQualifier.Single(r => r.SampleID == State.CurrentSampleId).Area;
         }
 
         [Fact]
@@ -317,6 +345,67 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Application.DoEvents();
             Click("Edit.Copy");
             Assert.True(Clipboard.ContainsImage());
+        }
+
+        [Fact]
+        public void ExportGraphicsAndPrintPreviewOfThePane()
+        {
+            Plot.Focus();
+            Application.DoEvents();
+            string png = m_temp.Combine("chrom.png");
+            Dialog<Form>("File.Export.Graphics", dialog =>
+            {
+                Find<TextBox>(dialog, t => true).Text = png;
+                Ok(dialog);
+            });
+            using (Bitmap image = new Bitmap(png))
+                Assert.True(Enumerable.Range(0, image.Width).Select(x => image.GetPixel(x, image.Height / 4)).Distinct().Count() > 2);
+            Plot.Focus();
+            Application.DoEvents();
+            Dialog<PrintPreviewDialog>("File.PrintPreview", dialog => dialog.Close());
+        }
+
+        [Fact]
+        public void DisplayToggles_ChangeThePane()
+        {
+            // The user has zoomed in on the peak's top; fit to peak, then auto-scale, scale the pane out again.
+            ChromPane.AxisY.MinValue = 900;
+            Run("ChromSpec.FitToPeak");
+            // the peak (1.6 to 2.4 min) with a tenth on each side
+            double fit = ChromPane.AxisX.MinValue;
+            Assert.InRange(fit, 1.5, 1.55);
+            Assert.True(0 > ChromPane.AxisY.MinValue);
+            ChromPane.AxisY.MinValue = 900;
+            Run("ChromSpec.AutoScale");
+            // the whole chromatogram
+            Assert.True(fit > ChromPane.AxisX.MinValue);
+            Assert.True(0 > ChromPane.AxisY.MinValue);
+            foreach (string id in new[] { "Chromatogram", "Qualifiers", "ISTD", "Baselines", "FillPeaks", "QualifierAnnotations", "NormalizeQualifiers", "UncertaintyBand" })
+            {
+                string before = Image();
+                Run("ChromSpec." + id);
+                Assert.True(before != Image(), id);
+                Run("ChromSpec." + id);
+            }
+        }
+
+        private void Run(string id)
+        {
+            m_form.ToolManager.ExecuteTool(id);
+            Assert.True(m_form.ToolManager.GetTool(id).Enabled, id);
+            Application.DoEvents();
+        }
+
+        /// <summary>The plot as drawn, as text.</summary>
+        private string Image()
+        {
+            using (Bitmap bitmap = new Bitmap(Plot.Width, Plot.Height))
+            using (MemoryStream stream = new MemoryStream())
+            {
+                Plot.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+                bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Bmp);
+                return Convert.ToBase64String(stream.ToArray());
+            }
         }
     }
 }

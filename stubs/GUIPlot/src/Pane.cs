@@ -140,6 +140,8 @@ namespace Agilent.MassSpectrometry.GUI.Plot
                 {
                     value.Row = row;
                     value.Column = column;
+                    // auto-scaling reads the plot area, so it is laid out for the cell now
+                    m_control.GetPlotArea(value);
                 }
                 m_control.Invalidate();
             }

@@ -537,7 +537,7 @@ namespace Agilent.MassSpectrometry.GUI.Plot
                     PlotRange yr = pane.AxisY.Range;
                     int exponent = 0;
                     double maxAbs = Math.Max(Math.Abs(yr.Min), Math.Abs(yr.Max));
-                    if ("SeparateExponentFormat" == pane.AxisY.TickLabelFormat && 0 < maxAbs && (maxAbs >= 1e4 || maxAbs < 1e-2))
+                    if ("SeparateExponentFormat" == pane.AxisY.TickLabelFormat && yr.Min < yr.Max && 0 < maxAbs && (maxAbs >= 1e4 || maxAbs < 1e-2))
                     {
                         exponent = (int)Math.Floor(Math.Log10(maxAbs));
                     }
