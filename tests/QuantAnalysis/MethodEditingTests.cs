@@ -165,6 +165,59 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Grid.ActiveRow = CompoundRows[1];
             Run("Method.NewQualifier");
             Assert.Single(State.PresentationState.Context.MethodDataSet.TargetQualifier);
+
+            // Group and filter by time segment.
+            CompoundRows[0].Cells["CompoundName"].Value = "A";
+            CompoundRows[0].Cells["TimeSegment"].Value = 1;
+            CompoundRows[1].Cells["TimeSegment"].Value = 2;
+            Run("Method.GroupByTimeSegment");
+            Assert.All(Grid.Rows[0].ChildBands["FK_Batch_TargetCompound"].Rows.Cast<UltraGridRow>(), r => Assert.IsType<UltraGridGroupByRow>(r));
+            Run("Method.GroupByTimeSegment");
+            State.MethodTablePane.SetTimeSegmentFilter(CompoundFilterType.TimeSegmentTarget, 2);
+            Assert.Equal(1, CompoundRows.Count(r => !r.IsFilteredOut));
+            Run("Method.PrevTimeSegment");
+            Assert.Equal("A", CompoundRows.Single(r => !r.IsFilteredOut).Cells["CompoundName"].Value);
+
+            // Hide the column right-clicked, save the columns, reset them, load them (the file dialogs give the file).
+            Grid.Focus();
+            Grid.LastRawBandName = "FK_Batch_TargetCompound";
+            Grid.LastRawColumnName = "RetentionTime";
+            Run("View.HideColumn");
+            UltraGridColumn column = CompoundRows[0].Cells["RetentionTime"].Column;
+            Assert.True(column.Hidden);
+            IGrid table = (IGrid)State.ActivePane;
+            table.SaveColumnSettings(m_temp.Combine("c.xml"));
+            Run("View.ResetColumns");
+            Assert.False(column.Hidden);
+            table.LoadColumnSettings(m_temp.Combine("c.xml"));
+            Assert.True(column.Hidden);
+            Assert.Contains("Up Down OK Cancel", Answer(DialogResult.Cancel, () => Run("View.AddRemoveColumns")));
+        }
+
+        [Fact]
+        public void ErrorListGoesToTheCell_BadValueRefused_IstdDropDownListsIstds()
+        {
+            Run("Method.New.Manual");
+            Run("Method.NewCompound");
+            CompoundRows[0].Cells["CompoundName"].Value = "Std";
+            Run("Method.Validate");
+            // The list's rows (under its header): the warning of Std's retention time, then the error of the second compound's name.
+            DataGridView errors = Descendants(m_form).OfType<MethodErrorListGridCtrl>().Single().Controls.OfType<DataGridView>().Single();
+            typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(errors, new object[] { new DataGridViewCellEventArgs(1, 2) });
+            Assert.Same(CompoundRows[1], Grid.ActiveRow);
+            Assert.True(CompoundRows[1].Cells["CompoundName"].Selected);
+
+            string caption = null;
+            Answer(() => CompoundRows[1].Cells["RetentionTime"].Value = "abc", box => { caption = box.Text; box.DialogResult = DialogResult.OK; });
+            Assert.Equal("Data Error", caption);
+            Assert.True(State.PresentationState.Context.MethodDataSet.TargetCompound[1].IsRetentionTimeNull());
+
+            CompoundRows[0].Cells["ISTDFlag"].Value = true;
+            Grid.ActiveCell = CompoundRows[1].Cells["_ISTDCompoundName_"];
+            Grid.PerformAction(UltraGridAction.EnterEditMode);
+            Application.DoEvents();
+            Assert.Equal(new[] { "Std", "<none>" }, ((Infragistics.Win.ValueList)Grid.ActiveCell.Column.ValueList).ValueListItems.Select(i => i.DisplayText));
         }
 
         [Fact]
@@ -286,6 +339,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Assert.True(State.EditingMethod);
             Assert.Equal("Alpha", CompoundRows.Single().Cells["CompoundName"].Value);
             Assert.InRange((double)CompoundRows.Single().Cells["RetentionTime"].Value, 1.99, 2.01);
+            // The m/z drop-down lists the product ions of the sample's transitions from the precursor 300 (300 -> 120 and 300 -> 150).
+            Grid.ActiveCell = CompoundRows.Single().Cells["MZ"];
+            Grid.PerformAction(UltraGridAction.EnterEditMode);
+            Application.DoEvents();
+            Assert.Equal(new object[] { 120.0, 150.0 }, ((Infragistics.Win.ValueList)Grid.ActiveCell.Column.ValueList).ValueListItems.Select(i => i.DataValue));
             Quantitative.Configuration.UIConfiguration.LastSampleFolder = Path.Combine(sample, "AcqData");
             Answer(() => Run("Method.Append.FromAcquiredMRMData"), pick);
             Assert.Equal(2, CompoundRows.Length);
@@ -308,8 +366,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         }
 
         [Fact]
-        public void SaveTheMethod_ExitAsksToSave_OpenTheSavedMethod()
+        public void SaveTheMethod_ExitAsksToSave_OpenTheSavedMethod_OpenAndApply_OpenFromBatch()
         {
+            string sample = SampleWriter.Mrm().Write(m_temp.Combine("Batch"), "C1.d");
+            File.WriteAllText(Path.Combine(sample, "AcqData", "Sequence.xml"), "<Sequence><Sample><SampleName>C1</SampleName><SampleType>Calibration</SampleType><LevelName>L1</LevelName>"
+                + "<InstrumentType>QQQ</InstrumentType><Dilution>1</Dilution><Completed>true</Completed></Sample></Sequence>");
+            State.ExecuteCommand(m_form, typeof(CmdImportSamplesFromWorklist), new string[] { sample }, State.CurrentBatchId);
             Run("Method.New.Manual");
             CompoundRows[0].Cells["CompoundName"].Value = "Alpha";
             CompoundRows[0].Cells["RetentionTime"].Value = 2.0;
@@ -330,6 +392,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Application.DoEvents();
             Assert.Equal("Alpha", CompoundRows.Single().Cells["CompoundName"].Value);
             Assert.Equal(2.0, CompoundRows.Single().Cells["RetentionTime"].Value);
+
+            // What Method > Open and Apply runs (outside editing) once its dialog gives the file; then Method > Open > From Batch of the saved batch.
+            Answer(DialogResult.No, () => Run("Method.Exit"));
+            State.ExecuteCommand(m_form, typeof(CmdOpenAndApplyMethodFromFile), file);
+            Assert.Equal("Alpha", State.PresentationState.Context.BatchDataSet.TargetCompound.Single().CompoundName);
+            State.SaveBatch();
+            State.ExecuteCommand(m_form, typeof(CmdStartMethodEditing));
+            State.ExecuteCommand(m_form, typeof(CmdImportMethodFromBatch), m_temp.Combine("Batch"), "T.batch.bin");
+            Application.DoEvents();
+            Assert.Equal("Alpha", CompoundRows.Single().Cells["CompoundName"].Value);
         }
 
         [Fact]
@@ -337,6 +409,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         {
             // A calibration sample with Alpha (300 -> 150) at 2.0 min; the method expects it at 1.9.
             string sample = SampleWriter.Mrm().Write(m_temp.Combine("Batch"), "C1.d");
+            File.WriteAllText(Path.Combine(sample, "AcqData", "Sequence.xml"), "<Sequence><Sample><SampleName>C1</SampleName><SampleType>Calibration</SampleType><LevelName>L1</LevelName>"
+                + "<InstrumentType>QQQ</InstrumentType><Dilution>1</Dilution><Completed>true</Completed></Sample></Sequence>");
             File.WriteAllText(Path.Combine(sample, "AcqData", "Sequence.xml"), "<Sequence><Sample><SampleName>C1</SampleName><SampleType>Calibration</SampleType><LevelName>L1</LevelName>"
                 + "<InstrumentType>QQQ</InstrumentType><Dilution>1</Dilution><Completed>true</Completed></Sample></Sequence>");
             State.ExecuteCommand(m_form, typeof(CmdImportSamplesFromWorklist), new string[] { sample }, State.CurrentBatchId);
@@ -378,5 +452,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Assert.NotNull(Answer(DialogResult.OK, () => Run("Update.MassAssignments")));
             Assert.InRange(context.MethodDataSet.TargetCompound[0].MZ, 149.99995, 150.00005);
         }
+
     }
 }
