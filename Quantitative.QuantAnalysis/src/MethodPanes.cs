@@ -242,49 +242,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
             public void ExpandAll() { Control.ExpandAll(); }
             public void CollapseAll() { Control.CollapseAll(); }
 
-            /// <summary>The exported rows as a workbook (ClosedXML): a header row of the captions, then the values (numbers stay numbers).</summary>
+            /// <summary>The exported rows as a workbook (numbers stay numbers), as the batch table writes it.</summary>
             public void ExportToExcel(string file)
             {
-                DataTable table = GetExportTable();
-                using (ClosedXML.Excel.XLWorkbook workbook = new ClosedXML.Excel.XLWorkbook())
-                {
-                    ClosedXML.Excel.IXLWorksheet sheet = workbook.Worksheets.Add(table.TableName);
-                    for (int c = 0; c < table.Columns.Count; c++)
-                    {
-                        sheet.Cell(1, c + 1).Value = table.Columns[c].Caption;
-                        for (int r = 0; r < table.Rows.Count; r++)
-                        {
-                            if (!table.Rows[r].IsNull(c))
-                                sheet.Cell(r + 2, c + 1).Value = ClosedXML.Excel.XLCellValue.FromObject(table.Rows[r][c], CultureInfo.InvariantCulture);
-                        }
-                    }
-                    workbook.SaveAs(file);
-                }
+                UIScriptIFImpls.WorktablePane.WriteExcel(GetExportTable(), file);
             }
 
             public void ExportToText(string file, string delimiter)
             {
-                DataTable table = GetExportTable();
-                using (StreamWriter writer = new StreamWriter(file, false, Encoding.UTF8))
-                {
-                    List<string> fields = new List<string>();
-                    foreach (DataColumn column in table.Columns)
-                        fields.Add(Quote(column.Caption, delimiter));
-                    writer.WriteLine(String.Join(delimiter, fields.ToArray()));
-                    foreach (DataRow row in table.Rows)
-                    {
-                        fields.Clear();
-                        foreach (DataColumn column in table.Columns)
-                            fields.Add(Quote(row.IsNull(column) ? String.Empty : Convert.ToString(row[column], CultureInfo.InvariantCulture), delimiter));
-                        writer.WriteLine(String.Join(delimiter, fields.ToArray()));
-                    }
-                }
-            }
-
-            private static string Quote(string field, string delimiter)
-            {
-                return field.Contains(delimiter) || field.Contains("\"") || field.Contains("\n")
-                    ? "\"" + field.Replace("\"", "\"\"") + "\"" : field;
+                UIScriptIFImpls.WorktablePane.WriteText(GetExportTable(), file, delimiter);
             }
 
             public void ExportToXml(string file)

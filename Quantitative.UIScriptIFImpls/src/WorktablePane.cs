@@ -949,10 +949,19 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
             return columns;
         }
 
-        /// <summary>The table as a workbook (ClosedXML): a header row of the captions, then the values as they are stored.</summary>
         public void ExportToExcel(string file)
         {
-            DataTable table = GetExportTable();
+            WriteExcel(GetExportTable(), file);
+        }
+
+        public void ExportToText(string file, string delimiter)
+        {
+            WriteText(GetExportTable(), file, delimiter);
+        }
+
+        /// <summary>The table as a workbook (ClosedXML): a header row of the captions, then the values as they are stored.</summary>
+        public static void WriteExcel(DataTable table, string file)
+        {
             using (ClosedXML.Excel.XLWorkbook workbook = new ClosedXML.Excel.XLWorkbook())
             {
                 ClosedXML.Excel.IXLWorksheet sheet = workbook.Worksheets.Add(table.TableName);
@@ -969,9 +978,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
             }
         }
 
-        public void ExportToText(string file, string delimiter)
+        /// <summary>The table as delimited text: a line of the captions, then a line a row.</summary>
+        public static void WriteText(DataTable table, string file, string delimiter)
         {
-            DataTable table = GetExportTable();
             using (StreamWriter writer = new StreamWriter(file, false, Encoding.UTF8))
             {
                 List<string> fields = new List<string>();
