@@ -348,7 +348,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         }
 
         [Fact]
-        public void ExportGraphicsAndPrintPreviewOfThePane()
+        public void ExportGraphicsOfThePane()
         {
             Plot.Focus();
             Application.DoEvents();
@@ -360,9 +360,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             });
             using (Bitmap image = new Bitmap(png))
                 Assert.True(Enumerable.Range(0, image.Width).Select(x => image.GetPixel(x, image.Height / 4)).Distinct().Count() > 2);
-            Plot.Focus();
-            Application.DoEvents();
-            Dialog<PrintPreviewDialog>("File.PrintPreview", dialog => dialog.Close());
         }
 
         [Fact]

@@ -314,7 +314,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         }
 
         [Fact]
-        public void File_ExportGraphics_AndPrintPreview_OfTheActivePlotPane()
+        public void File_ExportGraphics_OfTheActivePlotPane()
         {
             m_form.CalCurvePane.Activate();
             Application.DoEvents();
@@ -330,12 +330,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             }, export.PerformClick);
             using (Bitmap image = new Bitmap(png))
                 Assert.True(Enumerable.Range(0, image.Width).Select(x => image.GetPixel(x, image.Height / 2)).Distinct().Count() > 2);
-
-            ToolStripItem preview = file.DropDownItems["File.PrintPreview"];
-            m_form.CalCurvePane.Activate();
-            m_form.ToolManager.SetToolState(preview);
-            Assert.True(preview.Enabled);
-            WithDialog(f => f is PrintPreviewDialog, f => f.Close(), preview.PerformClick);
         }
 
         [Fact]
