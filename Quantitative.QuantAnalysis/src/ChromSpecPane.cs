@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Controls2;
@@ -17,15 +16,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
     /// </summary>
     public class ChromSpecPane : ChromSpec, IChromSpecPane
     {
-        private readonly PrintDocument m_printDocument = new PrintDocument();
+        private PanePrinter m_printer;
 
         public ChromSpecPane()
         {
             Name = "ChromSpecPane";
-            m_printDocument.PrintPage += PrintDocument_PrintPage;
         }
 
         private Control Plot { get { return Controls.OfType<QuantChromSpecControl>().Single(); } }
+        private PanePrinter Printer { get { return m_printer ?? (m_printer = new PanePrinter(this, Plot)); } }
 
         public bool ManualIntegrateMode { get { return ManualIntegrationMode; } }
         public void EnterManualIntegrationMode() { EnterManualIntegration(); }
@@ -51,44 +50,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
         public void Paste() { }
         public bool CanPrint { get { return true; } }
 
-        public void PageSetup()
-        {
-            using (PageSetupDialog dialog = new PageSetupDialog())
-            {
-                dialog.Document = m_printDocument;
-                dialog.ShowDialog(this);
-            }
-        }
-
-        public void PrintPreview()
-        {
-            using (PrintPreviewDialog dialog = new PrintPreviewDialog())
-            {
-                dialog.Document = m_printDocument;
-                dialog.ShowDialog(this);
-            }
-        }
-
-        public void Print(bool displayDialog)
-        {
-            using (PrintDialog dialog = new PrintDialog())
-            {
-                dialog.Document = m_printDocument;
-                if (displayDialog && DialogResult.OK != dialog.ShowDialog(this))
-                    return;
-            }
-            m_printDocument.Print();
-        }
-
-        /// <summary>Draws the plot's image fitted into the page's margins.</summary>
-        private void PrintDocument_PrintPage(object sender, PrintPageEventArgs e)
-        {
-            using (Bitmap image = PlotPaneBase.CreateImage(Plot))
-            {
-                float zoom = System.Math.Min((float)e.MarginBounds.Width / image.Width, (float)e.MarginBounds.Height / image.Height);
-                e.Graphics.DrawImage(image, e.MarginBounds.Left, e.MarginBounds.Top, image.Width * zoom, image.Height * zoom);
-            }
-        }
+        public void PageSetup() { Printer.PageSetup(); }
+        public void PrintPreview() { Printer.PrintPreview(); }
+        public void Print(bool displayDialog) { Printer.Print(displayDialog); }
 
         public bool CanExport { get { return true; } }
         public IExportPlotParameters CreateExportParameters() { return new ExportPlotParameters(); }

@@ -25,7 +25,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         private readonly DataNavigator m_navigator;
         private readonly PlotControl m_plot = new PlotControl();
         private bool m_autoScale = true;
-        private readonly PrintDocument m_printDocument = new PrintDocument();
+        private readonly PanePrinter m_printer;
 
         protected PlotPaneBase(DataNavigator navigator, string name)
         {
@@ -36,7 +36,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
             Controls.Add(m_plot);
             m_navigator.NavigateChange += delegate { RefreshPlot(); };
             Context.CommandEnd += Context_CommandEnd;
-            m_printDocument.PrintPage += PrintDocument_PrintPage;
+            m_printer = new PanePrinter(this, m_plot);
         }
 
         protected DataNavigator Navigator { get { return m_navigator; } }
@@ -190,49 +190,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         public void Paste() { }
         public bool CanPrint { get { return null != Series; } }
 
-        public void PageSetup()
-        {
-            using (PageSetupDialog dialog = new PageSetupDialog())
-            {
-                dialog.Document = m_printDocument;
-                dialog.ShowDialog(this);
-            }
-        }
-
-        public void PrintPreview()
-        {
-            using (PrintPreviewDialog dialog = new PrintPreviewDialog())
-            {
-                dialog.Document = m_printDocument;
-                dialog.ShowDialog(this);
-            }
-        }
-
+        public void PageSetup() { m_printer.PageSetup(); }
+        public void PrintPreview() { m_printer.PrintPreview(); }
         /// <summary>Prints the pane (asking for the printer first with displayDialog).</summary>
-        public void Print(bool displayDialog)
-        {
-            if (displayDialog)
-            {
-                using (PrintDialog dialog = new PrintDialog())
-                {
-                    dialog.Document = m_printDocument;
-                    if (DialogResult.OK != dialog.ShowDialog(this))
-                        return;
-                }
-            }
-            m_printDocument.Print();
-        }
-
-        /// <summary>Draws the pane's image fitted into the page's margins.</summary>
-        private void PrintDocument_PrintPage(object sender, PrintPageEventArgs e)
-        {
-            using (Bitmap image = CreateImage(m_plot))
-            {
-                Rectangle margins = e.MarginBounds;
-                float zoom = Math.Min((float)margins.Width / image.Width, (float)margins.Height / image.Height);
-                e.Graphics.DrawImage(image, margins.Left, margins.Top, image.Width * zoom, image.Height * zoom);
-            }
-        }
+        public void Print(bool displayDialog) { m_printer.Print(displayDialog); }
 
         #endregion
     }
@@ -322,6 +283,63 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
                 return new PlotRange(0, 1);
             double margin = min < max ? (max - min) / 20 : Math.Max(1, Math.Abs(min) / 20);
             return new PlotRange(min - margin, max + margin);
+        }
+    }
+
+    /// <summary>Prints a pane's plot: its image fitted into the page's margins, with the page setup, preview and print dialogs.</summary>
+    public sealed class PanePrinter
+    {
+        private readonly PrintDocument m_document = new PrintDocument();
+        private readonly Control m_owner;
+        private readonly Control m_plot;
+
+        public PanePrinter(Control owner, Control plot)
+        {
+            m_owner = owner;
+            m_plot = plot;
+            m_document.PrintPage += Document_PrintPage;
+        }
+
+        public void PageSetup()
+        {
+            using (PageSetupDialog dialog = new PageSetupDialog())
+            {
+                dialog.Document = m_document;
+                dialog.ShowDialog(m_owner);
+            }
+        }
+
+        public void PrintPreview()
+        {
+            using (PrintPreviewDialog dialog = new PrintPreviewDialog())
+            {
+                dialog.Document = m_document;
+                dialog.ShowDialog(m_owner);
+            }
+        }
+
+        public void Print(bool displayDialog)
+        {
+            if (displayDialog)
+            {
+                using (PrintDialog dialog = new PrintDialog())
+                {
+                    dialog.Document = m_document;
+                    if (DialogResult.OK != dialog.ShowDialog(m_owner))
+                        return;
+                }
+            }
+            m_document.Print();
+        }
+
+        private void Document_PrintPage(object sender, PrintPageEventArgs e)
+        {
+            using (Bitmap image = PlotPaneBase.CreateImage(m_plot))
+            {
+                Rectangle margins = e.MarginBounds;
+                float zoom = Math.Min((float)margins.Width / image.Width, (float)margins.Height / image.Height);
+                e.Graphics.DrawImage(image, margins.Left, margins.Top, image.Width * zoom, image.Height * zoom);
+            }
         }
     }
 }
