@@ -259,13 +259,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 				{
 					QuantitationDataSet.PeakRow peak = ds.FindPrimaryPeak(compound);
 					QuantitationDataSet.TargetCompoundRow reference = Reference(ds, compound);
-					if (null == peak || null == reference || (null != compoundIds && Array.IndexOf(compoundIds, compound.CompoundID) < 0))
+					QuantitationDataSet.CalibrationRow point = null == reference ? null : SetSamplePoint(ds, reference, sample, null == peak ? DBNull.Value : (object)Response(compound, peak));
+					if (null == peak || null == point || !point.LevelEnable || (null != compoundIds && Array.IndexOf(compoundIds, compound.CompoundID) < 0))
 					{
 						continue;
 					}
 					foreach (QuantitationDataSet.CalibrationRow level in reference.GetCalibrationRows())
 					{
-						if (level.LevelName == sample.LevelName)
+						if (level.LevelName == sample.LevelName && CalibrationType.Sample.ToString() != level.CalibrationType)
 						{
 							if (!responses.ContainsKey(level))
 							{
@@ -283,6 +284,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 				double counter = average && !level.Key.IsLevelResponseNull() && !level.Key.IsLevelAverageCounterNull() ? level.Key.LevelAverageCounter : 0;
 				level.Key.LevelResponse = (counter * (0 == counter ? 0 : level.Key.LevelResponse) + sum) / (counter + level.Value.Count);
 				level.Key.LevelAverageCounter = counter + level.Value.Count;
+				double mean = sum / level.Value.Count, squares = 0;
+				level.Value.ForEach(response => squares += (response - mean) * (response - mean));
+				level.Key["LevelRSD"] = 1 < level.Value.Count && 0 != mean ? (object)(100 * Math.Sqrt(squares / (level.Value.Count - 1)) / mean) : DBNull.Value;
 			}
 			foreach (QuantitationDataSet.TargetCompoundRow compound in ds.TargetCompound.Select(SchemaConsts.TargetCompoundBatchID + "=" + batchId))
 			{
@@ -291,6 +295,48 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 					Fit(ds, compound);
 				}
 			}
+		}
+
+		/// <summary>
+		/// The calibration sample's own point of the reference compound: a Sample calibration row that
+		/// its data file names, added at the first calibration, with the level's concentration and the
+		/// sample's response (DBNull without a peak). Null when the reference has no level of the sample's.
+		/// </summary>
+		private static QuantitationDataSet.CalibrationRow SetSamplePoint(BatchDataSet ds, QuantitationDataSet.TargetCompoundRow reference,
+			QuantitationDataSet.BatchRow sample, object response)
+		{
+			string path = sample.IsDataFileNameNull() ? String.Empty : sample.DataFileName;
+			QuantitationDataSet.CalibrationRow point = null, level = null;
+			short levelId = 0;
+			foreach (QuantitationDataSet.CalibrationRow row in reference.GetCalibrationRows())
+			{
+				levelId = Math.Max(levelId, row.LevelID);
+				if (CalibrationType.Sample.ToString() != row.CalibrationType)
+					level = row.LevelName == sample.LevelName ? row : level;
+				else if (!row.IsCalibrationSTDPathNameNull() && path == row.CalibrationSTDPathName)
+					point = row;
+			}
+			if (null == level)
+			{
+				return null;
+			}
+			if (null == point)
+			{
+				point = ds.Calibration.NewCalibrationRow();
+				point.BatchID = reference.BatchID;
+				point.SampleID = reference.SampleID;
+				point.CompoundID = reference.CompoundID;
+				point.LevelID = (short)(levelId + 1);
+				point.CalibrationType = CalibrationType.Sample.ToString();
+				point.CalibrationSTDPathName = path;
+				point.LevelAverageCounter = 1;
+				point.LevelEnable = true;
+				ds.Calibration.AddCalibrationRow(point);
+			}
+			point.LevelName = sample.LevelName;
+			point["LevelConcentration"] = level["LevelConcentration"];
+			point["LevelResponse"] = response;
+			return point;
 		}
 
 		/// <summary>

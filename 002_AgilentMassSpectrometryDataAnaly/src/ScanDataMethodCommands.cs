@@ -9,13 +9,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 {
 	/// <summary>
 	/// Adds to the method being edited a scan compound for each peak of a scan sample's TIC (an apex
-	/// standing out from the TIC's lowest point by a tenth of its range). The base peak of the
+	/// standing out from the TIC's lowest point by a tenth of its range, the default). The base peak of the
 	/// spectrum at the apex is the quantifier; the next most abundant ions, up to
 	/// <see cref="MaxQualifiers"/> of at least <see cref="MinQualifierPercent"/> of the base peak,
 	/// are the qualifiers. With a library, a compound takes the name of the library spectrum that
 	/// matches its spectrum best (cosine of the unit-mass spectra at least
 	/// <see cref="MinMatchScore"/>); otherwise it is named by its retention time. Returns the
-	/// number of compounds added.
+	/// number of compounds added. The unknowns analysis parameter files beside the program
+	/// (QuantDeconvolutionConfig.XML, LibrarySearchParams.xml, CompoundIdentConfig.XML) hold these
+	/// values; the constants are the defaults of a file that lacks one.
 	/// </summary>
 	[CommandClass(CmdNameAppendMethodFromScanData)]
 	public class CmdAppendMethodFromScanData : CmdMethodChangeBase
@@ -77,10 +79,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
 		/// <summary>
 		/// The indexes of the TIC's peak apexes: points above both neighbours (or equal to the one
-		/// before) that stand out from the TIC's lowest point by a tenth of its range.
+		/// before) that stand out from the TIC's lowest point by PeakThresholdPercent (10) of its range.
 		/// </summary>
 		public static List<int> FindApexes(IChromatogram tic)
 		{
+			double percent = GetParameter(new ComponentPerceptionParams(GetParametersPath("QuantDeconvolutionConfig.XML")), "PeakThresholdPercent", 10);
 			float low = float.MaxValue;
 			float high = float.MinValue;
 			for (int i = 0; i < tic.Count; i++)
@@ -93,7 +96,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			for (int i = 1; i < tic.Count - 1; i++)
 			{
 				float y = tic.YArray[i];
-				if (y > tic.YArray[i - 1] && y >= tic.YArray[i + 1] && y - low >= (high - low) / 10)
+				if (y > tic.YArray[i - 1] && y >= tic.YArray[i + 1] && y - low >= (high - low) * percent / 100)
 				{
 					apexes.Add(i);
 				}
@@ -120,10 +123,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			}
 			double baseAbundance = spectrum.YArray[ions[0]];
 			short compoundId = AddCompound(method, name, spectrum.XArray[ions[0]], rt);
-			for (int q = 1; q <= MaxQualifiers && q < ions.Count; q++)
+			CompoundIdentificationParams parameters = new CompoundIdentificationParams(GetParametersPath("CompoundIdentConfig.XML"));
+			double maxQualifiers = GetParameter(parameters, "MaxQualifiers", MaxQualifiers);
+			double minQualifierPercent = GetParameter(parameters, "MinQualifierPercent", MinQualifierPercent);
+			for (int q = 1; q <= maxQualifiers && q < ions.Count; q++)
 			{
 				double percent = 100.0 * spectrum.YArray[ions[q]] / baseAbundance;
-				if (percent >= MinQualifierPercent)
+				if (percent >= minQualifierPercent)
 				{
 					AddQualifier(method, compoundId, spectrum.XArray[ions[q]], percent);
 				}
@@ -206,7 +212,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			}
 
 			string bestName = null;
-			double bestScore = MinMatchScore;
+			double bestScore = GetParameter(new LibrarySearchParams(GetParametersPath("LibrarySearchParams.xml")), "MinMatchScore", MinMatchScore);
 			foreach (LibraryDataSet.SpectrumRow row in library.DataSet.Spectrum.Rows)
 			{
 				if (row.IsMzValuesNull() || row.IsAbundanceValuesNull())
@@ -229,6 +235,26 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 				}
 			}
 			return bestName;
+		}
+
+		/// <summary>The path of the parameter file of that name, beside the program.</summary>
+		private static string GetParametersPath(string fileName)
+		{
+			return Path.Combine(Path.GetDirectoryName(typeof(CmdAppendMethodFromScanData).Assembly.Location), fileName);
+		}
+
+		/// <summary>The number that the parameter file holds under the name; the default when it holds none.</summary>
+		private static double GetParameter(AnalysisParamsFile parameters, string name, double defaultValue)
+		{
+			double value;
+			foreach (System.Data.DataRow row in parameters.Parameters.Rows)
+			{
+				if (name == (string)row["Name"] && double.TryParse(row["Value"] as string, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+				{
+					return value;
+				}
+			}
+			return defaultValue;
 		}
 
 		private static void AddToBin(Dictionary<int, double> bins, double mz, double abundance)

@@ -108,10 +108,30 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.AppCommand
             Near(800 * AreaPerHeight, Peak("U1", Istd).Area);
             Near(50, peak.GetPeakQualifierRows().Single().QualifierResponseRatio);
 
-            Assert.Equal(new[] { 1.0, 5.0, 10.0 }, Compound("Cal1", Alpha).GetCalibrationRows().Select(l => Math.Round(l.LevelResponse / (100 * AreaPerHeight), 1)));
+            Assert.Equal(new[] { 1.0, 5.0, 10.0 }, Compound("Cal1", Alpha).GetCalibrationRows().Where(l => CalibrationType.Calibration.ToString() == l.CalibrationType).Select(l => Math.Round(l.LevelResponse / (100 * AreaPerHeight), 1)));
             Assert.True(Compound("U1", Alpha).CurveFitR2 > 0.9999);
             Near(2.0, peak.CalculatedConcentration);
             Near(7.0, Peak("U2").CalculatedConcentration);
+        }
+
+        [Fact]
+        public void CalibrationKeepsEachSamplesPoint_TheLevelsRsd_AndLeavesOutADisabledPoint()
+        {
+            // Cal2 (5 units) becomes a second sample of L1, beside Cal1 (1 unit).
+            context.BatchDataSet.Batch.FindByBatchIDSampleID(batchId, samples["Cal2"]).LevelName = "L1";
+            context.Invoke(new CmdAnalyze(context, batchId));
+            QuantitationDataSet.CalibrationRow[] rows = Compound("Cal1", Alpha).GetCalibrationRows();
+            QuantitationDataSet.CalibrationRow level = rows.Single(l => "L1" == l.LevelName && CalibrationType.Calibration.ToString() == l.CalibrationType);
+            QuantitationDataSet.CalibrationRow point = rows.Single(l => CalibrationType.Sample.ToString() == l.CalibrationType && "Cal2.d" == l.CalibrationSTDPathName);
+            Func<double, double> units = response => Math.Round(response / (100 * AreaPerHeight), 1);
+            Assert.Equal(5.0, units(point.LevelResponse));
+            Assert.Equal(3.0, units(level.LevelResponse));
+            Near(100 * Math.Sqrt(8) / 3, level.LevelRSD);
+
+            context.Invoke(new CmdSetCalibrationAttribute(context, batchId, point.SampleID, Alpha, point.LevelID, "LevelEnable", false, false));
+            context.Invoke(new CmdAnalyze(context, batchId));
+            Assert.Equal(1.0, units(level.LevelResponse));
+            Assert.True(level.IsLevelRSDNull());
         }
 
         [Fact]

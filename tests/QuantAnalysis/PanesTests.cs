@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
+using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Dialogs;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions;
@@ -141,7 +142,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
 
         private QuantitationDataSet.CalibrationRow Level(string name)
         {
-            return (QuantitationDataSet.CalibrationRow)State.PresentationState.Context.BatchDataSet.Calibration.Select("SampleID = 1 AND CompoundID = 1 AND LevelName = '" + name + "'").Single();
+            return (QuantitationDataSet.CalibrationRow)State.PresentationState.Context.BatchDataSet.Calibration.Select("SampleID = 1 AND CompoundID = 1 AND CalibrationType <> 'Sample' AND LevelName = '" + name + "'").Single();
         }
 
         /// <summary>The unknown S2's concentration of the current compound, as the flat table shows it.</summary>
@@ -278,6 +279,25 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         }
 
         [Fact]
+        public void CalCurve_DisableCorrespondingPoints_OfTheCalibrationSample()
+        {
+            // S1, the current sample, is L1's calibration sample: its points of the chosen compound (Alpha) are disabled.
+            CalCurvePane pane = m_form.CalCurvePane;
+            Assert.Equal(1, State.CurrentSampleId);
+            int points = pane.Series.GetPointCount(1);
+            WithDialog(f => f is SelectRowsDialog, dialog =>
+            {
+                Assert.Equal(new[] { "Alpha", "Beta" }, ((DataGridView)dialog.Controls.OfType<DataGridView>().Single()).Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
+                ((IButtonControl)dialog.AcceptButton).PerformClick();
+            }, () => Click(pane, "CalCurve.DisableCorrespondingPoints"));
+            QuantitationDataSet.CalibrationRow point = (QuantitationDataSet.CalibrationRow)State.PresentationState.Context.BatchDataSet.Calibration.Select("SampleID = 1 AND CalibrationSTDPathName = 'S1.d'", "CompoundID")[0];
+            Assert.Equal(1, point.CompoundID);
+            Assert.False(point.LevelEnable);
+            Assert.True(Level("L1").LevelEnable);
+            Assert.Equal(points + 1, pane.Series.GetPointCount(1));
+        }
+
+        [Fact]
         public void CalCurve_IstdResponses_RelativeConcentration_AndConfidenceBand()
         {
             ApplyMethod(true);
@@ -401,6 +421,30 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
                 f.Controls.OfType<Button>().Single(b => "OK" == b.Text).PerformClick();
             }, () => Click(pane, "SampleData.SearchLibrary"));
             Assert.EndsWith("Library: Gamma", pane.PlotControl.Panes[2, 0].Title.Text);
+        }
+
+        [Fact]
+        public void SampleData_FindCompoundsParameters_SetTheThresholdThatFindCompoundsReads()
+        {
+            string file = Path.Combine(Path.GetDirectoryName(typeof(CmdAppendMethodFromScanData).Assembly.Location), "QuantDeconvolutionConfig.XML");
+            string saved = File.ReadAllText(file);
+            try
+            {
+                // Of the TIC's apexes, 1.5 min (800) and 2.0 min (1000), only the second stands out by 90 % of its range.
+                SampleDataPane pane = m_form.SampleDataPane;
+                WithDialog(f => f is UnknownsAnalysisParametersDialog, f =>
+                {
+                    ((UnknownsAnalysisParametersDialog)f).ComponentPerceptionParams.Parameters.Select("Name = 'PeakThresholdPercent'").Single()["Value"] = "90";
+                    ((IButtonControl)f.AcceptButton).PerformClick();
+                }, () => Click(pane, "SampleData.FindCompoundsParameters"));
+                Click(pane, "SampleData.FindCompounds");
+                Assert.Equal(2, pane.PlotControl.Panes.RowCount);
+                Assert.StartsWith("Component at 2.0", pane.PlotControl.Panes[1, 0].Title.Text);
+            }
+            finally
+            {
+                File.WriteAllText(file, saved);
+            }
         }
     }
 }
