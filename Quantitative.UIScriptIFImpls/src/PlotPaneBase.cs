@@ -329,6 +329,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
                         return;
                 }
             }
+            // Under Mono a preview leaves its preview controller on the document, which would print nothing.
+            m_document.PrintController = new StandardPrintController();
             m_document.Print();
         }
 

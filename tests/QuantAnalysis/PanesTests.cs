@@ -334,7 +334,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         }
 
         [Fact]
-        public void File_ExportGraphics_OfTheActivePlotPane()
+        public void File_ExportGraphics_AndPrintPreview_OfTheActivePlotPane()
         {
             m_form.CalCurvePane.Activate();
             Application.DoEvents();
@@ -350,6 +350,24 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             }, export.PerformClick);
             using (Bitmap image = new Bitmap(png))
                 Assert.True(Enumerable.Range(0, image.Width).Select(x => image.GetPixel(x, image.Height / 2)).Distinct().Count() > 2);
+
+            ToolStripItem preview = file.DropDownItems["File.PrintPreview"];
+            m_form.CalCurvePane.Activate();
+            m_form.ToolManager.SetToolState(preview);
+            Assert.True(preview.Enabled);
+            WithDialog(f => f is PrintPreviewDialog, f => f.Close(), preview.PerformClick);
+
+            // The test machine's printer (CUPS-PDF, which .ci/run adds) writes each job to ~/PDF.
+            string pdf = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Func<bool> printed = () => Directory.Exists(pdf) && Directory.GetFiles(pdf).Any(f => File.GetLastWriteTime(f) >= start);
+            ToolStripItem print = file.DropDownItems["File.Print"];
+            m_form.CalCurvePane.Activate();
+            m_form.ToolManager.SetToolState(print);
+            WithDialog(f => "Print" == f.Text, f => ((IButtonControl)f.AcceptButton).PerformClick(), print.PerformClick);
+            for (int i = 0; i < 100 && !printed(); i++)
+                System.Threading.Thread.Sleep(100);
+            Assert.True(printed());
         }
 
         [Fact]
