@@ -286,14 +286,20 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         }
     }
 
-    /// <summary>Prints a pane's plot: its image fitted into the page's margins, with the page setup, preview and print dialogs.</summary>
+    /// <summary>Prints a pane's plot (or the batch table's active grid): its image fitted into the page's margins, with the page setup, preview and print dialogs.</summary>
     public sealed class PanePrinter
     {
         private readonly PrintDocument m_document = new PrintDocument();
         private readonly Control m_owner;
-        private readonly Control m_plot;
+        private readonly Func<Control> m_plot;
 
         public PanePrinter(Control owner, Control plot)
+            : this(owner, () => plot)
+        {
+        }
+
+        /// <summary>Prints the control that plot gives at the time.</summary>
+        public PanePrinter(Control owner, Func<Control> plot)
         {
             m_owner = owner;
             m_plot = plot;
@@ -336,7 +342,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
 
         private void Document_PrintPage(object sender, PrintPageEventArgs e)
         {
-            using (Bitmap image = PlotPaneBase.CreateImage(m_plot))
+            using (Bitmap image = PlotPaneBase.CreateImage(m_plot()))
             {
                 Rectangle margins = e.MarginBounds;
                 float zoom = Math.Min((float)margins.Width / image.Width, (float)margins.Height / image.Height);

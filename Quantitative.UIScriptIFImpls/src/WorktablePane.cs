@@ -32,6 +32,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         private static readonly string[] DefaultCompoundColumns = { "CompoundName", "ISTDFlag", "TimeSegment", "CompoundGroup", "MZ", "RetentionTime" };
 
         private readonly DataNavigator m_navigator;
+        private readonly PanePrinter m_printer;
         private readonly SplitContainer m_split = new SplitContainer();
         private readonly DataGridView m_samples = new DataGridView();
         private readonly DataGridView m_compounds = new DataGridView();
@@ -60,6 +61,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         public WorktablePane(DataNavigator navigator)
         {
             m_navigator = navigator;
+            m_printer = new PanePrinter(this, () => ActiveGrid);
             Name = "Worktable";
             foreach (DataGridView grid in new DataGridView[] { m_samples, m_compounds })
             {
@@ -577,8 +579,30 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         public OutlierFilterType OutlierFilterType { get { return m_outlierFilterType; } set { m_outlierFilterType = value; } }
         public bool CanStartAutoReview { get { return false; } }
         public void StartAutoReview(bool reviewCompounds) { }
-        public bool CanFillDown { get { return false; } }
-        public void FillDown() { }
+        /// <summary>The first of the selected samples gives its value of the current column to the others.</summary>
+        public bool CanFillDown
+        {
+            get
+            {
+                return !m_flat && m_samples.ContainsFocus && null != m_samples.CurrentCell && 1 < m_samples.SelectedRows.Count
+                    && !m_samples.CurrentCell.OwningColumn.Name.EndsWith("ID", StringComparison.Ordinal);
+            }
+        }
+
+        public void FillDown()
+        {
+            string column = m_samples.CurrentCell.OwningColumn.DataPropertyName;
+            List<DataGridViewRow> rows = new List<DataGridViewRow>();
+            foreach (DataGridViewRow row in m_samples.SelectedRows)
+                rows.Add(row);
+            rows.Sort(delegate(DataGridViewRow a, DataGridViewRow b) { return a.Index.CompareTo(b.Index); });
+            object value = m_sampleView[rows[0].Index][column];
+            for (int i = 1; i < rows.Count; i++)
+            {
+                DataRowView sample = m_sampleView[rows[i].Index];
+                m_navigator.PresentationState.ExecuteCommand(new CmdSetSampleAttribute(Context, (short)sample["BatchID"], (short)sample["SampleID"], column, value));
+            }
+        }
 
         #endregion
 
@@ -712,10 +736,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
             }
         }
 
-        public bool CanPrint { get { return false; } }
-        public void PageSetup() { }
-        public void PrintPreview() { }
-        public void Print(bool displayDialog) { }
+        /// <summary>The active grid (the samples', or the compounds') prints as the pane shows it.</summary>
+        public bool CanPrint { get { return -1 != m_navigator.BatchId; } }
+        public void PageSetup() { m_printer.PageSetup(); }
+        public void PrintPreview() { m_printer.PrintPreview(); }
+        public void Print(bool displayDialog) { m_printer.Print(displayDialog); }
 
         #endregion
 

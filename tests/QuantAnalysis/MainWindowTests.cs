@@ -276,6 +276,19 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Assert.True(State.WorktablePane.FlatTableMode);
         }
 
+        [Fact]
+        public void EditFillDown_GivesTheFirstSelectedSamplesValueToTheOthers()
+        {
+            NewBatchWithSamples();
+            DataGridView samples = m_form.WorktablePane.SampleGrid;
+            samples.Focus();
+            samples.CurrentCell = samples.Rows[0].Cells["SampleName"];
+            samples.Rows[1].Selected = true;
+            Application.DoEvents();
+            Click("Worktable.FillDown");
+            Assert.Equal(new[] { "S1", "S1" }, State.PresentationState.Context.BatchDataSet.Batch.Select("", "SampleID").Select(r => ((QuantitationDataSet.BatchRow)r).SampleName));
+        }
+
         /// <summary>A script that writes the batch's sample count into the marker file it returns.</summary>
         private string WriteCountScript(string script)
         {
