@@ -20,6 +20,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
     /// calibration curve image per compound (Cal_C{compound}.png). The chromatograms keep inside
     /// the axis limits of the fixed graphics file when one is given: the compound's limits first,
     /// then those of the sample (by name), then the default sample limits (sample "").
+    /// The graphics settings file (as the main window exports it) gives the colours of the texts and axes
+    /// (GraphicsForeColor) and of the traces (GraphicsPlotColor).
     /// A set cancel event stops the generation with a CancelSignalDetectedException.
     /// </summary>
     public sealed class ReportGraphicsGeneratorProxy : IDisposable
@@ -40,6 +42,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         private bool m_ionTraceFiles;
         private ReportGraphicsLog m_log;
         private ReportFixedGraphicsDataSet m_fixedGraphics;
+        private Color m_foreColor = Color.Black;
+        private Color m_plotColor = Color.Blue;
 
         public IReportGraphicsProgress Progress { get { return m_progress; } set { m_progress = value; } }
         public string CancelEventName { get { return m_cancelEventName; } set { m_cancelEventName = value; } }
@@ -74,6 +78,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 }
             }
 
+            if (!String.IsNullOrEmpty(m_settingsFile))
+            {
+                XmlDocument settings = new XmlDocument();
+                settings.Load(m_settingsFile);
+                m_foreColor = ReadColor(settings, "GraphicsForeColor", m_foreColor);
+                m_plotColor = ReadColor(settings, "GraphicsPlotColor", m_plotColor);
+            }
+
             using (AppCommandContext context = new AppCommandContext())
             {
                 context.NumberFormat = new UIUtils.NumericFormat(m_instrumentType);
@@ -98,6 +110,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     GenerateGraphics(context, batch, batchId, outputPath);
                 }
             }
+        }
+
+        /// <summary>The colour of the settings' appSettings key; the default when it has none.</summary>
+        private static Color ReadColor(XmlDocument settings, string key, Color defaultColor)
+        {
+            XmlElement add = (XmlElement)settings.SelectSingleNode("/configuration/appSettings/add[@key='" + key + "']");
+            return null == add ? defaultColor : (Color)new ColorConverter().ConvertFromInvariantString(add.GetAttribute("value"));
         }
 
         private void GenerateGraphics(AppCommandContext context, BatchDataSet batch, short batchId, string outputPath)
@@ -187,7 +206,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     PointF[] points = new PointF[x.Length];
                     for (int i = 0; i < x.Length; i++)
                         points[i] = map(x[i], y[i]);
-                    g.DrawLines(Pens.Blue, points);
+                    using (Pen pen = new Pen(m_plotColor))
+                        g.DrawLines(pen, points);
                 }
             });
         }
@@ -230,7 +250,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     PointF[] curve = new PointF[xs.Length];
                     for (int i = 0; i < xs.Length; i++)
                         curve[i] = map(xs[i], ys[i]);
-                    g.DrawLines(Pens.Blue, curve);
+                    using (Pen pen = new Pen(m_plotColor))
+                        g.DrawLines(pen, curve);
                 }
                 foreach (CalibrationPoint p in points)
                 {
@@ -258,17 +279,19 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             using (Bitmap bitmap = new Bitmap(ImageWidth, ImageHeight))
             using (Graphics g = Graphics.FromImage(bitmap))
             using (Font font = new Font(FontFamily.GenericSansSerif, 8f))
+            using (Brush fore = new SolidBrush(m_foreColor))
+            using (Pen frameLine = new Pen(m_foreColor))
             {
                 g.Clear(Color.White);
-                g.DrawString(title, font, Brushes.Black, frame.Left, 8);
-                g.DrawString(Format(minX), font, Brushes.Black, frame.Left, frame.Bottom + 4);
-                g.DrawString(Format(maxX), font, Brushes.Black, frame.Right - 40, frame.Bottom + 4);
-                g.DrawString(Format(minY), font, Brushes.Black, 4, frame.Bottom - 12);
-                g.DrawString(Format(maxY), font, Brushes.Black, 4, frame.Top);
+                g.DrawString(title, font, fore, frame.Left, 8);
+                g.DrawString(Format(minX), font, fore, frame.Left, frame.Bottom + 4);
+                g.DrawString(Format(maxX), font, fore, frame.Right - 40, frame.Bottom + 4);
+                g.DrawString(Format(minY), font, fore, 4, frame.Bottom - 12);
+                g.DrawString(Format(maxY), font, fore, 4, frame.Top);
                 g.SetClip(frame);
                 draw(g, map);
                 g.ResetClip();
-                g.DrawRectangle(Pens.Black, frame);
+                g.DrawRectangle(frameLine, frame);
                 bitmap.Save(file, ImageFormat.Png);
             }
             WriteLog("Wrote {0}: X {1}..{2}, Y {3}..{4}", Path.GetFileName(file), Format(minX), Format(maxX), Format(minY), Format(maxY));

@@ -78,6 +78,27 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.Report
         }
 
         [Fact]
+        public void SettingsFileGivesThePlotColours()
+        {
+            using (TempFolder temp = new TempFolder())
+            {
+                string batchDir = ReportBatch.Write(temp);
+                string outDir = temp.Combine("Out");
+                string settings = temp.Combine("graphics.config");
+                File.WriteAllText(settings, "<configuration><appSettings><add key=\"GraphicsForeColor\" value=\"Green\" /><add key=\"GraphicsPlotColor\" value=\"Red\" /></appSettings></configuration>");
+                string output;
+                Assert.Equal(0, Run(out output, "/NoLogo", "/BP:" + batchDir, "/BF:" + ReportBatch.File, "/OP:" + outDir, "/SettingsFile:" + settings));
+                using (System.Drawing.Bitmap chrom = new System.Drawing.Bitmap(Path.Combine(outDir, "Chrom_S0_C1.png")))
+                {
+                    var colours = Enumerable.Range(0, chrom.Width).SelectMany(x => Enumerable.Range(0, chrom.Height).Select(y => chrom.GetPixel(x, y).ToArgb())).Distinct().ToList();
+                    Assert.Contains(System.Drawing.Color.Red.ToArgb(), colours);
+                    Assert.Contains(System.Drawing.Color.Green.ToArgb(), colours);
+                    Assert.DoesNotContain(System.Drawing.Color.Blue.ToArgb(), colours);
+                }
+            }
+        }
+
+        [Fact]
         public void MissingBatchFileReturnsItsErrorCode()
         {
             using (TempFolder temp = new TempFolder())
