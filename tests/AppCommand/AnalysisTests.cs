@@ -115,7 +115,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.AppCommand
         }
 
         [Fact]
-        public void CalibrationKeepsEachSamplesPoint_TheLevelsRsd_AndLeavesOutADisabledPoint()
+        public void CalibrationKeepsEachSamplesPoint_TheLevelsRsd_ClearedWithTheCalibration_AndLeavesOutADisabledPoint()
         {
             // Cal2 (5 units) becomes a second sample of L1, beside Cal1 (1 unit).
             context.BatchDataSet.Batch.FindByBatchIDSampleID(batchId, samples["Cal2"]).LevelName = "L1";
@@ -127,6 +127,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.AppCommand
             Assert.Equal(5.0, units(point.LevelResponse));
             Assert.Equal(3.0, units(level.LevelResponse));
             Near(100 * Math.Sqrt(8) / 3, level.LevelRSD);
+            context.Invoke(new CmdClearCalibration(context, batchId, null));
+            Assert.True(level.IsLevelRSDNull());
+            context.Invoke(new CmdAnalyze(context, batchId));
 
             context.Invoke(new CmdSetCalibrationAttribute(context, batchId, point.SampleID, Alpha, point.LevelID, "LevelEnable", false, false));
             context.Invoke(new CmdAnalyze(context, batchId));
