@@ -222,6 +222,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantAnalysis
 
         private void Application_Idle(object sender, EventArgs e)
         {
+            // The tools' states read the data set, which a command may be changing on another thread.
+            if (m_uiState.IsExecutingCommand)
+                return;
             m_toolManager.UpdateToolState(this);
             UpdateTitle();
             UpdateStatus();

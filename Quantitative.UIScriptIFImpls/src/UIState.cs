@@ -35,6 +35,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         private readonly Dictionary<string, string> m_constants = new Dictionary<string, string>();
         private short m_batchId = -1;
         private int m_commandGroupDepth;
+        private bool m_executingCommand;
 
         public UIState(PresentationState presentationState, DataNavigator navigator, IMainFrame mainFrame, IToolbarsManager toolbarsManager,
             WorktablePane worktablePane, IStatusBar statusBar, ISynchronizeInvoke synchronizeInvoke)
@@ -87,12 +88,26 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
                 dialog.Message = commandType.Name.StartsWith("Cmd", StringComparison.Ordinal) ? commandType.Name.Substring(3) + "..." : commandType.Name;
                 dialog.Marquee = true;
                 dialog.DoWork += delegate(object sender, DoWorkEventArgs e) { result = ExecuteCommand(null, commandType, parameters); };
-                dialog.ShowDialog(m_mainFrame);
+                m_executingCommand = true;
+                try
+                {
+                    dialog.ShowDialog(m_mainFrame);
+                }
+                finally
+                {
+                    m_executingCommand = false;
+                }
                 if (null != dialog.Exception)
                     throw dialog.Exception;
             }
             return result;
         }
+
+        /// <summary>
+        /// Whether a command runs on the progress dialog's worker thread: the data set is not to be read then
+        /// (a DataTable is not safe to read while another thread changes it).
+        /// </summary>
+        public bool IsExecutingCommand { get { return m_executingCommand; } }
 
         public void BeginCommandGroup()
         {
