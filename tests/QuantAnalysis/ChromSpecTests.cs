@@ -21,21 +21,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
     /// two MRM samples, S1 (calibration) and S2, with Alpha (300 -> 150, peak at 2.0 min) and Beta (250 -> 100, peak at 1.5 min).
     /// </summary>
     [Collection("MSDataAccess")]
-    public sealed class ChromSpecTests : IDisposable
+    public sealed class ChromSpecTests : MainFormTest
     {
-        private readonly TempFolder m_temp = new TempFolder();
-        private readonly MainForm m_form = new MainForm(InstrumentType.NotSpecified);
-
         public ChromSpecTests()
         {
             string dir = m_temp.Combine("Batch");
-            string[] samples = new[] { "Calibration", "Sample" }.Select((type, i) =>
-            {
-                string sample = SampleWriter.Mrm().Write(dir, "S" + (i + 1) + ".d");
-                File.WriteAllText(Path.Combine(sample, "AcqData", "Sequence.xml"), "<Sequence><Sample><SampleName>S" + (i + 1) + "</SampleName><SampleType>" + type
-                    + "</SampleType><LevelName>L1</LevelName><InstrumentType>QQQ</InstrumentType><Dilution>1</Dilution><Completed>true</Completed></Sample></Sequence>");
-                return sample;
-            }).ToArray();
+            string[] samples = new[] { "Calibration", "Sample" }.Select((type, i) => WriteSample(dir, "S" + (i + 1), type, "L1")).ToArray();
             m_form.Show();
             Application.DoEvents();
             State.NewBatch(dir, "T.batch.bin");
@@ -56,15 +47,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Click("Analyze.AnalyzeBatch");
         }
 
-        public void Dispose()
-        {
-            m_form.UIState.CloseBatch();
-            m_form.Close();
-            m_form.Dispose();
-            m_temp.Dispose();
-        }
-
-        private UIState State { get { return m_form.UIState; } }
         private QuantChromSpecControl Plot { get { return m_form.ChromSpecPane.Controls.OfType<QuantChromSpecControl>().Single(); } }
         private Pane ChromPane { get { return Plot.Panes[0, 0]; } }
 
@@ -77,14 +59,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
 
         private void Click(string id)
         {
-            Func<ToolStripItem, IEnumerable<ToolStripItem>> all = null;
-            all = i => new[] { i }.Concat(i is ToolStripMenuItem ? ((ToolStripMenuItem)i).DropDownItems.Cast<ToolStripItem>().SelectMany(all) : new ToolStripItem[0]);
-            ToolStripItem item = new Control[] { m_form, m_form.ChromSpecPane }.SelectMany(c => c.Controls.OfType<ToolStrip>())
-                .SelectMany(strip => strip.Items.Cast<ToolStripItem>().SelectMany(all)).First(i => i.Name == id);
-            m_form.ToolManager.SetToolState(item);
-            Assert.True(item.Enabled, id);
-            item.PerformClick();
-            Application.DoEvents();
+            ClickTool(id, m_form.ChromSpecPane);
         }
 
         /// <summary>The apex time of the first peak of the chromatogram pane.</summary>
@@ -224,21 +199,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         /// <summary>Clicks the tool; <paramref name="answer"/> works the dialog of type T it opens, which must close.</summary>
         private void Dialog<T>(string tool, Action<T> answer) where T : Form
         {
-            bool shown = false;
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += delegate
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f != m_form);
-                if (dialog == null)
-                    return;
-                timer.Stop();
-                shown = true;
-                answer(dialog);
-            };
-            timer.Start();
-            Click(tool);
-            timer.Dispose();
-            Assert.True(shown, tool);
+            WithDialog(f => f is T, f => answer((T)f), () => Click(tool));
         }
 
         private static T Find<T>(Control parent, Func<T, bool> which) where T : Control

@@ -20,34 +20,19 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
     /// folder of two MRM samples (Alpha 300 -> 150 at 2.0 min, peak 1000; 250 -> 100 at 1.5 min).
     /// </summary>
     [Collection("MSDataAccess")]
-    public sealed class MainWindowTests : IDisposable
+    public sealed class MainWindowTests : MainFormTest
     {
-        private readonly TempFolder m_temp = new TempFolder();
-        private MainForm m_form = new MainForm(InstrumentType.NotSpecified);
         private readonly string m_batchDir;
 
         public MainWindowTests()
         {
             m_batchDir = m_temp.Combine("Batch");
             foreach (string name in new[] { "S1", "S2" })
-            {
-                string sample = SampleWriter.Mrm().Write(m_batchDir, name + ".d");
-                File.WriteAllText(Path.Combine(sample, "AcqData", "Sequence.xml"), "<Sequence><Sample><SampleName>" + name
-                    + "</SampleName><SampleType>Sample</SampleType><InstrumentType>QQQ</InstrumentType><Dilution>1</Dilution><Completed>true</Completed></Sample></Sequence>");
-            }
+                WriteSample(m_batchDir, name, "Sample", null);
             m_form.Show();
             Application.DoEvents();
         }
 
-        public void Dispose()
-        {
-            m_form.UIState.CloseBatch();
-            m_form.Close();
-            m_form.Dispose();
-            m_temp.Dispose();
-        }
-
-        private UIState State { get { return m_form.UIState; } }
 
         /// <summary>New batch, then the samples File > Add samples adds (the command its helper runs on the chosen folders).</summary>
         private void NewBatchWithSamples()
@@ -58,40 +43,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
 
         private ToolStripItem Find(string id)
         {
-            foreach (Control control in new Control[] { m_form, m_form.WorktablePane })
-            {
-                foreach (ToolStrip strip in control.Controls.OfType<ToolStrip>())
-                {
-                    ToolStripItem item = Find(strip.Items, id);
-                    if (null != item)
-                        return item;
-                }
-            }
-            return null;
+            return FindTool(id, m_form.WorktablePane);
         }
 
-        private static ToolStripItem Find(ToolStripItemCollection items, string id)
-        {
-            foreach (ToolStripItem item in items)
-            {
-                if (item.Name == id)
-                    return item;
-                ToolStripMenuItem menu = item as ToolStripMenuItem;
-                ToolStripItem found = null == menu ? null : Find(menu.DropDownItems, id);
-                if (null != found)
-                    return found;
-            }
-            return null;
-        }
-
-        /// <summary>Clicks a tool as the user does: it gets its state, then runs when enabled.</summary>
         private void Click(string id)
         {
-            ToolStripItem item = Find(id);
-            m_form.ToolManager.SetToolState(item);
-            Assert.True(item.Enabled, id);
-            item.PerformClick();
-            Application.DoEvents();
+            ClickTool(id, m_form.WorktablePane);
         }
 
         /// <summary>Clicks a tool whose windows the user answers: each window that opens meanwhile is given to answer.</summary>

@@ -15,11 +15,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
 {
     /// <summary>Method editing in the main window through the Method tools (017's handler as Toolbars.xml joins it) and 012's panes.</summary>
     [Collection("MSDataAccess")]
-    public sealed class MethodEditingTests : IDisposable
+    public sealed class MethodEditingTests : MainFormTest
     {
-        private readonly TempFolder m_temp = new TempFolder();
-        private readonly MainForm m_form = new MainForm(InstrumentType.NotSpecified);
-
         public MethodEditingTests()
         {
             m_form.Show();
@@ -27,15 +24,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             m_form.UIState.NewBatch(m_temp.Combine("Batch"), "T.batch.bin");
         }
 
-        public void Dispose()
-        {
-            m_form.UIState.CloseBatch();
-            m_form.Close();
-            m_form.Dispose();
-            m_temp.Dispose();
-        }
-
-        private UIState State { get { return m_form.UIState; } }
 
         /// <summary>Runs a tool as a click does: it gets its state, then runs when enabled.</summary>
         private void Run(string id)
@@ -368,9 +356,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         [Fact]
         public void SaveTheMethod_ExitAsksToSave_OpenTheSavedMethod_OpenAndApply_OpenFromBatch()
         {
-            string sample = SampleWriter.Mrm().Write(m_temp.Combine("Batch"), "C1.d");
-            File.WriteAllText(Path.Combine(sample, "AcqData", "Sequence.xml"), "<Sequence><Sample><SampleName>C1</SampleName><SampleType>Calibration</SampleType><LevelName>L1</LevelName>"
-                + "<InstrumentType>QQQ</InstrumentType><Dilution>1</Dilution><Completed>true</Completed></Sample></Sequence>");
+            string sample = WriteSample(m_temp.Combine("Batch"), "C1", "Calibration", "L1");
             State.ExecuteCommand(m_form, typeof(CmdImportSamplesFromWorklist), new string[] { sample }, State.CurrentBatchId);
             Run("Method.New.Manual");
             CompoundRows[0].Cells["CompoundName"].Value = "Alpha";
@@ -408,11 +394,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         public void UpdateRetentionTimesAndQualifierRatios_AfterAnAnalysis_TakeTheCalibrationPeaks()
         {
             // A calibration sample with Alpha (300 -> 150) at 2.0 min; the method expects it at 1.9.
-            string sample = SampleWriter.Mrm().Write(m_temp.Combine("Batch"), "C1.d");
-            File.WriteAllText(Path.Combine(sample, "AcqData", "Sequence.xml"), "<Sequence><Sample><SampleName>C1</SampleName><SampleType>Calibration</SampleType><LevelName>L1</LevelName>"
-                + "<InstrumentType>QQQ</InstrumentType><Dilution>1</Dilution><Completed>true</Completed></Sample></Sequence>");
-            File.WriteAllText(Path.Combine(sample, "AcqData", "Sequence.xml"), "<Sequence><Sample><SampleName>C1</SampleName><SampleType>Calibration</SampleType><LevelName>L1</LevelName>"
-                + "<InstrumentType>QQQ</InstrumentType><Dilution>1</Dilution><Completed>true</Completed></Sample></Sequence>");
+            string sample = WriteSample(m_temp.Combine("Batch"), "C1", "Calibration", "L1");
             State.ExecuteCommand(m_form, typeof(CmdImportSamplesFromWorklist), new string[] { sample }, State.CurrentBatchId);
             Run("Method.New.Manual");
             CompoundRows[0].Cells["CompoundName"].Value = "Alpha";

@@ -21,11 +21,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
     /// with the levels L1 (10, from S1) and L2 (30, response 600); each sample also has a fluorescence signal FLD1 A.
     /// </summary>
     [Collection("MSDataAccess")]
-    public sealed class PanesTests : IDisposable
+    public sealed class PanesTests : MainFormTest
     {
-        private readonly TempFolder m_temp = new TempFolder();
-        private readonly MainForm m_form = new MainForm(InstrumentType.NotSpecified);
-
         public PanesTests()
         {
             string batchDir = m_temp.Combine("Batch");
@@ -83,61 +80,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             }
         }
 
-        public void Dispose()
-        {
-            m_form.UIState.CloseBatch();
-            m_form.Close();
-            m_form.Dispose();
-            m_temp.Dispose();
-        }
-
-        private UIState State { get { return m_form.UIState; } }
-
         private ToolStripItem Find(Control control, string id)
         {
-            return control.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Name == id);
-        }
-
-        private ToolStripItem FindMenu(string id)
-        {
-            ToolStripMenuItem view = (ToolStripMenuItem)m_form.Controls.OfType<MenuStrip>().Single().Items["View"];
-            return view.DropDownItems[id];
+            return FindTool(id, control);
         }
 
         private void Click(Control control, string id)
         {
-            ToolStripItem item = Find(control, id);
-            m_form.ToolManager.SetToolState(item);
-            Assert.True(item.Enabled, id);
-            item.PerformClick();
-            Application.DoEvents();
-        }
-
-        /// <summary>Runs open, which shows a modal dialog, and hands the dialog (the first visible form it matches) to act.</summary>
-        private void WithDialog(Func<Form, bool> match, Action<Form> act, Action open)
-        {
-            bool shown = false;
-            using (Timer timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += delegate
-                {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != m_form && f.Visible && match(f));
-                    if (dialog == null)
-                        return;
-                    timer.Stop();
-                    shown = true;
-                    act(dialog);
-                };
-                timer.Start();
-                open();
-                for (int i = 0; i < 100 && !shown; i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(20);
-                }
-            }
-            Application.DoEvents();
-            Assert.True(shown);
+            ClickTool(id, control);
         }
 
         private QuantitationDataSet.CalibrationRow Level(string name)
@@ -183,28 +133,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             CalCurvePane pane = m_form.CalCurvePane;
             ToolStripDropDownItem tool = (ToolStripDropDownItem)Find(pane, "CalCurve.FitToLevels");
             m_form.ToolManager.SetToolState(tool);
-            bool shown = false;
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += delegate
+            WithDialog(f => f is FitToLevelsDialog, dialog =>
             {
-                FitToLevelsDialog dialog = Application.OpenForms.OfType<FitToLevelsDialog>().FirstOrDefault();
-                if (dialog == null)
-                    return;
-                timer.Stop();
-                shown = true;
                 ListBox list = dialog.Controls.OfType<ListBox>().Single();
                 typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new KeyEventArgs(Keys.Return) });
-            };
-            timer.Start();
-            tool.ShowDropDown();
-            for (int i = 0; i < 100 && !shown; i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-            timer.Dispose();
-            Application.DoEvents();
-            Assert.True(shown);
+            }, tool.ShowDropDown);
             Assert.False(pane.HasAssistantCurve);
             Assert.Contains("no level chosen", pane.PlotControl.Panes[0, 0].Title.Text);
             pane.FitToLevels(new[] { "L2" }, true);
@@ -229,7 +162,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         [Fact]
         public void CompoundsAtAGlance_ShowsEachCompoundInEachSample()
         {
-            ToolStripItem item = FindMenu("View.CompoundsAtAGlance");
+            ToolStripItem item = FindTool("View.CompoundsAtAGlance");
             m_form.ToolManager.SetToolState(item);
             item.PerformClick();
             Application.DoEvents();
@@ -392,7 +325,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         [Fact]
         public void View_Toolbars_HidesAPlotPanesToolbar()
         {
-            ToolStripMenuItem toolbars = (ToolStripMenuItem)FindMenu("View.Toolbars");
+            ToolStripMenuItem toolbars = (ToolStripMenuItem)FindTool("View.Toolbars");
             m_form.ToolManager.SetToolState(toolbars);
             ((ToolStripMenuItem)toolbars.OwnerItem).ShowDropDown();
             Application.DoEvents();

@@ -16,38 +16,23 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
 {
     /// <summary>The main window's Report menu (017's ReportToolHandler as Toolbars.xml names it).</summary>
     [Collection("MSDataAccess")]
-    public sealed class ReportMenuTests : IDisposable
+    public sealed class ReportMenuTests : MainFormTest
     {
-        private readonly TempFolder m_temp = new TempFolder();
-        private readonly MainForm m_form = new MainForm(InstrumentType.NotSpecified);
-
         public ReportMenuTests()
         {
             QueuedTaskConfiguration.QueueFolder = m_temp.Combine("QuantTaskQueue");
             m_form.Show();
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            m_form.UIState.CloseBatch();
-            m_form.Close();
-            m_form.Dispose();
+            base.Dispose();
             QueuedTaskConfiguration.QueueFolder = null;
-            m_temp.Dispose();
-        }
-
-        private static ToolStripItem[] All(ToolStripItemCollection items)
-        {
-            return items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripMenuItem ? All(((ToolStripMenuItem)i).DropDownItems) : new ToolStripItem[0])).ToArray();
         }
 
         private void Click(string id)
         {
-            ToolStripItem item = m_form.Controls.OfType<ToolStrip>().SelectMany(s => All(s.Items)).First(i => i.Name == id);
-            m_form.ToolManager.SetToolState(item);
-            Assert.True(item.Enabled, id);
-            item.PerformClick();
-            Application.DoEvents();
+            ClickTool(id);
         }
 
         [Fact]
