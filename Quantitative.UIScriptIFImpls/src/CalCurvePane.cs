@@ -90,7 +90,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
                 foreach (CalibrationPoint point in m_fit.Points)
                 {
                     // A calibration sample's own point (in its level's response) shows only when disabled.
-                    if (IsSamplePoint(point))
+                    if (IsSamplePoint(point.CalibrationType))
                     {
                         if (!point.IsEnabled)
                         {
@@ -152,10 +152,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
             return null == istd || istd.IsISTDConcentrationNull() ? 0 : istd.ISTDConcentration;
         }
 
-        /// <summary>Whether the point is a calibration sample's own (see Quantitation.Calibrate), not a level.</summary>
-        private static bool IsSamplePoint(CalibrationPoint point)
+        /// <summary>Whether the calibration type is that of a calibration sample's own point (see Quantitation.Calibrate), not a level's.</summary>
+        private static bool IsSamplePoint(string calibrationType)
         {
-            return CalibrationType.Sample.ToString() == point.CalibrationType;
+            return CalibrationType.Sample.ToString() == calibrationType;
         }
 
         private void AddPoints(PlotSeries series, List<double> x, List<double> y, Color color)
@@ -197,7 +197,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
             int n = 0;
             foreach (CalibrationPoint point in m_fit.Points)
             {
-                if (!point.IsEnabled || IsSamplePoint(point))
+                if (!point.IsEnabled || IsSamplePoint(point.CalibrationType))
                     continue;
                 double[] y = null == assistant ? m_fit.GetCurveFitYValues(new double[] { point.GetX(relative) }) : assistant.Response(new double[] { point.GetX(relative) });
                 sum += Math.Pow(point.GetY(relative) - y[0], 2);
@@ -234,7 +234,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
             List<double> x = new List<double>(), y = new List<double>();
             for (int i = 0; i < Math.Min(levels.Length, istdLevels.Length); i++)
             {
-                if (CalibrationType.Sample.ToString() == levels[i].CalibrationType || levels[i].IsLevelConcentrationNull() || istdLevels[i].IsLevelResponseNull() || istdLevels[i].IsLevelConcentrationNull() || 0 == istdLevels[i].LevelConcentration)
+                if (IsSamplePoint(levels[i].CalibrationType) || levels[i].IsLevelConcentrationNull() || istdLevels[i].IsLevelResponseNull() || istdLevels[i].IsLevelConcentrationNull() || 0 == istdLevels[i].LevelConcentration)
                     continue;
                 x.Add(1 == factor ? levels[i].LevelConcentration / istdLevels[i].LevelConcentration : levels[i].LevelConcentration);
                 y.Add(istdLevels[i].LevelResponse);
@@ -275,7 +275,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
             }
             foreach (CalibrationPoint point in m_fit.Points)
             {
-                if (point.IsEnabled && !IsSamplePoint(point) && 0 <= Array.IndexOf(m_assistantLevels, point.LevelName))
+                if (point.IsEnabled && !IsSamplePoint(point.CalibrationType) && 0 <= Array.IndexOf(m_assistantLevels, point.LevelName))
                 {
                     x.Add(point.GetX(relative));
                     y.Add(point.GetY(relative));
@@ -346,7 +346,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
                 foreach (QuantitationDataSet.CalibrationRow level in reference.GetCalibrationRows())
                 {
                     bool enable = 0 <= Array.IndexOf(m_assistantLevels, level.LevelName);
-                    if (enable != level.LevelEnable && CalibrationType.Sample.ToString() != level.CalibrationType)
+                    if (enable != level.LevelEnable && !IsSamplePoint(level.CalibrationType))
                         UIState.ExecuteCommand(this, typeof(CmdSetCalibrationAttribute), level.BatchID, level.SampleID, level.CompoundID, level.LevelID, "LevelEnable", enable, false);
                 }
             }

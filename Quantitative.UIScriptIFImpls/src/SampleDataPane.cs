@@ -141,7 +141,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         public void CreateNewTargetCompound()
         {
             double mz, abundance;
-            LargestPeak(double.NaN, out mz, out abundance);
+            LargestPeak(x => true, out mz, out abundance);
             UIState.ExecuteCommand(this, typeof(CmdAddMethodTargetCompound), new object[] { new NameValue[] {
                 new NameValue("CompoundName", String.Format(CultureInfo.InvariantCulture, "RT {0:0.000}", m_spectrumTime)),
                 new NameValue("RetentionTime", m_spectrumTime), new NameValue("MZ", mz) } });
@@ -165,17 +165,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         {
             QuantitationDataSet.TargetCompoundRow compound = MethodCompound;
             double mz, abundance, compoundMz, compoundAbundance;
-            LargestPeak(compound.MZ, out mz, out abundance);
-            LargestPeak(-compound.MZ, out compoundMz, out compoundAbundance);
+            LargestPeak(x => Math.Abs(x - compound.MZ) > 0.5, out mz, out abundance);
+            LargestPeak(x => Math.Abs(x - compound.MZ) <= 0.5, out compoundMz, out compoundAbundance);
             UIState.ExecuteCommand(this, typeof(CmdAddMethodTargetQualifier), compound.CompoundID, new NameValue[] {
                 new NameValue("MZ", mz), new NameValue("RelativeResponse", 0 < compoundAbundance ? 100 * abundance / compoundAbundance : 0) });
         }
 
-        /// <summary>
-        /// The last spectrum's largest peak: of all (NaN), of those farther than half a unit from a positive
-        /// m/z, or of those within half a unit of a negated one.
-        /// </summary>
-        private void LargestPeak(double near, out double mz, out double abundance)
+        /// <summary>The last spectrum's largest peak of those whose m/z is one that <paramref name="which"/> takes.</summary>
+        private void LargestPeak(Predicate<double> which, out double mz, out double abundance)
         {
             PlotSeries spectrum = LastSpectrum;
             mz = 0;
@@ -183,8 +180,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
             for (int i = 0; i < spectrum.GetPointCount(0); i++)
             {
                 double x = spectrum.GetX(0)[i], y = spectrum.GetY(0)[i];
-                bool within = !double.IsNaN(near) && Math.Abs(x - Math.Abs(near)) <= 0.5;
-                if (y > abundance && (double.IsNaN(near) || (near < 0) == within))
+                if (y > abundance && which(x))
                 {
                     mz = x;
                     abundance = y;
@@ -207,8 +203,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
                     return;
                 UIConfiguration.LastLibraryPath = dialog.Directories;
                 ILibrary library = CmdAppendMethodFromScanData.OpenLibrary(dialog.Directories);
-                GUI.Plot.Pane pane = PlotControl.Panes[PlotControl.Panes.RowCount - 1, 0];
-                pane.Title.Text += "   Library: " + (CmdAppendMethodFromScanData.FindLibraryName(library, m_spectrum) ?? "no match");
+                try
+                {
+                    GUI.Plot.Pane pane = PlotControl.Panes[PlotControl.Panes.RowCount - 1, 0];
+                    pane.Title.Text += "   Library: " + (CmdAppendMethodFromScanData.FindLibraryName(library, m_spectrum) ?? "no match");
+                }
+                finally
+                {
+                    library.CloseLibrary();
+                }
                 PlotControl.Invalidate();
             }
         }
