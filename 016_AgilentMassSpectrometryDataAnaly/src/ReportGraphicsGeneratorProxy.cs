@@ -66,24 +66,32 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             }
             CheckCancel();
             WriteLog("Batch {0} in {1}, reporter {2}", batchFile, batchPath, m_reporterName);
-            if (!String.IsNullOrEmpty(m_fixedGraphicsFile))
+            try
             {
-                m_fixedGraphics = new ReportFixedGraphicsDataSet();
-                XmlReaderSettings settings = new XmlReaderSettings();
-                settings.DtdProcessing = DtdProcessing.Prohibit;
-                settings.XmlResolver = null;
-                using (XmlReader reader = XmlReader.Create(m_fixedGraphicsFile, settings))
+                if (!String.IsNullOrEmpty(m_fixedGraphicsFile))
                 {
-                    m_fixedGraphics.ReadXml(reader);
+                    m_fixedGraphics = new ReportFixedGraphicsDataSet();
+                    XmlReaderSettings settings = new XmlReaderSettings();
+                    settings.DtdProcessing = DtdProcessing.Prohibit;
+                    settings.XmlResolver = null;
+                    using (XmlReader reader = XmlReader.Create(m_fixedGraphicsFile, settings))
+                    {
+                        m_fixedGraphics.ReadXml(reader);
+                    }
+                }
+
+                if (!String.IsNullOrEmpty(m_settingsFile))
+                {
+                    XmlDocument settings = new XmlDocument();
+                    settings.Load(m_settingsFile);
+                    m_foreColor = ReadColor(settings, "GraphicsForeColor", m_foreColor);
+                    m_plotColor = ReadColor(settings, "GraphicsPlotColor", m_plotColor);
                 }
             }
-
-            if (!String.IsNullOrEmpty(m_settingsFile))
+            catch (XmlException ex)
             {
-                XmlDocument settings = new XmlDocument();
-                settings.Load(m_settingsFile);
-                m_foreColor = ReadColor(settings, "GraphicsForeColor", m_foreColor);
-                m_plotColor = ReadColor(settings, "GraphicsPlotColor", m_plotColor);
+                // A file that is not XML cannot be read.
+                throw new ApplicationCommandException(ex.SourceUri + ": " + ex.Message, ex);
             }
 
             using (AppCommandContext context = new AppCommandContext())

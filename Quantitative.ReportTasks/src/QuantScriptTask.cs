@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Text;
+using Agilent.MassSpectrometry.CommandModel;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.QueuedTask;
 
 namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
@@ -27,7 +29,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 context.NumberFormat = new UIUtils.NumericFormat(InstrumentType.NotSpecified);
                 IAsyncResult result = context.BeginScript(new string[] { typeof(AppCommandContext).Assembly.Location },
                     null, null, false, language, reader, null, null, null);
-                context.EndScript(result);
+                // A script that does not compile stops the report with its errors.
+                ScriptCompilerErrors errors = context.EndScript(result) as ScriptCompilerErrors;
+                if (null != errors)
+                {
+                    StringBuilder message = new StringBuilder();
+                    foreach (System.CodeDom.Compiler.CompilerError error in errors)
+                    {
+                        message.AppendLine().Append(error.ToString());
+                    }
+                    throw new ApplicationCommandException(message.ToString());
+                }
             }
         }
     }

@@ -458,7 +458,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.LibraryEdit
                 m_ui.SelectSpectra(new[] { new SpectrumKey(1, 1) });
                 Assert.Equal("AbundanceValues", grid.SelectedGridItem.PropertyDescriptor.Name);
                 // The grid's "..." button opens the peak list editor: Add Row, a peak, OK, and Yes to normalize.
-                Button edit = FindVisibleButton(grid);
+                Button edit = (Button)FindControl(grid, c => c.Visible && c is Button);
                 Assert.Equal(2, Answering(edit.PerformClick,
                     editor =>
                     {
@@ -481,12 +481,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.LibraryEdit
             }
         }
 
-        private static Button FindVisibleButton(Control parent)
+        private static Control FindControl(Control parent, Func<Control, bool> match)
         {
-            Button found = null;
+            Control found = null;
             foreach (Control child in parent.Controls)
             {
-                found = found ?? ((child.Visible && child is Button) ? (Button)child : FindVisibleButton(child));
+                found = found ?? (match(child) ? child : FindControl(child, match));
             }
             return found;
         }
@@ -511,6 +511,29 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.LibraryEdit
                 WaitFor(() => "Test Compound B" != (string)Compound(2, "CompoundName"));
                 Assert.Equal("Test Compound B", Compound(2, "CompoundName"));
                 Assert.Equal(2, Access.CompoundCount);
+            }
+        }
+
+        [Fact]
+        public void Grid_CutDuringANameEdit_KeepsTheFocus_SoPasteBringsTheCompoundBack()
+        {
+            UIContext ui;
+            using (MainForm form = ShowMainForm(out ui))
+            {
+                new OpenLibrary(ui.AppContext, OpenSmall(), MSLibraryFormat.Xml, false).Execute();
+                CompoundGridView grid = (CompoundGridView)FindControl(form, c => c is CompoundGridView);
+                ui.SelectCompounds(new[] { new CompoundKey(2) });
+                grid.CurrentCell = grid.Rows[1].Cells["CompoundName"];
+                grid.BeginEdit(false);
+                grid.EditingControl.Focus();
+                grid.Cut();
+                WaitFor(() => 2 == grid.RowCount);
+                // The Edit tools follow the pane that holds the focus.
+                Assert.NotNull(typeof(MainForm).GetProperty("ActivePane", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form, null));
+                grid.Paste();
+                Assert.Equal(3, grid.RowCount);
+                // Closing asks to save the changed library.
+                Assert.Equal(1, Answering(form.Close, message => message.DialogResult = DialogResult.No));
             }
         }
 

@@ -139,6 +139,19 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.Report
         }
 
         [Fact]
+        public void ScriptThatDoesNotCompileStopsTheReportWithItsErrors()
+        {
+            using (TempFolder temp = new TempFolder())
+            {
+                string script = temp.Combine("bad.cs");
+                File.WriteAllText(script, "return nothing;");
+                string output;
+                Assert.Equal(-1, Run(out output, "/NoLogo", "/S:" + script, "/OP:" + temp.FullName));
+                Assert.Contains("CS0103", output);
+            }
+        }
+
+        [Fact]
         public void InvalidInstrumentListsTheValidNames()
         {
             string output;

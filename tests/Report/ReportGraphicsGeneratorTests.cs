@@ -99,13 +99,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.Report
         }
 
         [Fact]
-        public void MissingBatchFileReturnsItsErrorCode()
+        public void MissingBatchFileOrUnreadableFixedGraphicsFileReturnsItsErrorCode()
         {
             using (TempFolder temp = new TempFolder())
             {
                 string output;
                 Assert.Equal(-2, Run(out output, "/NoLogo", "/BP:" + temp.FullName, "/BF:None.batch.bin", "/OP:" + temp.Combine("Out")));
                 Assert.Contains("Error: ", output);
+                File.WriteAllText(temp.Combine("limits.txt"), "not XML");
+                Assert.Equal(-2, Run(out output, "/NoLogo", "/BP:" + temp.FullName, "/BF:None.batch.bin", "/OP:" + temp.Combine("Out"), "/FixedGraphicsFile:" + temp.Combine("limits.txt")));
+                Assert.Contains("limits.txt", output);
             }
         }
 

@@ -124,11 +124,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.UnknownsAnalysis
         }
 
         [Fact]
-        public void ConsoleRefusesAMissingLibraryOrBatchAndNeedsTheBatchPath()
+        public void ConsoleRefusesAMissingOrUnreadableLibraryOrBatchAndNeedsTheBatchPath()
         {
             string output, error;
             Assert.Equal(-1, RunConsole(out output, out error, "-NoLogo", "-BatchPath", m_temp.FullName, "-BatchFile", "Unknowns.batch.bin", "-LibraryPath", m_temp.Combine("none.mslibrary.xml")));
             Assert.Contains("none.mslibrary.xml", error);
+            File.WriteAllText(m_temp.Combine("text.mslibrary.xml"), "not a library");
+            Assert.Equal(-1, RunConsole(out output, out error, "-NoLogo", "-BatchPath", m_temp.FullName, "-BatchFile", "Unknowns.batch.bin", "-LibraryPath", m_temp.Combine("text.mslibrary.xml")));
+            Assert.Contains("not a mass spectral library", error);
             Assert.Equal(-1, RunConsole(out output, out error, "-NoLogo", "-BatchPath", m_temp.FullName, "-BatchFile", "None.batch.bin", "-LibraryPath", m_library));
             Assert.Contains("Error: Failed to open batch file", error);
             Assert.Equal(-1, RunConsole(out output, out error, "-NoLogo", "-BatchFile", "Unknowns.batch.bin"));

@@ -10,6 +10,7 @@ using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Text;
+using System.Xml;
 
 namespace Agilent.MassSpectrometry.DataAnalysis
 {
@@ -162,6 +163,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis
                 }
                 ds.AcceptChanges();
                 return ds;
+            }
+            catch (XmlException ex)
+            {
+                // A file that is not XML is not a library: reported as a file that cannot be read.
+                ds.Dispose();
+                throw new IOException("The file is not a mass spectral library: " + ex.Message, ex);
             }
             catch
             {

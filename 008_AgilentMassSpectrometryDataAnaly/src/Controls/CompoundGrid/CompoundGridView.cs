@@ -367,8 +367,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.CompoundGri
 
         public void Delete() {
             // An edit in progress belongs to a row that is about to go or to move; ended later, it would be
-            // saved into whichever compound then sits in that row.
+            // saved into whichever compound then sits in that row. The grid keeps the focus that the edit box had.
+            bool focused = ContainsFocus;
             CancelEdit();
+            if (focused) {
+                Focus();
+            }
             Delete del = new Delete(m_uiContext.AppContext);
             foreach (CompoundKey key in GetSelectedKeys()) {
                 del.DeleteCompound(key);
