@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative;
@@ -35,8 +36,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             ClickTool(id);
         }
 
+        [DllImport("user32.dll")]
+        private static extern IntPtr FindWindow(string className, string windowName);
+
         [Fact]
-        public void GenerateOnTheSavedAnalyzedBatch_QueuesTheReportThatTheQueueProcessMakes()
+        public void GenerateOnTheSavedAnalyzedBatch_QueuesTheReportThatTheQueueProcessMakes_AndShowsItsViewer()
         {
             string batchDir = ReportBatch.Write(m_temp);
             m_form.UIState.OpenBatch(batchDir, ReportBatch.File);
@@ -52,16 +56,19 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             {
                 try
                 {
-                    // The simple report dialog: the template entered, no queue viewer (its Win32 FindWindow Mono lacks), OK.
+                    // The simple report dialog: the template entered, the queue viewer ticked, OK.
                     timer.Tick += delegate
                     {
                         SimpleReportDialog dialog = Application.OpenForms.OfType<SimpleReportDialog>().FirstOrDefault();
                         if (null == dialog)
                             return;
                         dialog.Controls["m_textBoxTemplate"].Text = template;
-                        ((CheckBox)dialog.Controls["m_checkBoxStartQueueViewer"]).Checked = false;
+                        ((CheckBox)dialog.Controls["m_checkBoxStartQueueViewer"]).Checked = true;
                         ((Button)dialog.Controls["m_buttonOk"]).PerformClick();
                     };
+                    // The queue process's window is up first, or OpenViewer would start another process.
+                    for (int i = 0; i < 400 && !Quantitative.FileMessagingPrc.MainForm.IsRunning(); i++)
+                        Thread.Sleep(100);
                     timer.Start();
                     Click("Report.Generate");
                     timer.Stop();
@@ -70,6 +77,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
                         Thread.Sleep(100);
                     Assert.True(File.Exists(Path.Combine(reports, "Summary.xlsx")));
                     Assert.True(File.Exists(Path.Combine(reports, "Chrom_S1_C1.png")));
+                    Assert.NotEqual(IntPtr.Zero, FindWindow(null, "Queue Viewer"));
                 }
                 finally
                 {
