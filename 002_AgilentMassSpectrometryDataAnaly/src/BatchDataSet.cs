@@ -649,6 +649,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             {
                 QuantitationDataSet.BatchRow sampleRow = (QuantitationDataSet.BatchRow)row;
                 sampleRowIds.Add(new SampleRowId(sampleRow.BatchID, sampleRow.SampleID));
+                // A sample without a calibration reference takes the batch's first sample, which receives the method's levels.
+                if (sampleRow.IsCalibrationReferenceSampleIDNull())
+                    SetupCalibrationReference(sampleRow, (QuantitationDataSet.BatchRow)batchRows[0]);
             }
             
             CommandContext.MethodDataSet.UpdateAllQualifierLimits();

@@ -682,6 +682,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     PaneRowBase.SetTitles(pane, plotData, pane.Title.Text, true);
                 }
             }
+            m_control.Invalidate();
         }
         internal void SetPane(Pane pane, int row, int col)
         {

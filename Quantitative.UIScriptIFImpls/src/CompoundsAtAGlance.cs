@@ -25,6 +25,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
             m_toolbarsManager = toolbarsManager;
             m_plot.Dock = DockStyle.Fill;
             m_plot.NumRowsPerPage = 3;
+            // The plot's default mouse handling: pane selection, box zoom, and the wheel that pages through the rows.
+            EventManipulating.EventContext events = new EventManipulating.EventContext();
+            events.RegisterControl(m_plot);
+            new EventManipulating.Model.DefaultEventManipulatorBase(events).Push();
             Controls.Add(m_plot);
             Text = "Compounds at a Glance";
             ClientSize = new Size(900, 600);

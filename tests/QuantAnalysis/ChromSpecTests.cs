@@ -97,9 +97,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         {
             ToolStripComboBox units = m_form.ChromSpecPane.Controls.OfType<ToolStrip>().Single().Items.OfType<ToolStripComboBox>().Single(c => c.Name == "ChromSpec.ComboBox.TimeUnits");
             m_form.ToolManager.SetToolState(units);
+            Application.DoEvents();
+            bool redrawn = false;
+            Plot.Paint += delegate { redrawn = true; };
             units.SelectedIndex = 1;
             Application.DoEvents();
             Assert.Equal(DataUnit.Second, m_form.ChromSpecPane.ChromatogramXUnit);
+            Assert.True(redrawn);
             Assert.InRange(PeakTime(), 117, 123);
         }
 

@@ -74,6 +74,32 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Assert.True(shown);
         }
 
+        /// <summary>Runs action; each window that opens meanwhile is given to answer.</summary>
+        protected static void Answering(Action action, Action<Form> answer)
+        {
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                var seen = Application.OpenForms.Cast<Form>().ToList();
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Except(seen).ToList())
+                    {
+                        seen.Add(form);
+                        answer(form);
+                    }
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        /// <summary>The text of a message box (Mono's keeps it in a field of its own); null for another window.</summary>
+        protected static string MessageText(Form form)
+        {
+            System.Reflection.FieldInfo text = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            return null == text ? null : (string)text.GetValue(form);
+        }
+
         public virtual void Dispose()
         {
             m_form.UIState.CloseBatch();

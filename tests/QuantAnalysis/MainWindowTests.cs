@@ -57,31 +57,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Answering(() => Click(id), answer);
         }
 
-        private static void Answering(Action action, Action<Form> answer)
-        {
-            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
-            {
-                var seen = Application.OpenForms.Cast<Form>().ToList();
-                timer.Tick += delegate
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Except(seen).ToList())
-                    {
-                        seen.Add(form);
-                        answer(form);
-                    }
-                };
-                timer.Start();
-                action();
-            }
-        }
-
-        /// <summary>The text of a message box (Mono's keeps it in a field of its own); null for another window.</summary>
-        private static string MessageText(Form form)
-        {
-            System.Reflection.FieldInfo text = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-            return null == text ? null : (string)text.GetValue(form);
-        }
-
         [Fact]
         public void ExportTableToExcel_WritesTheVisibleTable()
         {
@@ -190,6 +165,65 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             // The flat table shows every sample's row of the compound, with the sample's name.
             Click("Worktable.FlatTable");
             Assert.Equal(new[] { "S1", "S2" }, compounds.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Sample.SampleName"].FormattedValue));
+        }
+
+        [Fact]
+        public void AddSamples_OpenAndApplyMethod_AnalyzeBatch_GivesTheConcentrationsAndTheCurve()
+        {
+            // The calibration sample C1 of level L1 beside S1; the method's Alpha has the levels L1 (10) and L2 (30, response 600).
+            State.NewBatch(m_batchDir, "T.batch.bin");
+            State.ExecuteCommand(m_form, typeof(CmdImportSamplesFromWorklist), new[] { WriteSample(m_batchDir, "C1", "Calibration", "L1"), Path.Combine(m_batchDir, "S1.d") }, State.CurrentBatchId);
+            AppCommandContext context = State.PresentationState.Context;
+            context.StartMethodEditing(true);
+            State.ExecuteCommand(m_form, typeof(CmdAddMethodTargetCompound), (short)1, new NameValue[] {
+                new NameValue("CompoundName", "Alpha"), new NameValue("ScanType", ScanType.MultipleReactionMonitoring.ToString()),
+                new NameValue("MZ", 150.0), new NameValue("SelectedMZ", 300.0), new NameValue("RetentionTime", 2.0) });
+            State.ExecuteCommand(m_form, typeof(CmdAddMethodCalibration), (short)1, (short)1, new NameValue[] { new NameValue("LevelName", "L1"), new NameValue("LevelConcentration", 10.0) });
+            State.ExecuteCommand(m_form, typeof(CmdAddMethodCalibration), (short)1, (short)2, new NameValue[] {
+                new NameValue("LevelName", "L2"), new NameValue("LevelConcentration", 30.0), new NameValue("LevelResponse", 600.0) });
+            string method = m_temp.Combine("A.quantmethod.xml");
+            State.ExecuteCommand(m_form, typeof(CmdSaveMethodAs), method);
+            context.EndMethodEditing(true);
+
+            // What Method > Open and Apply runs once its dialog gives the file.
+            State.ExecuteCommand(m_form, typeof(CmdOpenAndApplyMethodFromFile), method);
+            Click("Analyze.AnalyzeBatch");
+            Click("Worktable.FlatTable");
+            Assert.Equal(new[] { 10.0, 10.0 }, m_form.WorktablePane.CompoundGrid.Rows.Cast<DataGridViewRow>().Select(r => Math.Round(double.Parse((string)r.Cells["Peak.CalculatedConcentration"].FormattedValue), 1)));
+            Assert.True(m_form.CalCurvePane.Fit.IsSolved);
+        }
+
+        [Fact]
+        public void ExportTable_TheSaveDialogListsTheTypesInTheOrderTheHandlerWritesThem()
+        {
+            NewBatchWithSamples();
+            m_form.WorktablePane.SampleGrid.Focus();
+            string[] types = null;
+            Click("File.Export.Table", form =>
+            {
+                Button browse = form.Controls.OfType<Button>().FirstOrDefault(b => "Browse..." == b.Text);
+                if (null != browse)
+                {
+                    // Browse... opens the save dialog; both are cancelled once its types are read.
+                    form.BeginInvoke((Action)(() => { browse.PerformClick(); form.Close(); }));
+                    return;
+                }
+                Func<Control, System.Collections.Generic.IEnumerable<Control>> all = null;
+                all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
+                types = all(form).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDownList).Items.Cast<object>().Select(i => i.ToString()).ToArray();
+                form.Close();
+            });
+            // Type 1 is written as Excel, 2 as CSV, 3 as tab-delimited text, 4 as XML.
+            Assert.Equal(new[] { "Excel files (*.xlsx)", "CSV files (*.csv)", "Tab-delimited files (*.txt)", "XML files (*.xml)" }, types);
+        }
+
+        [Fact]
+        public void SampleGroupCombo_TheTooltipNamesTheGroupsShown()
+        {
+            NewBatchWithSamples();
+            ToolStripItem combo = Find("Worktable.ComboBox.SampleGroup");
+            m_form.ToolManager.SetToolState(combo);
+            Assert.Equal("Displaying only the data in the current SampleGroup: All", combo.ToolTipText);
         }
 
         [Fact]

@@ -171,6 +171,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Assert.Equal(2, view.PlotControl.Panes.RowCount);
             Assert.Equal(2, view.PlotControl.Panes.ColumnCount);
             Assert.Equal("S2 - Beta", view.PlotControl.Panes[1, 1].Title.Text);
+            // A page of one sample (as the rows-per-page dialog sets): the wheel pages down to S2.
+            view.SetPaneDimension(1, 2);
+            typeof(Control).GetMethod("OnMouseWheel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view.PlotControl, new object[] { new MouseEventArgs(MouseButtons.None, 0, 10, 10, -120) });
+            Assert.Equal(1, view.PlotControl.FirstVisibleRow);
             view.Close();
         }
 
@@ -372,6 +376,26 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
                 f.Controls.OfType<Button>().Single(b => "OK" == b.Text).PerformClick();
             }, () => Click(pane, "SampleData.SearchLibrary"));
             Assert.EndsWith("Library: Gamma", pane.PlotControl.Panes[2, 0].Title.Text);
+        }
+
+        [Fact]
+        public void SampleData_SearchLibrary_OfAMissingLibrary_ShowsTheMessage()
+        {
+            SampleDataPane pane = m_form.SampleDataPane;
+            Click(pane, "SampleData.FindCompounds");
+            string message = null;
+            Answering(() => Click(pane, "SampleData.SearchLibrary"), f =>
+            {
+                if ("Library" != f.Text)
+                {
+                    message = MessageText(f);
+                    f.Close();
+                    return;
+                }
+                f.Controls.OfType<TextBox>().Single().Text = m_temp.Combine("missing.mslibrary.xml");
+                f.Controls.OfType<Button>().Single(b => "OK" == b.Text).PerformClick();
+            });
+            Assert.Contains("missing.mslibrary.xml does not exist", message);
         }
 
         [Fact]

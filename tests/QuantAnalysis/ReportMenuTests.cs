@@ -40,6 +40,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         private static extern IntPtr FindWindow(string className, string windowName);
 
         [Fact]
+        public void GenerateOnAChangedBatch_TellsTheUserToSaveItFirst()
+        {
+            m_form.UIState.OpenBatch(ReportBatch.Write(m_temp), ReportBatch.File);
+            Click("Analyze.AnalyzeBatch");
+            string shown = null;
+            Answering(() => Click("Report.Generate"), form => { shown = MessageText(form); form.Close(); });
+            Assert.EndsWith("Please save the batch before generating a report.", shown);
+        }
+
+        [Fact]
         public void GenerateOnTheSavedAnalyzedBatch_QueuesTheReportThatTheQueueProcessMakes_AndShowsItsViewer()
         {
             string batchDir = ReportBatch.Write(m_temp);

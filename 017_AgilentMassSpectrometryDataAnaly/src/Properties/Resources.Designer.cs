@@ -171,7 +171,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions.Pro
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to All files (*.*)|*.*.
+        ///   Looks up a localized string similar to All files.
         /// </summary>
         internal static string Label_AllFiles
         {
@@ -182,7 +182,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions.Pro
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to CSV files (*.csv)|*.csv.
+        ///   Looks up a localized string similar to CSV files.
         /// </summary>
         internal static string Label_CSVFiles
         {
@@ -193,7 +193,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions.Pro
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Excel files (*.xls)|*.xls.
+        ///   Looks up a localized string similar to Excel files.
         /// </summary>
         internal static string Label_ExcelFiles
         {
@@ -204,7 +204,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions.Pro
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Report template files (*.cxt;*.xlt)|*.cxt;*.xlt.
+        ///   Looks up a localized string similar to Report template files.
         /// </summary>
         internal static string Label_ReportTemplateFiles
         {
@@ -226,7 +226,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions.Pro
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Tab-delimited files (*.tab)|*.tab.
+        ///   Looks up a localized string similar to Tab-delimited files.
         /// </summary>
         internal static string Label_TabDelimitedFiles
         {
@@ -237,7 +237,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions.Pro
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Text files (*.txt)|*.txt.
+        ///   Looks up a localized string similar to Text files.
         /// </summary>
         internal static string Label_TextFiles
         {
@@ -248,7 +248,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions.Pro
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to XML files (*.xml)|*.xml.
+        ///   Looks up a localized string similar to XML files.
         /// </summary>
         internal static string Label_XmlFiles
         {
@@ -292,7 +292,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions.Pro
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to  The currently selected batch contains unsaved data. Would you like to save the batch before beginning analysis?.
+        ///   Looks up a localized string similar to  The currently selected batch contains unsaved data. Please save the batch before beginning analysis..
         /// </summary>
         internal static string Msg_SaveBatchBeforeAnalyzeUnknowns
         {
@@ -303,7 +303,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions.Pro
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to The currently selected batch contains unsaved data. Would you like to save the batch before generating a report?.
+        ///   Looks up a localized string similar to The currently selected batch contains unsaved data. Please save the batch before generating a report..
         /// </summary>
         internal static string Msg_SaveBatchBeforeReport
         {
@@ -392,7 +392,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions.Pro
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Displaying only the data for {0} in the current SampleGroup..
+        ///   Looks up a localized string similar to Displaying only the data in the current SampleGroup.
         /// </summary>
         internal static string SampleGroup_Tooltip
         {
