@@ -88,7 +88,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
          {
             for( int i = 0; i < count; i++ )
             {
-               pointlist.Add( new CalibrationPoint( calibrationRows[i] ) );
+               // As with an ISTD, a level without a response gives no point.
+               if( !calibrationRows[i].IsLevelResponseNull() )
+               {
+                  pointlist.Add( new CalibrationPoint( calibrationRows[i] ) );
+               }
             }
          }
          else

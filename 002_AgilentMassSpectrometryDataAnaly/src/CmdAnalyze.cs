@@ -198,6 +198,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 					foreach (QuantitationDataSet.CalibrationRow level in compound.GetCalibrationRows())
 					{
 						level["LevelResponse"] = DBNull.Value;
+						level["LevelResponseFactor"] = DBNull.Value;
 						level["LevelRSD"] = DBNull.Value;
 					}
 					BatchDataSet.ClearResultsInCompoundRow(compound);

@@ -8,7 +8,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 {
 	/// <summary>
 	/// Base of the commands that change a data set as a whole: Do keeps a snapshot of the data set
-	/// before the change, Undo puts it back, and Redo does the change again.
+	/// before the change and puts it back when the change throws, Undo puts it back, and Redo does
+	/// the change again.
 	/// </summary>
 	public abstract class CmdDataSetChangeBase : AppCommandBase
 	{
@@ -44,7 +45,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			DataSetBase dataSet = this.DataSet;
 			MethodDataSet method = dataSet as MethodDataSet;
 			this.before = null != method ? method.TakeSnapshot() : new DataSetSnapshot(dataSet);
-			return Change();
+			try
+			{
+				return Change();
+			}
+			catch
+			{
+				this.before.Restore();
+				throw;
+			}
 		}
 
 		public override object Undo()
@@ -226,7 +235,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 	/// <summary>
 	/// Replaces the method being edited with the method of a batch file: the batch is opened
 	/// read-only, the method is taken from its method sample (see
-	/// <see cref="BatchDataSet.GetMethodSample(short)"/>), and the batch is closed again.
+	/// <see cref="BatchDataSet.GetMethodSample(short)"/>), with the levels of that sample's calibration
+	/// reference, and the batch is closed again.
 	/// </summary>
 	[CommandClass(CmdNameImportMethodFromBatch)]
 	public sealed class CmdImportMethodFromBatch : CmdMethodChangeBase
@@ -253,7 +263,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 				{
 					throw new ApplicationCommandException(ExceptionMessages.MethodDataNotFound);
 				}
-				Context.MethodDataSet.ImportFromSample(batchId, sample.SampleID);
+				// The levels live only in the calibration reference sample.
+				Context.MethodDataSet.ImportFromSample(batchId, sample.IsCalibrationReferenceSampleIDNull() ? sample.SampleID : sample.CalibrationReferenceSampleID);
 				Context.MethodDataSet.NormalizeMethod();
 			}
 			finally

@@ -244,7 +244,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
 		/// <summary>
 		/// Sets each calibration level's response from the calibration samples of that level (their
-		/// mean; with average, also weighted with the response the level had), then fits the curves.
+		/// mean; with average, also weighted with the response the level had) and its response factor
+		/// (response per unit of concentration), then fits the curves.
 		/// </summary>
 		internal static void Calibrate(BatchDataSet ds, short batchId, short[] compoundIds, bool average)
 		{
@@ -284,6 +285,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 				double counter = average && !level.Key.IsLevelResponseNull() && !level.Key.IsLevelAverageCounterNull() ? level.Key.LevelAverageCounter : 0;
 				level.Key.LevelResponse = (counter * (0 == counter ? 0 : level.Key.LevelResponse) + sum) / (counter + level.Value.Count);
 				level.Key.LevelAverageCounter = counter + level.Value.Count;
+				level.Key["LevelResponseFactor"] = level.Key.IsLevelConcentrationNull() ? DBNull.Value : (object)(level.Key.LevelResponse / level.Key.LevelConcentration);
 				double mean = sum / level.Value.Count, squares = 0;
 				level.Value.ForEach(response => squares += (response - mean) * (response - mean));
 				level.Key["LevelRSD"] = 1 < level.Value.Count && 0 != mean ? (object)(100 * Math.Sqrt(squares / (level.Value.Count - 1)) / mean) : DBNull.Value;
@@ -300,7 +302,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 		/// <summary>
 		/// The calibration sample's own point of the reference compound: a Sample calibration row that
 		/// its data file names, added at the first calibration, with the level's concentration and the
-		/// sample's response (DBNull without a peak). Null when the reference has no level of the sample's.
+		/// sample's response and response factor (DBNull without a peak). Null when the reference has no
+		/// level of the sample's.
 		/// </summary>
 		private static QuantitationDataSet.CalibrationRow SetSamplePoint(BatchDataSet ds, QuantitationDataSet.TargetCompoundRow reference,
 			QuantitationDataSet.BatchRow sample, object response)
@@ -336,6 +339,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			point.LevelName = sample.LevelName;
 			point["LevelConcentration"] = level["LevelConcentration"];
 			point["LevelResponse"] = response;
+			point["LevelResponseFactor"] = point.IsLevelResponseNull() || point.IsLevelConcentrationNull() ? DBNull.Value : (object)(point.LevelResponse / point.LevelConcentration);
 			return point;
 		}
 

@@ -229,6 +229,7 @@ Hidden = true)]
                 // delegates still receive it.
                 using (Agilent.MassSpectrometry.DataAnalysis.Quantitative.AppCommandContext contextObj = new Agilent.MassSpectrometry.DataAnalysis.Quantitative.AppCommandContext())
                 {
+                    contextObj.NumberFormat = new NumericFormat(InstrumentType.NotSpecified);
                     // Must be set before the lists are built, since GetProcessList and
                     // GetCleanupList are called on the same object right after.
                     m_cmdline.Console = true;

@@ -138,6 +138,39 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.AppCommand
         }
 
         [Fact]
+        public void MethodImportedFromTheAnalyzedBatchCarriesItsLevels()
+        {
+            context.Invoke(new CmdAnalyze(context, batchId));
+            context.BatchDataSet.SaveBatchTable(batchId);
+            context.BatchDataSet.CloseBatchTable(batchId);
+            context.Invoke(new CmdStartMethodEditing(context));
+            context.Invoke(new CmdImportMethodFromBatch(context, temp.Combine("Batch"), "A.batch.bin"));
+            Assert.Equal(new[] { "L1", "L2", "L3" }, context.MethodDataSet.Calibration.Cast<QuantitationDataSet.CalibrationRow>()
+                .Where(l => Alpha == l.CompoundID && CalibrationType.Calibration.ToString() == l.CalibrationType).Select(l => l.LevelName).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void AverageCalibrationReplicatesOfTheAnalysis()
+        {
+            context.Invoke(new CmdAnalyze(context, batchId));
+            context.Invoke(new CmdStartMethodEditing(context));
+            context.Invoke(new CmdImportMethodFromSample(context, batchId, samples["Cal1"]));
+            context.Invoke(new CmdCleanUpCalibrationTable(context, Alpha));
+            Assert.Equal(new[] { 1.0, 5.0, 10.0 }, context.MethodDataSet.Calibration.Cast<QuantitationDataSet.CalibrationRow>()
+                .Where(l => Alpha == l.CompoundID).OrderBy(l => l.LevelName).Select(l => Math.Round(l.LevelResponse / (100 * AreaPerHeight), 1)));
+        }
+
+        [Fact]
+        public void ClearedCalibrationLeavesNoConcentrationWithoutAnIstd()
+        {
+            context.Invoke(new CmdSetTargetCompoundAttribute(context, batchId, samples["U1"], Alpha, "ISTDCompoundID", DBNull.Value, true));
+            context.Invoke(new CmdAnalyze(context, batchId));
+            Near(2.0, Peak("U1").CalculatedConcentration);
+            context.Invoke(new CmdClearCalibration(context, batchId, null));
+            Assert.True(Peak("U1").IsCalculatedConcentrationNull());
+        }
+
+        [Fact]
         public void ClearResultsThenIntegrateAndQuantitateOneSample()
         {
             context.Invoke(new CmdAnalyze(context, batchId));

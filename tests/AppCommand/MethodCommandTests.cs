@@ -70,6 +70,21 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.AppCommand
         }
 
         [Fact]
+        public void RefusedImportLeavesTheMethodAsItWas()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (AppCommandContext context = TestNumberFormat.NewContext())
+            {
+                string sample = WriteMrmSample(temp.FullName, "Mrm.d");
+                string noMethod = SampleWriter.Mrm().Write(temp.FullName, "NoMethod.d");
+                context.Invoke(new CmdStartMethodEditing(context));
+                context.Invoke(new CmdImportMethodFromAcquisition(context, sample));
+                Assert.ThrowsAny<ApplicationException>(() => context.Invoke(new CmdImportMethodFromAcquisition(context, noMethod)));
+                Assert.Equal(2, Method(context).TargetCompound.Rows.Count);
+            }
+        }
+
+        [Fact]
         public void MethodFromScanDataWithAndWithoutLibrary()
         {
             using (TempFolder temp = new TempFolder())

@@ -97,6 +97,22 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantConsole
         }
 
         [Fact]
+        public void MethodCommandsRun()
+        {
+            Assert.Equal(0, Run("-nologo", "-s", Script("method.cs", "CmdContext.Invoke(new CmdStartMethodEditing(CmdContext));\n" +
+                "CmdContext.Invoke(new CmdAddMethodTargetCompound(CmdContext, (short)1, new NameValue[] { new NameValue(\"CompoundName\", \"Alpha\") }));\n" +
+                "Console.WriteLine(\"Compounds: \" + CmdContext.MethodDataSet.TargetCompound.Rows.Count);\n")));
+            Assert.Contains("Compounds: 1", m_output);
+        }
+
+        [Fact]
+        public void ScriptsOwnLeadingDefineHolds()
+        {
+            Assert.Equal(0, Run("-nologo", "-s", Script("define.cs", "#define OWN\n#if OWN\nConsole.WriteLine(\"own define\");\n#endif\n")));
+            Assert.Contains("own define", m_output);
+        }
+
+        [Fact]
         public void HelpUsageAndBadSwitch()
         {
             Assert.Equal(0, Run("-nologo", "-help"));

@@ -146,11 +146,15 @@ namespace Agilent.MassSpectrometry.CommandModel
             method.Attributes = MemberAttributes.Public | MemberAttributes.Final;
             method.ReturnType = new CodeTypeReference(typeof(object));
             // Leading #define lines hold for the whole script, as at the head of a file: they become
-            // compiler defines, and stay as empty lines so that line numbers keep.
+            // compiler defines, and stay as empty lines so that line numbers keep. #line directives
+            // may stand among them, as in a file, and stay as they are.
             string[] lines = parameters.Script.ReadToEnd().Split('\n');
             List<string> defines = new List<string>();
-            for (int i = 0; i < lines.Length && (lines[i].Trim().Length == 0 || lines[i].Trim().StartsWith("#define ", StringComparison.Ordinal)); i++)
+            for (int i = 0; i < lines.Length && (lines[i].Trim().Length == 0 || lines[i].Trim().StartsWith("#define ", StringComparison.Ordinal)
+                || lines[i].Trim().StartsWith("#line ", StringComparison.Ordinal)); i++)
             {
+                if (lines[i].Trim().StartsWith("#line ", StringComparison.Ordinal))
+                    continue;
                 if (lines[i].Trim().Length != 0)
                     defines.Add(lines[i].Trim().Substring("#define ".Length).Trim());
                 lines[i] = String.Empty;
