@@ -427,7 +427,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			AcquisitionMethod acquisition = new AcquisitionMethod();
 			using (AcquisitionMethodReader reader = new AcquisitionMethodReader(acquisition))
 			{
-				reader.ReadFromSample(samplePath);
+				try
+				{
+					reader.ReadFromSample(samplePath);
+				}
+				catch (ApplicationException ex)
+				{
+					// a sample without a readable acquisition method is refused with its reason
+					throw new ApplicationCommandException(ex.Message, ex);
+				}
 			}
 			IMSDataAccess dataAccess = OpenSample(method, samplePath);
 			try

@@ -186,7 +186,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Agts.CompoundSetup
             PeakList peaks = new PeakList(IntegratorFactory.GetIntegrator(row).FindPeaks(chromatogram));
             data.PeakList = peaks;
             data.SelectedPeak = peaks.Nearest(row.IsRetentionTimeNull() ? Double.NaN : row.RetentionTime);
-            data.Spectrum = access.GetCompoundSpectrum(row, data.SelectedPeak);
+            data.Spectrum = null == data.SelectedPeak ? null : access.GetCompoundSpectrum(row, data.SelectedPeak);
             return data;
         }
 

@@ -369,10 +369,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
             this.relationTargetCompound_ISTDCompoundID = new global::System.Data.DataRelation("TargetCompound_ISTDCompoundID", new global::System.Data.DataColumn[] {
                         this.tableTargetCompound.BatchIDColumn,
                         this.tableTargetCompound.SampleIDColumn,
-                        this.tableTargetCompound.CompoundIDColumn}, new global::System.Data.DataColumn[] {
+                        this.tableTargetCompound.ISTDCompoundIDColumn}, new global::System.Data.DataColumn[] {
                         this.tableTargetCompound.BatchIDColumn,
                         this.tableTargetCompound.SampleIDColumn,
-                        this.tableTargetCompound.ISTDCompoundIDColumn}, false);
+                        this.tableTargetCompound.CompoundIDColumn}, false);
             this.Relations.Add(this.relationTargetCompound_ISTDCompoundID);
         }
         

@@ -64,8 +64,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
         {
             object[] arguments = new object[(null == parameters ? 0 : parameters.Length) + 1];
             arguments[0] = Context;
-            if (null != parameters)
-                parameters.CopyTo(arguments, 1);
+            // a lone attribute (NameValue) goes to the constructor that takes the attributes (NameValue[])
+            for (int i = 0; null != parameters && i < parameters.Length; i++)
+                arguments[i + 1] = parameters[i] is NameValue ? new NameValue[] { (NameValue)parameters[i] } : parameters[i];
             AppCommandBase command = (AppCommandBase)Activator.CreateInstance(commandType, arguments);
             m_worktablePane.SuspendTable();
             try

@@ -101,6 +101,58 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         }
 
         [Fact]
+        public void UndoOfACellEdit_TheTableShowsTheUndoneValue()
+        {
+            Run("Method.New.Manual");
+            CompoundRows[0].Cells["CompoundName"].Value = "Alpha";
+            Application.DoEvents();
+            // What the table paints once the edit is undone.
+            DataGridView view = Descendants(Grid).OfType<DataGridView>().Single();
+            System.Collections.Generic.List<object> shown = new System.Collections.Generic.List<object>();
+            view.CellValueNeeded += (sender, e) => shown.Add(e.Value);
+            Run("Edit.Undo");
+            Assert.Contains("", shown);
+            Assert.DoesNotContain("Alpha", shown);
+        }
+
+        [Fact]
+        public void NewCompound_WithTheTimeSegmentFilterOnASegment_GoesIntoThatSegment()
+        {
+            Run("Method.New.Manual");
+            State.MethodTablePane.SetTimeSegmentFilter(CompoundFilterType.TimeSegmentTarget, 2);
+            Run("Method.NewCompound");
+            Assert.Equal(2, State.PresentationState.Context.MethodDataSet.TargetCompound[1].TimeSegment);
+        }
+
+        [Fact]
+        public void ImportLevelsFromFile_TheFileChosenGivesTheLevels()
+        {
+            Run("Method.New.Manual");
+            CompoundRows[0].Cells["CompoundName"].Value = "Beta";
+            string levels = m_temp.Combine("levels.csv");
+            File.WriteAllText(levels, "Compound,Level,Concentration\nBeta,L9,7.5\n");
+            // The dialog opens at the last folder; the file name goes in its combo box, then its accept button.
+            Quantitative.Configuration.UIConfiguration.LastFileFolder = m_temp.FullName;
+            WithDialog(box => box.AcceptButton != null, box =>
+            {
+                Descendants(box).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = levels;
+                box.AcceptButton.PerformClick();
+            }, () => Run("Method.ImportLevelsFromFile"));
+            Assert.Equal("L9", State.PresentationState.Context.MethodDataSet.Calibration.Single().LevelName);
+        }
+
+        [Fact]
+        public void IstdNameColumn_ShowsTheIstdSet()
+        {
+            Run("Method.New.Manual");
+            Run("Method.NewCompound");
+            CompoundRows[0].Cells["CompoundName"].Value = "Std";
+            CompoundRows[0].Cells["ISTDFlag"].Value = true;
+            CompoundRows[1].Cells["ISTDCompoundID"].Value = CompoundRows[0].Cells["CompoundID"].Value;
+            Assert.Equal("Std", CompoundRows[1].Cells["_ISTDCompoundName_"].Text);
+        }
+
+        [Fact]
         public void CalibrationLevelTools_OutlierSetup_ContextMenu()
         {
             Run("Method.New.Manual");
@@ -311,19 +363,34 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Assert.Equal("Testin", CompoundRows[2].Cells["CompoundName"].Value);
         }
 
+        /// <summary>An MRM sample folder whose acquisition method (AcqData/A.m) has Alpha (300 -> 150), when <paramref name="withMethod"/>.</summary>
+        private string WriteMrmSample(bool withMethod)
+        {
+            string sample = SampleWriter.Mrm().Write(m_temp.Combine("Batch"), "M.d");
+            if (withMethod)
+            {
+                Directory.CreateDirectory(Path.Combine(sample, "AcqData", "A.m"));
+                File.WriteAllText(Path.Combine(sample, "AcqData", "A.m", "qqqacqmethod.xml"), "<acqMethod><msParameters><timeSegments><timeSegment><index>1</index>"
+                    + "<startTime>0</startTime><isDataSaved>true</isDataSaved><scanSegments><scanSegment><scanType>MRM</scanType><scanElements><scanElement><index>1</index>"
+                    + "<compoundName>Alpha</compoundName><ms1LowMz>300</ms1LowMz><ms2LowMz>150</ms2LowMz></scanElement></scanElements></scanSegment></scanSegments>"
+                    + "</timeSegment></timeSegments></msParameters></acqMethod>");
+            }
+            return sample;
+        }
+
+        /// <summary>Method > New > From Acquired MRM Data: the folder dialog opens at the folder of the last sample chosen (here the sample's AcqData), and OK picks the sample.</summary>
+        private void NewMethodFromMrmData(string sample)
+        {
+            Quantitative.Configuration.UIConfiguration.LastSampleFolder = Path.Combine(sample, "AcqData");
+            Answer(() => Run("Method.New.FromAcquiredMRMData"), box => Descendants(box).OfType<Button>().First(b => b.Text == "OK").PerformClick());
+        }
+
         [Fact]
         public void NewAndAppendMethodFromAcquiredMrmData_TakeTheAcquisitionMethodsCompounds()
         {
-            string sample = SampleWriter.Mrm().Write(m_temp.Combine("Batch"), "M.d");
-            Directory.CreateDirectory(Path.Combine(sample, "AcqData", "A.m"));
-            File.WriteAllText(Path.Combine(sample, "AcqData", "A.m", "qqqacqmethod.xml"), "<acqMethod><msParameters><timeSegments><timeSegment><index>1</index>"
-                + "<startTime>0</startTime><isDataSaved>true</isDataSaved><scanSegments><scanSegment><scanType>MRM</scanType><scanElements><scanElement><index>1</index>"
-                + "<compoundName>Alpha</compoundName><ms1LowMz>300</ms1LowMz><ms2LowMz>150</ms2LowMz></scanElement></scanElements></scanSegment></scanSegments>"
-                + "</timeSegment></timeSegments></msParameters></acqMethod>");
-            // The folder dialog opens at the folder of the last sample chosen (here the sample's AcqData): OK picks the sample.
+            string sample = WriteMrmSample(true);
             Action<Form> pick = box => Descendants(box).OfType<Button>().First(b => b.Text == "OK").PerformClick();
-            Quantitative.Configuration.UIConfiguration.LastSampleFolder = Path.Combine(sample, "AcqData");
-            Answer(() => Run("Method.New.FromAcquiredMRMData"), pick);
+            NewMethodFromMrmData(sample);
             Assert.True(State.EditingMethod);
             Assert.Equal("Alpha", CompoundRows.Single().Cells["CompoundName"].Value);
             Assert.InRange((double)CompoundRows.Single().Cells["RetentionTime"].Value, 1.99, 2.01);
@@ -335,6 +402,27 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             Quantitative.Configuration.UIConfiguration.LastSampleFolder = Path.Combine(sample, "AcqData");
             Answer(() => Run("Method.Append.FromAcquiredMRMData"), pick);
             Assert.Equal(2, CompoundRows.Length);
+        }
+
+        [Fact]
+        public void NewCompoundOfAnAcquiredMethod_ItsRowShowsNoSpectrumYet()
+        {
+            NewMethodFromMrmData(WriteMrmSample(true));
+            Run("Method.NewCompound");
+            Grid.ActiveRow = CompoundRows[1];
+            Application.DoEvents();
+            Assert.Equal(State.PresentationState.Context.MethodDataSet.TargetCompound[1].CompoundID, State.EditMethodState.CurrentTargetCompoundId);
+        }
+
+        [Fact]
+        public void NewMethodFromMrmData_OfASampleWithoutAcquisitionMethod_SaysSo()
+        {
+            string sample = WriteMrmSample(false), message = null;
+            // Mono's message box keeps its text in a field of its own.
+            WithDialog(f => f.GetType().Name == "MessageBoxForm", box => { message = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance
+                | System.Reflection.BindingFlags.NonPublic).GetValue(box); box.Close(); }, () => NewMethodFromMrmData(sample));
+            Assert.Contains("*.m", message);
+            Assert.True(m_form.Visible);
         }
 
         [Fact]

@@ -214,7 +214,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests
                 Assert.Equal(new[] { 2, 4, 2, 1, 1, 3 }, new[] { read.Batch.Count, read.TargetCompound.Count, read.TargetQualifier.Count,
                     read.Peak.Count, read.PeakQualifier.Count, read.Calibration.Rows.Count });
                 QuantitationDataSet.TargetCompoundRow istd = read.FindCompoundRow(read.Batch.FindByBatchIDSampleID(1, 0), 0);
-                Assert.Same(istd, read.FindRelatedISTDCompoundRow(istd.GetTargetCompoundRows().Single()));
+                Assert.Same(istd, read.FindCompoundRow(read.Batch.FindByBatchIDSampleID(1, 0), 1).GetTargetCompoundRows().Single());
                 QuantitationDataSet.CalibrationRow level = read.Calibration.FindByBatchIDSampleIDCompoundIDLevelID(1, 0, 1, 1);
                 Assert.Equal("L2", level.LevelName);
                 Assert.False(level.LevelEnable);

@@ -397,6 +397,14 @@ namespace Infragistics.Win.UltraWinGrid
 
         private void OnListChanged(object sender, ListChangedEventArgs e)
         {
+            // A child band's DataView: its rows' values changed in place (e.g. by an undo, which ends no command) are
+            // shown again; the rows are built again when a command ends (the globals band's Reset).
+            if (sender is DataView && sender != m_watchedRoot)
+            {
+                if (!InvokeRequired)
+                    m_view.Invalidate();
+                return;
+            }
             if (InvokeRequired)
             {
                 BeginInvoke(new MethodInvoker(RefreshRows));
@@ -497,7 +505,7 @@ namespace Infragistics.Win.UltraWinGrid
                     if (childList == null)
                         continue;
                     IBindingList bindingList = childList as IBindingList;
-                    if (bindingList != null && !(childList is DataView) && !m_watchedLists.Contains(bindingList))
+                    if (bindingList != null && !m_watchedLists.Contains(bindingList))
                     {
                         bindingList.ListChanged += OnListChanged;
                         m_watchedLists.Add(bindingList);
