@@ -93,6 +93,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             }
         }
 
+        protected static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
         /// <summary>The text of a message box (Mono's keeps it in a field of its own); null for another window.</summary>
         protected static string MessageText(Form form)
         {

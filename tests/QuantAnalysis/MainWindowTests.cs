@@ -208,9 +208,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
                     form.BeginInvoke((Action)(() => { browse.PerformClick(); form.Close(); }));
                     return;
                 }
-                Func<Control, System.Collections.Generic.IEnumerable<Control>> all = null;
-                all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
-                types = all(form).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDownList).Items.Cast<object>().Select(i => i.ToString()).ToArray();
+                types = Descendants(form).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDownList).Items.Cast<object>().Select(i => i.ToString()).ToArray();
                 form.Close();
             });
             // Type 1 is written as Excel, 2 as CSV, 3 as tab-delimited text, 4 as XML.

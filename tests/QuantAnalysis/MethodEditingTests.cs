@@ -66,11 +66,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
             return text;
         }
 
-        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
-        {
-            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
-        }
-
         private MethodGridCtrl Grid
         {
             get { return m_form.Controls["MethodTable"].Controls.OfType<QuantMethodCtrl>().Single().GridControl as MethodGridCtrl; }
@@ -418,9 +413,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         public void NewMethodFromMrmData_OfASampleWithoutAcquisitionMethod_SaysSo()
         {
             string sample = WriteMrmSample(false), message = null;
-            // Mono's message box keeps its text in a field of its own.
-            WithDialog(f => f.GetType().Name == "MessageBoxForm", box => { message = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance
-                | System.Reflection.BindingFlags.NonPublic).GetValue(box); box.Close(); }, () => NewMethodFromMrmData(sample));
+            WithDialog(f => null != MessageText(f), box => { message = MessageText(box); box.Close(); }, () => NewMethodFromMrmData(sample));
             Assert.Contains("*.m", message);
             Assert.True(m_form.Visible);
         }
