@@ -189,10 +189,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
 		/// <summary>
 		/// Opens a library read-only in the format its path tells: a folder, a binary (.bin) or an
-		/// XML (.xml) file, else a compressed one.
+		/// XML (.xml) file, else a compressed one. A path that does not exist is refused.
 		/// </summary>
 		public static ILibrary OpenLibrary(string path)
 		{
+			if (!Directory.Exists(path) && !File.Exists(path))
+				throw new ApplicationCommandException(string.Format(CultureInfo.CurrentUICulture, ExceptionMessages.DataPathNotExist, path));
 			MSLibraryFormat format = Directory.Exists(path) ? MSLibraryFormat.Cdslib
 				: path.EndsWith(".bin", StringComparison.OrdinalIgnoreCase) ? MSLibraryFormat.Binary
 				: path.EndsWith(".xml", StringComparison.OrdinalIgnoreCase) ? MSLibraryFormat.Xml

@@ -202,8 +202,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.UIScriptIFImpls
                 if (!dialog.ShowDialog(this))
                     return;
                 UIConfiguration.LastLibraryPath = dialog.Directories;
-                if (!System.IO.Directory.Exists(dialog.Directories) && !System.IO.File.Exists(dialog.Directories))
-                    throw new ApplicationCommandException(String.Format(CultureInfo.CurrentCulture, "The library {0} does not exist.", dialog.Directories));
                 ILibrary library = CmdAppendMethodFromScanData.OpenLibrary(dialog.Directories);
                 try
                 {
