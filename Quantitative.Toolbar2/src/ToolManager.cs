@@ -678,7 +678,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Toolbar2
             public string Text
             {
                 get { return m_textBox.Text; }
-                set { m_textBox.Text = value; }
+                set
+                {
+                    // Mono's text box empties and repaints itself at every set of an empty text, even the same one.
+                    if (m_textBox.Text != (value ?? String.Empty))
+                        m_textBox.Text = value;
+                }
             }
 
             public bool IsInEdit

@@ -225,6 +225,40 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.QuantAnalysis
         }
 
         [Fact]
+        public void IdleToolUpdate_OnALargeWindowWithABatch_LeavesTheUnchangedIstdTextBoxUnpainted()
+        {
+            NewBatchWithSamples();
+            // The window made large enough to show the ISTD text box, which is empty without a compound.
+            m_form.Size = new System.Drawing.Size(1250, 940);
+            Control istd = ((ToolStripControlHost)Find("Worktable.TextBox.ISTD")).Control;
+            m_form.ToolManager.UpdateToolState(m_form);
+            Application.DoEvents();
+            PaintCounter paints = new PaintCounter { Window = istd.Handle };
+            Application.AddMessageFilter(paints);
+            for (int i = 0; i < 3; i++)
+            {
+                m_form.ToolManager.UpdateToolState(m_form);
+                Application.DoEvents();
+            }
+            Application.RemoveMessageFilter(paints);
+            Assert.True(istd.Visible);
+            Assert.Equal(0, paints.Count);
+        }
+
+        private sealed class PaintCounter : IMessageFilter
+        {
+            internal IntPtr Window;
+            internal int Count;
+
+            public bool PreFilterMessage(ref Message m)
+            {
+                if (m.HWnd == Window && 0x000F == m.Msg)
+                    Count++;
+                return false;
+            }
+        }
+
+        [Fact]
         public void WorktableNavigationAndSampleTypeFilter()
         {
             NewBatchWithSamples();
