@@ -309,6 +309,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			string        oldFile   = fileName;
 			string        oldPath   = dataPath;
 			string        oldPath2  = batchFilePath;
+			bool          oldBinary = binary;
 			bool          oldReadOnly = isReadOnly;
 
 			try
@@ -336,6 +337,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			catch (Exception ex)
 			{
 				Trace.WriteLineIf(ts.TraceError, ex, CatError);
+				if (stream != null && stream != oldStream)
+				{
+					stream.Close();
+					File.Delete(batchFilePath);
+				}
+				binary        = oldBinary;
 				stream        = oldStream;
 				fileName      = oldFile;
 				dataPath      = oldPath;

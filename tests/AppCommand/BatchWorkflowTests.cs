@@ -126,6 +126,24 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.AppCommand
         }
 
         [Fact]
+        public void XmlBatchSaveAsThatFails_LeavesTheBatchSavedAsBefore()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (AppCommandContext context = TestNumberFormat.NewContext())
+            {
+                string batchDir = WriteBatchFolder(temp);
+                BatchDataSet batch = context.BatchDataSet;
+                short id = batch.NewBatchTable(batchDir, "New.batch.xml", false);
+                // A folder without QuantResults cannot take the new file.
+                Assert.ThrowsAny<IOException>(() => batch.SaveBatchTableAs(id, temp.Combine("Elsewhere"), "Other.batch.bin"));
+                // The XML batch is still saved as binary beside it, with its XML kept as a backup.
+                batch.SaveBatchTable(id);
+                Assert.True(File.Exists(Path.Combine(batchDir, "QuantResults", "New.batch.bin")));
+                Assert.True(File.Exists(Path.Combine(batchDir, "QuantResults", "New.batch.xml.bak")));
+            }
+        }
+
+        [Fact]
         public void ApplyMethodTakesExpectedConcentrationFromItsOwnBatch()
         {
             using (TempFolder temp = new TempFolder())
