@@ -142,9 +142,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
 		internal void Remove (short batchId)
 		{
-			BatchFile batchFile = this[batchId];
-			batchFile.Dispose();
-			batchFiles.Remove(batchId);
+			lock (lockObject)
+			{
+				BatchFile batchFile = this[batchId];
+				batchFile.Dispose();
+				batchFiles.Remove(batchId);
+			}
 		}
 
 		internal void Clear ()
