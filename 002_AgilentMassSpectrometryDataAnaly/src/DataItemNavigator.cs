@@ -351,12 +351,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
 
     public Signal[] GetAcquiredSignals()
     {
-        return this.dataAccess.GetAcquiredSignals();
+        return this.DataAccess.GetAcquiredSignals();
     }
 
     public IChromatogram GetTotalSignalChromatogram(double rtMin, double rtMax, Signal signal)
     {
-        return this.dataAccess.GetTotalSignalChromatogram(rtMin, rtMax, signal);
+        return this.DataAccess.GetTotalSignalChromatogram(rtMin, rtMax, signal);
     }
 
     /// <summary>
