@@ -47,14 +47,20 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         {
             get
             {
-                if (!m_events.ContainsKey(key))
-                    return null;
+                lock(lockObject)
+                {
+                    if (!m_events.ContainsKey(key))
+                        return null;
 
-                return m_events[key];
+                    return m_events[key];
+                }
             }
             set
             {
-                m_events[key] = value;
+                lock(lockObject)
+                {
+                    m_events[key] = value;
+                }
             }
         }
 
@@ -82,7 +88,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
         public void Clear()
         {
-            m_events.Clear();
+            lock(lockObject)
+            {
+                m_events.Clear();
+            }
         }
 
         public virtual void AddHandler(object key, Delegate handler)
