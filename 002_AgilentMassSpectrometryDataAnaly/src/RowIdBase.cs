@@ -62,6 +62,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
    /// <summary>
    /// Key for a Calibration row, made of batch, sample, compound and level.
    /// </summary>
+   [System.Serializable]
    public sealed class CalibrationRowId : RowIdBase
    {
       /// <summary>
@@ -220,6 +221,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
       {
          // Runs while the caller holds dataset.LockObject.
          QuantitationDataSet.BatchRow btRow = dataset.Batch.FindByBatchIDSampleID( BatchId, SampleId );
+         if( null == btRow )
+         {
+            return null;
+         }
          QuantitationDataSet.CalibrationRow calrow =
             dataset.Calibration.FindByBatchIDSampleIDCompoundIDLevelID(
                BatchId, 
