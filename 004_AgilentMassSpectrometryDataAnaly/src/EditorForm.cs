@@ -140,8 +140,25 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ComplianceConfigura
 
                 if (DialogResult.Yes == result)
                 {
-                    // Exceptions from this save are not caught here, unlike the Save menu command.
-                    this.m_context.Save();
+                    // IO and access errors from this save are reported and keep the form open.
+                    try
+                    {
+                        this.m_context.Save();
+                    }
+                    catch (System.IO.IOException ex)
+                    {
+                        Trace.WriteLineIf(EditorTraces.TraceError, ex, CatError);
+
+                        Utilities.ShowExceptionMessage(this, ex);
+                        e.Cancel = true;
+                    }
+                    catch (System.UnauthorizedAccessException ex)
+                    {
+                        Trace.WriteLineIf(EditorTraces.TraceError, ex, CatError);
+
+                        Utilities.ShowExceptionMessage(this, ex);
+                        e.Cancel = true;
+                    }
                 }
             }
         }
@@ -516,11 +533,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ComplianceConfigura
                             // export to a map file
                             try
                             {
-                                // Only access errors are reported here; other failures from Export
+                                // Only access and IO errors are reported here; other failures from Export
                                 // propagate.
                                 this.m_context.Export(dialog.FileName);
                             }
                             catch (System.UnauthorizedAccessException ex)
+                            {
+                                Trace.WriteLineIf(EditorTraces.TraceError, ex, CatError);
+
+                                Utilities.ShowExceptionMessage(this, ex);
+                            }
+                            catch (System.IO.IOException ex)
                             {
                                 Trace.WriteLineIf(EditorTraces.TraceError, ex, CatError);
 
