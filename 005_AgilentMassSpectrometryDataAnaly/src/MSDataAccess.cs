@@ -25,12 +25,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         private const string CatInfo = "[INFO] " + CatBase;
         private const string CatVerbose = "[VERBOSE] " + CatBase;
 
-        // parameter set for chromatogram extraction
-        static private IPSetExtractChrom sParamSet = new PSetExtractChrom();
-
-        // parameter set for spectral extraction
-        static private IPSetExtractSpectrum sRequest = new PSetExtractSpectrum();
-
         // signal for total ion chromatographic extraction
         static private readonly Signal MS_SIGNAL = new Signal();
 
@@ -462,8 +456,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 // holding them see IsOpen as false.
                 foreach (MSDataAccess da in daCache.Values)
                 {
-                    ((IDisposable)da.dataAccess).Dispose();
-                    da.isOpen = false;
+                    lock (da.lockObj)
+                    {
+                        ((IDisposable)da.dataAccess).Dispose();
+                        da.isOpen = false;
+                    }
                 }
                 daCache.Clear();
             }
@@ -527,8 +524,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// </summary>
         public void CloseSampleData()
         {
-            // The instance lock is taken before daCache here, which is the reverse of the order
-            // used in OpenSampleData and CloseAllSamples.
+            // daCache is taken before the instance lock here, the same order used in
+            // OpenSampleData and CloseAllSamples.
+            lock (daCache)
             lock (lockObj)
             {
                 if (daCache.Count > 0)
@@ -597,9 +595,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// <returns>Spectrum.</returns>
         public ISpectrum GetSpectrum(double rtStart, double rtEnd)
         {
-            // The request object is a shared static, so overlapping callers can overwrite each
-            // other's filters and ranges.
-            IPSetExtractSpectrum request = sRequest;
+            // A new request object is built for each call, so overlapping callers keep their own
+            // filters and ranges.
+            IPSetExtractSpectrum request = new PSetExtractSpectrum();
 
 			request.MSLevelFilter = MSLevel.All;
 			request.MSScanTypeFilter = MSScanType.All;
@@ -1413,7 +1411,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         }
 
         /// <summary>
-        /// Returns a shared parameter set to reduce memory usage
+        /// Returns a new parameter set for the requested total signal chromatogram
         /// </summary>
         /// <param name="rtMin"></param>
         /// <param name="rtMax"></param>
@@ -1421,9 +1419,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
         /// <returns></returns>
         private IPSetExtractChrom GetPSetForTIC(double rtMin, double rtMax, Signal signal)
         {
-            // Non-indexed requests reuse one static parameter set, so settings from an earlier
-            // call stay in place unless they are overwritten here.
-            IPSetExtractChrom paramSet = sParamSet;
+            // Each call builds its own parameter set, so no settings carry over from an earlier
+            // call.
+            IPSetExtractChrom paramSet = new PSetExtractChrom();
             if (isIndexedData)
             {
                 paramSet = new QuantPSetExtractChrom();
