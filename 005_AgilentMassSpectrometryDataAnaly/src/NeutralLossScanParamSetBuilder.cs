@@ -63,7 +63,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 			QuantitationDataSet.TargetQualifierRow[] qualRows = compoundRow.GetTargetQualifierRows();
 			foreach (QuantitationDataSet.TargetQualifierRow qualRow in qualRows)
 			{
-				if (!qualRow.IsAreaSumNull() && qualRow.AreaSum && (!qualRow.IsMZNull()))
+				if (!qualRow.IsAreaSumNull() && qualRow.AreaSum && (!qualRow.IsMZNull()) &&
+					!compoundRow.IsNeutralLossGainNull())
 				{
 					// Example: a qualifier m/z of 300 with a loss of 18 gives an extraction centre
 					// of 282.
