@@ -101,9 +101,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.FileMessagingPrc
         private void OnContextMenuOpening(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // While a modal dialog is open the menu is never shown; if the dialog belongs to the
-            // queue viewer, the viewer is brought forward instead. m_context is read here before
-            // the null check below.
-            if (m_context.IsInModal)
+            // queue viewer, the viewer is brought forward instead. m_context is checked for null
+            // before it is read.
+            if (null != m_context && m_context.IsInModal)
             {
                 if (m_context.ModalParentIsQueueViewer)
                 {
