@@ -250,6 +250,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.FileMessagingPrc {
             // In virtual mode, rows come from OnRetrieveVirtualItem, so this size must equal
             // m_items.Count.
             VirtualListSize = m_items.Count;
+            SelectedIndices.Clear();
             // Selection is reapplied by path after sorting, so indices follow the new order.
             for(int i = 0; i < m_items.Count; i++) {
                 if(selected.ContainsKey(m_items[i].Path.ToLower(CultureInfo.InvariantCulture))) {
