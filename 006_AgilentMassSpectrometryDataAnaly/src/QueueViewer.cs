@@ -455,6 +455,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.FileMessagingPrc
 
     protected override void Dispose ( bool disposing )
     {
+      if ( disposing )
+        Application.Idle -= OnApplicationIdle;
       if ( disposing && ( components != null ) )
       {
         components.Dispose ();
