@@ -567,6 +567,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.IndexedData
 		private int				m_sampleCount;
 		private System.DateTime m_startTime;
 		private object			m_lockObj;
+		private bool			m_closed;
 
 		public ConverterLog(string logDir)
 		{
@@ -672,6 +673,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.IndexedData
 
 		internal void Close()
 		{
+			if(this.m_closed)
+				return;
+			this.m_closed = true;
 			this.m_tw.Flush();
 			this.m_tw.Close();
 		}
@@ -691,7 +695,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.IndexedData
 		public void Dispose()
 		{
 			// The class has no finalizer, so Dispose simply closes the log through Close. Calling
-			// Dispose after Convert closes the writer a second time.
+			// Dispose after Convert has no further effect.
 			System.GC.SuppressFinalize(this);
 			Dispose(true);
 		}
