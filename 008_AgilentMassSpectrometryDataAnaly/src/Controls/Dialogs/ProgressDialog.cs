@@ -154,13 +154,21 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.Dialogs
       else
       {
         // Without multithreading the task runs on the UI thread inside OnShown, and completion is
-        // faked afterwards with no error. An exception from DoWork is not captured into Error
-        // here; it propagates out of OnShown.
-        BackgroundWorker_DoWork(m_backgroundWorker,
-                                new DoWorkEventArgs(m_argument));
+        // faked afterwards. An exception from DoWork is captured and passed on, so it is recorded
+        // into Error as with the worker.
+        Exception error = null;
+        try
+        {
+          BackgroundWorker_DoWork(m_backgroundWorker,
+                                  new DoWorkEventArgs(m_argument));
+        }
+        catch (Exception ex)
+        {
+          error = ex;
+        }
         BackgroundWorker_RunWorkerCompleted(m_backgroundWorker,
                                             new RunWorkerCompletedEventArgs(null,
-                                                                            null, false));
+                                                                            error, false));
       }
     }
 
@@ -247,16 +255,21 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.Dialogs
 
     protected override void Dispose(bool disposing)
     {
-      // A stored error not taken by the caller through HandleError is handled at disposal with no
-      // parent window, and it may throw out of Dispose.
-      if (null != m_error)
-        HandleError(null);
-
-      if (disposing && (null != components))
+      // A stored error not taken by the caller through HandleError is handled at explicit disposal
+      // with no parent window, and it may throw out of Dispose after disposal has completed.
+      try
       {
-        components.Dispose();
+        if (disposing && null != m_error)
+          HandleError(null);
       }
-      base.Dispose(disposing);
+      finally
+      {
+        if (disposing && (null != components))
+        {
+          components.Dispose();
+        }
+        base.Dispose(disposing);
+      }
     }
     
     #region Windows Form Designer generated code
