@@ -435,6 +435,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.Dialogs
          // Runs on the UI thread once the search ends or is stopped. It restores the controls from
          // the current selections.
          UpdateControls();
+         if (null != e.Error)
+         {
+            Trace.WriteLineIf(ts.TraceError, e.Error, CatError);
+            Utilities.ShowExceptionMessage(this, e.Error);
+         }
       }
       #endregion
       #region Overrides
