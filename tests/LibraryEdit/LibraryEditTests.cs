@@ -481,6 +481,35 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.LibraryEdit
             }
         }
 
+        [Fact]
+        public void PeakEditor_AHeaderClick_SortsThePeaksByThatColumn()
+        {
+            OpenSmall();
+            SetSpectrumProperty peaks = new SetSpectrumProperty(Context);
+            peaks.SetProperty(1, 1, "MzValues", SpectrumUtils.DoubleArrayToBase64(new[] { 10.0, 20.0, 30.0, 40.0 }));
+            peaks.SetProperty(1, 1, "AbundanceValues", SpectrumUtils.DoubleArrayToBase64(new[] { 3000.0, 4000.0, 2000.0, 1000.0 }));
+            peaks.Execute();
+            using (Form form = new Form())
+            using (PropertiesGridControl grid = new PropertiesGridControl())
+            {
+                typeof(PropertiesGridControl).GetProperty("UIContext", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(grid, m_ui, null);
+                form.Controls.Add(grid);
+                form.Show();
+                m_ui.SelectSpectra(new[] { new SpectrumKey(1, 1) });
+                double[] shown = null;
+                Answering(((Button)FindControl(grid, c => c.Visible && c is Button)).PerformClick,
+                    editor =>
+                    {
+                        DataGridView rows = (DataGridView)editor.Controls.Find("m_dataGridView", true)[0];
+                        typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(rows, new object[] { new DataGridViewCellMouseEventArgs(1, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                        shown = rows.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToDouble(r.Cells[0].Value)).ToArray();
+                        Click(editor, "m_buttonCancel");
+                    });
+                Assert.Equal(new[] { 40.0, 30.0, 10.0, 20.0 }, shown);
+            }
+        }
+
         private static Control FindControl(Control parent, Func<Control, bool> match)
         {
             Control found = null;

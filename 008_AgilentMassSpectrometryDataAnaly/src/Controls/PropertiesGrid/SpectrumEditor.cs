@@ -207,11 +207,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Controls.PropertiesG
             // The pivot is chosen by position, not value. With an empty list, left is 0 and right
             // is -1, so the loop and both recursive calls are skipped.
             int p = (i + j) / 2;
+            Item pivot = (i <= j) ? m_items[p] : null;
             while (i <= j)
             {
-                while (CompareItem(m_items[i], m_items[p]) < 0)
+                while (CompareItem(m_items[i], pivot) < 0)
                 { i++; }
-                while (CompareItem(m_items[p], m_items[j]) < 0)
+                while (CompareItem(pivot, m_items[j]) < 0)
                 { j--; }
                 if (i <= j)
                 {
