@@ -260,8 +260,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.DataAccess
             {
                 return null;
             }
+            CompoundPropId propId = m_compoundPropertyMap[name];
+            if (header == null && propId != CompoundPropId.LibraryId && propId != CompoundPropId.CompoundId)
+            {
+                return null;
+            }
 
-            switch (m_compoundPropertyMap[name])
+            switch (propId)
             {
                 case CompoundPropId.LibraryId:
                     return m_msLibrary.LibraryID;
@@ -363,7 +368,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.DataAccess
             // The cache key carries spectrumId, but the item reads its data by compound id only,
             // so different spectrum ids for one compound each take their own cache slot with the
             // same data.
-            SpectrumCacheItem item = m_spectraCache.GetItem(m_msLibrary, new SpectrumKey(compoundId, spectrumId));
+            SpectrumCacheItem item;
+            lock (LockObject)
+            {
+                item = m_spectraCache.GetItem(m_msLibrary, new SpectrumKey(compoundId, spectrumId));
+            }
             if (!m_spectrumPropertyMap.ContainsKey(name))
             {
                 return null;
