@@ -550,8 +550,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.DataAccess {
 
       /// <summary>
       /// Abort is checked between steps, so a signaled sort stops with the list partly ordered. The
-      /// first element is always the pivot, so on input that is already ordered each call peels off
-      /// one item and recursion depth approaches the list length.
+      /// middle element is used as the pivot, so input that is already ordered splits evenly.
       /// </summary>
       private void Sort(List<int> ids, int lower, int upper) {
         if(lower < upper) {
@@ -571,11 +570,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.DataAccess {
       }
 
       /// <summary>
-      /// Partitions around the first element: items comparing &lt;= pivot move left, greater ones
-      /// right, and the pivot's final index is returned. For values [5,3,8,1] it swaps 8 and 1 to
-      /// give [5,3,1,8], then swaps 5 into index 2 to give [1,3,5,8], and returns 2.
+      /// Partitions around the middle element, moved first: scans stop on items equal to the pivot
+      /// so equal items split across both sides, and the pivot's final index is returned. For values
+      /// [5,3,8,1] it moves 3 first to give [3,5,8,1], swaps 5 and 1 to give [3,1,8,5], then swaps
+      /// 3 into index 1 to give [1,3,8,5], and returns 1.
       /// </summary>
       private int Pivot(List<int> ids, int lower, int upper) {
+        Swap(ids, lower, lower + (upper - lower) / 2);
         int i = lower + 1;
         int pivot = ids[lower];
         int j = upper;
@@ -584,7 +585,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.DataAccess {
           // On abort the scans stop early, but the final swap still runs; the result is discarded
           // by Sort.
           if(null != m_abort && m_abort.WaitOne(0, false)) break;
-          while(i <= j && Compare(ids[i], pivot) <= 0) {
+          while(i <= j && Compare(ids[i], pivot) < 0) {
             if(null != m_abort && m_abort.WaitOne(0, false)) break;
             i++;
           }
@@ -596,6 +597,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.DataAccess {
             Swap(ids, i, j);
             i++;
             j--;
+          } else {
+            break;
           }
         }
 
