@@ -424,10 +424,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.DataAccess
 		/// </returns>
 		public override int SpectrumDisplayIndexOf(int compoundId, int spectrumId)
 		{
-			// A missing spectrum gives null, which throws on the next step instead of the
-			// documented -1.
+			// A missing spectrum gives null, which returns the documented -1.
 			LibraryDataSet.SpectrumRow spectrum = 
 				m_spectra.FindByLibraryIDCompoundIDSpectrumID(this.m_libraryId, compoundId, spectrumId);
+			if (null == spectrum) { return (-1); }
 
 			// The index is taken within the parent compound's spectra, not within the whole
 			// spectrum table.
