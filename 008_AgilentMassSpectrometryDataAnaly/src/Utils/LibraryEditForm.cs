@@ -150,9 +150,13 @@ namespace Agilent.MassSpectrometry.DataAnalysis.LibraryEdit.Utils {
                 dlg.Message = SR.Progress_SaveLibraryMessage;
                 dlg.DoWork += dowork;
                 dlg.ShowDialog(uiState.MainForm);
+                if (dlg.Error != null) {
+                    dlg.HandleError(uiState.MainForm);
+                    return false;
+                }
             }
-            // Only a captured CommandException makes this return false; other failures are left to
-            // the progress dialog.
+            // A captured CommandException is shown here; other failures were reported through
+            // the progress dialog above.
             if (ex != null) {
                 Utilities.ShowExceptionMessage(uiState.MainForm, ex);
                 return false;
