@@ -755,7 +755,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ChromSpecData
                     {
                         if ( m_control.Properties.ShowBaseRegions )
                         {
-                            if ( !peakRow.IsBaselineDrawNull() && !peakRow.IsBaselineStandardDeviationNull() )
+                            if ( !peakRow.IsBaselineDrawNull() && !peakRow.IsBaselineStandardDeviationNull() &&
+                                5 == peakRow.BaselineDraw.Split( new char[] { ',' } ).Length )
                             {
                                 try
                                 {
