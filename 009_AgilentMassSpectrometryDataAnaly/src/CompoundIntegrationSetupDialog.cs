@@ -153,6 +153,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
             if (!m_state.ExecuteCommand(this, cmd, out commandId)) return false;
           } catch (System.ApplicationException ex) {
             System.Diagnostics.Trace.WriteLineIf(ts.TraceError, ex, CatError);
+            return false;
           }
         }
 
@@ -165,6 +166,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
             if (!m_state.ExecuteCommand(this, cmd, out commandId)) return false;
           } catch (System.ApplicationException ex) {
             System.Diagnostics.Trace.WriteLineIf(ts.TraceError, ex, CatError);
+            return false;
           }
         }
 
