@@ -547,7 +547,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                         {
                             oldSeriesData = new ChromSpecData.PeakCachedChromData(manager.Control,
                                 new TargetQualifierRowId((short)-1, (short)-1, editMethod.CurrentCompoundId, editMethod.CurrentQualifierId), chrom,
-                                                           QuantChromSpecControl.DefaultPrintPlotColor, data.PeakList, data.PeakList.IndexOf(data.SelectedPeak), null != row && !row.IsCompoundNameNull() ? row.CompoundName : null);
+                                                           QuantChromSpecControl.DefaultPrintPlotColor, data.PeakList, null != data.PeakList ? data.PeakList.IndexOf(data.SelectedPeak) : -1, null != row && !row.IsCompoundNameNull() ? row.CompoundName : null);
                         }
                     }
                 }
@@ -681,7 +681,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 baselineAtPeakCenterX,
                 0, 
                 showIntegrationBoundaries);
-            if (null != peakRow && null != compoundChromatogram.FXData)
+            if (null != peakRow && null != compoundChromatogram.FXData
+                && !peakRow.IsIntegrationStartTimeNull()
+                && !peakRow.IsBaselineStartNull()
+                && !peakRow.IsIntegrationEndTimeNull()
+                && !peakRow.IsBaselineEndNull()
+                && !peakRow.IsHeightNull())
             {
                 double? baselineDrawStart = null;
                 double? baselineDrawEnd = null;
@@ -711,8 +716,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     }
                 }
 
-                // Reads the boundary fields unchecked, so a peak row with any of them null fails
-                // on this line.
+                // Reads the boundary fields, which the condition above requires to be present.
                 seriesData.SetPeak(0, peakRow.IntegrationStartTime, peakRow.BaselineStart, peakRow.IntegrationEndTime, peakRow.BaselineEnd, peakRow.Height, baselineDrawStart, baselineDrawEnd);
             }
             plotdata.Add(seriesData);
