@@ -45,9 +45,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.QuantConsole
             // Remoting kills socket connections used for remote results when initialized to 2 minutes.  Disable it.
             LifetimeServices.LeaseTime = TimeSpan.Zero;
 
-            // Written unconditionally, so the full command line, including any -password value,
-            // reaches every trace listener.
-            Trace.WriteLine(Environment.CommandLine, CatInfo);
+            // Written unconditionally; only the executable path and argument count are logged,
+            // so argument values such as -password never reach a trace listener.
+            Trace.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} ({1} arguments)",
+                Environment.GetCommandLineArgs()[0], args.Length), CatInfo);
             try
             {
                 CommandLine parameters = new CommandLine();
