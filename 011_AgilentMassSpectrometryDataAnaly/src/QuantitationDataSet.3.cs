@@ -560,6 +560,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected CalibrationDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
+                _changingDelegateTable = new 
+                    global::System.Collections.Generic.Dictionary<
+                        string, global::System.Data.DataColumnChangeEventHandler>();
+                _changedDelegateTable = new 
+                    global::System.Collections.Generic.Dictionary<
+                        string, global::System.Data.DataColumnChangeEventHandler>();
                 this.InitVars();
             }
             
