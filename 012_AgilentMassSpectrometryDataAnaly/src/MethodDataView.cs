@@ -234,7 +234,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                     // The value is round-tripped through its string form and the property's
                     // converter, so text from a control is checked against the property type. For
                     // example "2.5" for a double property gives 2.5 and is stored as "2.5". A
-                    // value the converter rejects with NotSupportedException yields no command.
+                    // value the converter rejects with NotSupportedException, or as badly
+                    // formatted text, yields no command.
                     object val = TypeDescriptor.GetConverter(pt).ConvertFrom(valueStr);
                     if (val == null)
                         return null;
@@ -244,6 +245,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 catch (NotSupportedException)
                 {
                     return null;
+                }
+                catch (Exception ex)
+                {
+                    if (ex.InnerException is FormatException)
+                        return null;
+                    throw;
                 }
             }
             else
