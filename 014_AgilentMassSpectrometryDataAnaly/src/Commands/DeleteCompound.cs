@@ -39,8 +39,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
         public override object Do()
         {
             ReportFixedGraphicsDataSet dataSet = this.Context.DataSet;
-            // Assumes the compound exists; a missing name has no guard before the values are read.
+            // A missing name is reported as an application exception before any values are read.
             ReportFixedGraphicsDataSet.CompoundRow compound = dataSet.Compound.FindByCompoundName(m_compoundName);
+            if (compound == null)
+                throw new AppException(string.Format(System.Globalization.CultureInfo.CurrentCulture,
+                    Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics.Properties.Resources.Err_CannotFindCompound, m_compoundName));
 
             foreach (DataColumn column in dataSet.Compound.Columns)
                 m_values[column.ColumnName] = compound[column.ColumnName];
