@@ -145,7 +145,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
 		public void Copy ()
 		{
 			if (m_gridView.ContainsFocus)
+			{
 				m_gridView.Copy();
+			}
+			else
+			{
+				TextBox textBox = this.ActiveControl as TextBox;
+				if (textBox != null)
+					textBox.Copy();
+			}
 		}
 		
 		/// <summary>Returns whether the view can paste from the clipboard</summary>
