@@ -493,9 +493,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.Report
 
                 for (int i = 0; i < ids.Count; i++)
                 {
-                    // The lookup uses batch id 0, not the id returned by OpenBatchTable. Ids with
+                    // The lookup uses the batch id returned by OpenBatchTable. Ids with
                     // no matching row are dropped silently.
-                    QuantitationDataSet.BatchRow row = dataset.Batch.FindByBatchIDSampleID(0, ids[i]);
+                    QuantitationDataSet.BatchRow row = dataset.Batch.FindByBatchIDSampleID(batchId, ids[i]);
                     if (row != null)
                     {
                         samples.Add(new ReportFilterItem(row.SampleID, row.IsSampleNameNull() ? String.Empty : row.SampleName));
