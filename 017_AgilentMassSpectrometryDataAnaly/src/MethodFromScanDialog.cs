@@ -78,6 +78,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions
                     {
                         Trace.WriteLineIf(ts.TraceError, ioex, CatError);
                     }
+                    catch (ArgumentException aex)
+                    {
+                        Trace.WriteLineIf(ts.TraceError, aex, CatError);
+                    }
                 }
 
                 // The last folder the app used is tried only when the current path gave no usable
