@@ -669,11 +669,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions
                     return uiState.MethodTablePane.GetToolbar(toolbarId);
                 else if ("SampleDataPane" == paneId)
                     return uiState.SampleDataPane.GetToolbar(toolbarId);
+                else if ("MethodTasksPane" == paneId)
+                    return uiState.MethodTasksPane.GetToolbar(toolbarId);
+                else if ("MethodErrorListPane" == paneId)
+                    return uiState.MethodErrorListPane.GetToolbar(toolbarId);
             }
 
-            // Ids with fewer than four parts, or with a pane id not matched above (including
-            // MethodTasksPane and MethodErrorListPane), give null. Callers treat null as "no
-            // toolbar".
+            // Ids with fewer than four parts, or with a pane id not matched above, give null.
+            // Callers treat null as "no toolbar".
             return null;            // Not found
         }
 
