@@ -1128,6 +1128,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions
          IWorktablePane wtPane = uiState.WorktablePane;
 
          ICompoundGroupFilter item = combo.SelectedItem as ICompoundGroupFilter;
+         if (null == item)
+         {
+            return;
+         }
          if (CompoundFilterType.All == item.FilterType)
          {
             // With All selected, every sample group is shown and the compound filter is reset to
