@@ -114,6 +114,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions
                     {
                         Trace.WriteLineIf(ts.TraceError, ioEx, CatError);
                     }
+                    catch (ArgumentException argEx)
+                    {
+                        Trace.WriteLineIf(ts.TraceError, argEx, CatError);
+                    }
                 }
 
                 //if ok, store library
@@ -151,6 +155,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ToolDefinitions
                     catch (IOException ioEx)
                     {
                         Trace.WriteLineIf(ts.TraceError, ioEx, CatError);
+                    }
+                    catch (ArgumentException argEx)
+                    {
+                        Trace.WriteLineIf(ts.TraceError, argEx, CatError);
                     }
                 }
 
