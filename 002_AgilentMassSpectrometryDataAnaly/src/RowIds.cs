@@ -183,6 +183,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
     /// <summary>
     /// Identifies one TargetCompound row by batch, sample and compound id.
     /// </summary>
+    [Serializable]
     public sealed class TargetCompoundRowId : RowIdBase
     {
         private short compoundId;
@@ -284,6 +285,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
     /// <summary>
     /// Identifies one TargetQualifier row by batch, sample, compound and qualifier id.
     /// </summary>
+    [Serializable]
     public sealed class TargetQualifierRowId : RowIdBase
     {
         private short compoundId;
