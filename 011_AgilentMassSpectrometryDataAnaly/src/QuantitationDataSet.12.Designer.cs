@@ -198,6 +198,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected TargetQualifierDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
+                this._changingDelegateTable = new global::System.Collections.Generic.Dictionary<string, System.Data.DataColumnChangeEventHandler>();
+                this._changedDelegateTable = new global::System.Collections.Generic.Dictionary<string, System.Data.DataColumnChangeEventHandler>();
                 this.InitVars();
             }
             

@@ -396,7 +396,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 base.BeginInit();
                 // The dictionaries are created here, so every add or remove accessor and both
                 // override handlers depend on BeginInit having run. The constructor that takes a
-                // DataTable and the serialization constructor never call it in the shown code.
+                // DataTable never calls it; the serialization constructor creates them itself.
                 _changingDelegateTable = new Dictionary<string, DataColumnChangeEventHandler>();
                 _changedDelegateTable = new Dictionary<string, DataColumnChangeEventHandler>();
             }
@@ -491,6 +491,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             {
                 // After deserialization the base constructor has already rebuilt the columns;
                 // InitVars relinks the typed column fields to them.
+                _changingDelegateTable = new Dictionary<string, DataColumnChangeEventHandler>();
+                _changedDelegateTable = new Dictionary<string, DataColumnChangeEventHandler>();
                 InitVars();
             }
 

@@ -414,6 +414,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected TargetCompoundDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
+				this._changingDelegateTable = new global::System.Collections.Generic.Dictionary<string, System.Data.DataColumnChangeEventHandler>();
+				this._changedDelegateTable = new global::System.Collections.Generic.Dictionary<string, System.Data.DataColumnChangeEventHandler>();
 				this.InitVars();
 			}
 

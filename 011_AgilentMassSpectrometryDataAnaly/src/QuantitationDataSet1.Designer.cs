@@ -554,6 +554,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
             protected PeakQualifierDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
+                this._changingDelegateTable = new System.Collections.Generic.Dictionary<string, System.Data.DataColumnChangeEventHandler>();
+                this._changedDelegateTable = new System.Collections.Generic.Dictionary<string, System.Data.DataColumnChangeEventHandler>();
                 this.InitVars();
             }
             
