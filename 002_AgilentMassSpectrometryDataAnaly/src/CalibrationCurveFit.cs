@@ -343,7 +343,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
       /// <summary>
       /// Standard Additions is only enabled when the calibration orientation is concentration dependent
       /// and origin is floating.  It also requires that there are at least two calibration levels
-      /// defined.  Websiteissue:755 states A must also not be zero.
+      /// defined.  A must also not be zero.
       /// </summary>
       public bool CanDoStandardAddition {
          get {
@@ -356,7 +356,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                &&
                m_points.Length > 1
                &&
-               ( m_curveFit.A != 0.0 ); // Websiteissue:755
+               ( m_curveFit.A != 0.0 );
          }
       }
 
@@ -364,7 +364,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
       {
          // The Standard Addition's origin is on Y axis. 
          // hence the x value means the concentration. 
-         // According to the formula in the WebSiteIssue:755
+         // According to the standard addition formula
          // the concentration is given by concentration = b/a.
 
          double a = m_curveFit.A;

@@ -62,7 +62,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                      // array must be contiguous
                      if( m_isRelativeResponse )
                      {
-                        // Hack-o-rama - Websiteissue:1517 - In ILOQ it's possble to indicate a r.a. of zero. The response
+                        // In ILOQ it's possble to indicate a r.a. of zero. The response
                         // is then computed by the following (LevelResponseFactor /(istd_conc/analyte_conc)). The first case
                         // is the normal path, but the second case is to avoid a divide by zero.
                         response[index] = (0 != m_concentration)
@@ -93,7 +93,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                } // end of if
             } // end of for loop
 
-            // websiteissue 2012.  we only do isotopic dilution correction for regular analytes
+            // We only do isotopic dilution correction for regular analytes
             if( isRelativeResponse )
             {
                // The correction runs over the whole array before averaging, so the averages use
