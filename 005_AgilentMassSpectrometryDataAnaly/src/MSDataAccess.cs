@@ -533,12 +533,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 {
                     // remove sample from cache
                     string daKey = GetDAKey(this.SampleDataPath, batchId, sampleId);
-                    lock (daCache)
+                    if (daCache.ContainsKey(daKey))
                     {
-                        if (daCache.ContainsKey(daKey))
-                        {
-                            daCache.Remove(daKey);
-                        }
+                        daCache.Remove(daKey);
                     }
                 }
                 // dont leave sample file open after release

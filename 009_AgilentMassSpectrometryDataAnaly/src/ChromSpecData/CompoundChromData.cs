@@ -755,13 +755,17 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ChromSpecData
                     {
                         if ( m_control.Properties.ShowBaseRegions )
                         {
-                            if ( !peakRow.IsBaselineDrawNull() && !peakRow.IsBaselineStandardDeviationNull() &&
-                                5 == peakRow.BaselineDraw.Split( new char[] { ',' } ).Length )
+                            if ( !peakRow.IsBaselineDrawNull() && !peakRow.IsBaselineStandardDeviationNull() )
                             {
                                 try
                                 {
                                     CultureInfo culture = System.Globalization.CultureInfo.InvariantCulture;
                                     string[] tokens = peakRow.BaselineDraw.Split( new char[] { ',' } );
+                                    // Any other count than five fields means no base regions, as in DisplayPeakMarker.
+                                    if ( 5 != tokens.Length )
+                                    {
+                                        return true;
+                                    };
                                     // Only the first region's start and the second region's end
                                     // are used, as the outermost bounds. Negative values mean an
                                     // absent region and are skipped.
