@@ -1599,11 +1599,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             // A hidden column is first shown in the band config, added after no particular anchor
             // column.
             if (band.Columns[columnName].Hidden && m_config.Contains(band.Key))
-            {
-                m_config.ReadFromGrid(this);
                 m_config[band.Key].ShowColumn(columnName, null);
-                m_config.ApplyTo(this);
-            }
 
             UltraGridCell cell = row.Cells.Exists(columnName) ?
                 row.Cells[columnName] :
