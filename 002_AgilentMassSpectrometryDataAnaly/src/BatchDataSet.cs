@@ -705,13 +705,18 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             // related rows are restored.
             this.EnforceConstraints = false;
 
-            // Clear any integration param modifications and any envelope limit modifications
-            CommandContext.MethodDataSet.UpdateAllQualifierLimits();
-            ClearIntegrationParamsModifications(batchId, CommandContext.MethodDataSet);
+            try
+            {
+                // Clear any integration param modifications and any envelope limit modifications
+                CommandContext.MethodDataSet.UpdateAllQualifierLimits();
+                ClearIntegrationParamsModifications(batchId, CommandContext.MethodDataSet);
 
-            ApplyMethodToSampleImpl(batchId, sampleId);
-
-            SafeEnforceConstraints();
+                ApplyMethodToSampleImpl(batchId, sampleId);
+            }
+            finally
+            {
+                SafeEnforceConstraints();
+            }
         }
 
         private void SafeEnforceConstraints()
@@ -725,12 +730,14 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                 // Remove the peak results that violate the constraints and enforce the constraints again.
                 foreach (DataRow row in new ArrayList(this.Peak.Rows))
                 {
-                    this.Peak.Rows.Remove(row);
+                    if (row.HasErrors)
+                        this.Peak.Rows.Remove(row);
                 }
 
                 foreach (DataRow row in new ArrayList(this.PeakQualifier.Rows))
                 {
-                    this.PeakQualifier.Rows.Remove(row);
+                    if (row.HasErrors)
+                        this.PeakQualifier.Rows.Remove(row);
                 }
 
                 this.EnforceConstraints = true;
@@ -1055,7 +1062,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
                  // compare equal.
                  bool selectedMzEquals = (batchCompoundRow.IsSelectedMZNull() == methodCompoundRow.IsSelectedMZNull() && 
                                           batchCompoundRow.IsSelectedMZNull())
-                                             || (batchCompoundRow.SelectedMZ == methodCompoundRow.SelectedMZ);
+                                             || (!batchCompoundRow.IsSelectedMZNull() && !methodCompoundRow.IsSelectedMZNull() && batchCompoundRow.SelectedMZ == methodCompoundRow.SelectedMZ);
                  keepTargetPeak = keepTargetPeak && selectedMzEquals;
             }
 
@@ -1086,7 +1093,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
 
                         bool selectedMzEquals = (batchQualifierRow.IsSelectedMZNull() == methodQualifierRow.IsSelectedMZNull() &&
                                                  batchQualifierRow.IsSelectedMZNull())
-                                                    || (batchQualifierRow.SelectedMZ == methodQualifierRow.SelectedMZ);
+                                                    || (!batchQualifierRow.IsSelectedMZNull() && !methodQualifierRow.IsSelectedMZNull() && batchQualifierRow.SelectedMZ == methodQualifierRow.SelectedMZ);
                         keepQualifierPeak = keepQualifierPeak && selectedMzEquals;
                     }
                     if (keepQualifierPeak) break;
@@ -1109,10 +1116,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             {
                 bool signalNameEquals = (batchCompoundRow.IsSignalNameNull() == methodCompoundRow.IsSignalNameNull() &&
                                          batchCompoundRow.IsSignalNameNull())
-                                                || (batchCompoundRow.SignalName == methodCompoundRow.SignalName);
+                                                || (!batchCompoundRow.IsSignalNameNull() && !methodCompoundRow.IsSignalNameNull() && batchCompoundRow.SignalName == methodCompoundRow.SignalName);
                 bool signalInstanceEquals = (batchCompoundRow.IsSignalInstanceNull() == methodCompoundRow.IsSignalInstanceNull() &&
                                              batchCompoundRow.IsSignalInstanceNull())
-                                                || (batchCompoundRow.SignalInstance == methodCompoundRow.SignalInstance);
+                                                || (!batchCompoundRow.IsSignalInstanceNull() && !methodCompoundRow.IsSignalInstanceNull() && batchCompoundRow.SignalInstance == methodCompoundRow.SignalInstance);
                 sameSignalAndScanType = signalNameEquals && signalInstanceEquals;
             }
             return sameSignalAndScanType;

@@ -208,6 +208,29 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.AppCommand
         }
 
         [Fact]
+        public void ReapplyingTheMethod_KeepsAManualPeak_WhenAnotherCompoundsSelectedMzIsCleared_AndAFailedApplyEnforcesConstraints()
+        {
+            context.Invoke(new CmdAnalyze(context, batchId));
+            context.Invoke(new CmdManuallyIntegratePeak(context, batchId, samples["U1"], Alpha, 1.8, 10, 2.2, 10));
+            context.Invoke(new CmdManuallyIntegratePeak(context, batchId, samples["U1"], Istd, 1.3, 10, 1.7, 10));
+            double area = Peak("U1").Area;
+
+            context.StartMethodEditing(true);
+            context.Invoke(new CmdImportMethodFromSample(context, batchId, samples["Cal1"]));
+            context.Invoke(new CmdSetMethodTargetCompoundAttribute(context, Istd, "SelectedMZ", null));
+            context.BatchDataSet.ApplyMethodToAllSamples(context, batchId);
+            context.EndMethodEditing(true);
+
+            QuantitationDataSet.PeakRow[] manual = context.BatchDataSet.Peak.Select("SampleID=" + samples["U1"] + " AND ManuallyIntegrated").Cast<QuantitationDataSet.PeakRow>().ToArray();
+            Assert.Equal(Alpha, manual.Single().CompoundID);
+            Assert.Equal(area, manual.Single().Area);
+
+            // Without a method being edited the apply fails.
+            Assert.ThrowsAny<Exception>(() => context.BatchDataSet.ApplyMethodToSample(batchId, samples["U1"]));
+            Assert.True(context.BatchDataSet.EnforceConstraints);
+        }
+
+        [Fact]
         public void OtherIntegratorOrParametersChangeThePeakAndNoPeakInWindowGivesNone()
         {
             context.Invoke(new CmdAnalyze(context, batchId));
