@@ -506,22 +506,25 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative
             }
             catch (Exception)
             {
-                // Any failure during the merge is swallowed after rolling back to the state
-                // accepted at the start, so callers never see an exception from this method.
+                // Any failure during the merge rolls back to the state accepted at the start and
+                // is passed on to the caller.
                 this.RejectChanges();
+                throw;
             }
             finally
             {
-                // Flags and load mode are restored on every path. EnforceConstraints is switched
-                // back on here, after any rollback, so constraint violations left by the merged
-                // data surface at this point.
+                // Flags and load mode are restored on every path. Load mode ends first, because
+                // EndLoadData puts back the EnforceConstraints value that BeginLoadData found.
+                // EnforceConstraints is switched back on after that and after any rollback, so
+                // constraint violations left by the merged data surface at this point.
                 this.selfChanging = false;
-                this.EnforceConstraints = true;
 
                 foreach (DataTable table in this.Tables)
                 {
                     table.EndLoadData();
                 }
+
+                this.EnforceConstraints = true;
             }
         }
 

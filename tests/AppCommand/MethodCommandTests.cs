@@ -244,6 +244,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Tests.AppCommand
             {
                 short id = MergeResults(context, temp.FullName,
                     "Calibration", 2.1, 10.0, 40.0, "Calibration", 2.3, -20.0, 60.0, "Sample", 2.9, 0.0, 80.0, "QualityControl", 2.9, 0.0, 100.0);
+                Assert.True(context.BatchDataSet.EnforceConstraints);
                 context.StartMethodEditing(true);
                 MethodTests.BuildMethod(context);
                 QuantitationDataSet.TargetCompoundRow alpha = Compound(context, "Alpha");
