@@ -187,7 +187,16 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.ReportFixedGraphics
             // The pending reference is cleared before the row is added, so ListChanged handlers
             // that recount rows do not count it both as committed and as pending.
             m_newCompound = null;
-            m_dataset.Compound.AddCompoundRow(row);
+            try
+            {
+                m_dataset.Compound.AddCompoundRow(row);
+            }
+            catch (DataException)
+            {
+                // A row that the table refuses stays the pending compound, so its entries are kept.
+                m_newCompound = row;
+                throw;
+            }
 
             FireEvent(Evt_NewCompoundCommit, EventArgs.Empty);
         }
